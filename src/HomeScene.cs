@@ -1,6 +1,5 @@
 using I2.Loc;
 using DorleNoGame.Tools;
-using DorleNoGame.Tools.MyAds;
 using SkyGameKit;
 using System;
 using System.Collections;

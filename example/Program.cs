@@ -1,0 +1,117 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Newtonsoft.Json.Linq;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Plays Unity's part: registers the scenes, loads the first one, runs the frame loop and reads
+/// the player's actions from standard input, one per line.
+/// </summary>
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        string dir = AppContext.BaseDirectory;
+        JObject settings = JObject.Parse(File.ReadAllText(Path.Combine(dir, "settings.json")));
+        Debug.output = Console.Error;
+        PlayerPrefs.Load(Path.GetFullPath((string)settings["playerPrefs"]));
+        Scenes.Register();
+        SceneManager.Load(Scenes.First);
+        PlayerLoop.Run(1f);
+
+        string line;
+        while (!Application.quitRequested && (line = Console.ReadLine()) != null)
+        {
+            string[] words = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (words.Length == 0) continue;
+            try
+            {
+                Run(words);
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("! " + (e is TargetInvocationException t ? t.InnerException : e).Message);
+            }
+        }
+        Application.Quit();
+    }
+
+    static void Run(string[] words)
+    {
+        switch (words[0])
+        {
+            case "tap":
+                Tap(words[1], words.Skip(2).ToArray());
+                PlayerLoop.Step();
+                break;
+            case "key":
+                Input.Press((KeyCode)Enum.Parse(typeof(KeyCode), words[1]));
+                PlayerLoop.Step();
+                break;
+            case "drag":
+                Drag(float.Parse(words[1]), float.Parse(words[2]));
+                break;
+            case "wait":
+                PlayerLoop.Run(float.Parse(words[1]));
+                break;
+            case "show":
+                Show();
+                break;
+            case "quit":
+                Application.Quit();
+                break;
+            default:
+                Console.WriteLine("! unknown command " + words[0]);
+                break;
+        }
+    }
+
+    /// <summary>The button wired to Type.Method is tapped: the handler runs on the active component of that type.</summary>
+    public static void Tap(string handler, string[] args)
+    {
+        string[] parts = handler.Split('.');
+        Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(parts[0])).FirstOrDefault(t => t != null)
+            ?? throw new ArgumentException("no type " + parts[0]);
+        UnityEngine.Object target = UnityEngine.Object.FindObjectOfType(type) ?? throw new ArgumentException("no active " + parts[0]);
+        MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+            .First(m => m.Name == parts[1] && m.GetParameters().Length >= args.Length);
+        object[] values = method.GetParameters().Select((p, i) => i < args.Length
+            ? (p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, args[i]) : Convert.ChangeType(args[i], p.ParameterType))
+            : p.DefaultValue).ToArray();
+        method.Invoke(target, values);
+    }
+
+    /// <summary>A finger goes down mid-screen and moves by (x, y) over a few frames.</summary>
+    static void Drag(float x, float y)
+    {
+        const int steps = 5;
+        Vector3 start = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+        for (int i = 0; i <= steps + 1; i++)
+        {
+            Vector3 at = start + new Vector3(x, y, 0f) * (Math.Min(i, steps) / (float)steps);
+            Input.SetMouse(at, i == 0, i <= steps, i == steps + 1);
+            PlayerLoop.Step();
+        }
+    }
+
+    /// <summary>Prints the active objects of the scene with their labels' texts and sprite names.</summary>
+    static void Show()
+    {
+        Console.WriteLine("Scene " + SceneManager.GetActiveScene().name);
+        foreach (GameObject root in UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.root.gameObject).Distinct())
+            Print(root.transform, 1);
+    }
+
+    static void Print(Transform t, int depth)
+    {
+        if (!t.gameObject.activeInHierarchy) return;
+        string line = new string(' ', depth * 2) + t.gameObject.name;
+        foreach (UILabel label in t.GetComponents<UILabel>()) line += " [" + label.text + "]";
+        foreach (UISprite sprite in t.GetComponents<UISprite>()) line += " <" + sprite.spriteName + ">";
+        Console.WriteLine(line);
+        foreach (Transform child in t) Print(child, depth + 1);
+    }
+}

@@ -1,0 +1,58 @@
+using DorleNoGame.Tools;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// The scene builders: each creates the scene's root objects and adds the components Unity would
+/// load for it; the stand-in fills their references.
+/// </summary>
+public static partial class Scenes
+{
+    public const string First = "Init";
+
+    public static void Register()
+    {
+        SceneManager.Register(First, BuildInit);
+        SceneManager.Register("Home", BuildHome);
+        SceneManager.Register("SelectLevel", BuildSelectLevel);
+    }
+
+    static GameObject Root(string name)
+    {
+        return new GameObject(name);
+    }
+
+    static T Add<T>(GameObject go) where T : Component
+    {
+        return SceneWiring.Add<T>(go);
+    }
+
+    /// <summary>The persistent managers, kept across scenes; then Home.</summary>
+    static void BuildInit()
+    {
+        Add<PopupManager>(Root("PopupManager"));
+        Add<OsAdsManager>(Root("OsAdsManager"));
+        SceneManager.LoadScene("Home");
+    }
+
+    static void BuildHome()
+    {
+        Add<LoadingSceneManager>(Root("Loading"));
+        PopupManagerDortalor popups = Add<PopupManagerDortalor>(Root("PopupManagerDortalor"));
+        Add<PopupShop>(popups.popupShop);
+        Add<ExitPopup>(popups.popupExitGame);
+        Add<PopupItemReward>(popups.popupItemReward);
+        Add<PanelCoinGem>(Root("PanelCoinGem"));
+        GameObject home = Root("HomeScene");
+        HomeScene scene = Add<HomeScene>(home);
+        scene.popupDailyLoginObj = scene.scripDailyLogin.gameObject;
+        Add<ButtonTopRightHome>(scene.dailyLoginBtn);
+        Add<ButtonTopRightHome>(scene.btnOfferWallObj);
+        Add<HomeButton>(Root("HomeButton"));
+    }
+
+    static void BuildSelectLevel()
+    {
+        Add<LoadingSceneManager>(Root("Loading"));
+    }
+}

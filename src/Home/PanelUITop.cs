@@ -1,0 +1,16 @@
+using SkyGameKit;
+
+/// <summary>
+/// The bar at the top of a level: the coins earned in it.
+/// </summary>
+public partial class PanelUITop : Singleton<PanelUITop>
+{
+    public UILabel lCoin;
+    public int curCoin;
+
+    public void SetTextCoin(int add)
+    {
+        curCoin += add;
+        lCoin.text = curCoin.ToString();
+    }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// The wingman picker; openSelectFromType is where it was opened from.
+/// </summary>
+public class PopupSelectWingman : SelectDeviceHandler
+{
+    public static OpenSelectFromType openSelectFromType;
+}

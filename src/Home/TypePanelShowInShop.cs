@@ -1,0 +1,4 @@
+/// <summary>
+/// The shop's tabs.
+/// </summary>
+public enum TypePanelShowInShop { Upgrade, IapGold, IapGem }

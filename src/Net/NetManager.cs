@@ -1,0 +1,39 @@
+using UnityEngine;
+
+namespace OSNet
+{
+    /// <summary>
+    /// The connection to the game server. While no server is reached it is offline, and what is
+    /// sent is dropped.
+    /// </summary>
+    public partial class NetManager
+    {
+        private static NetManager instance;
+        public static NetManager Instance
+        {
+            get
+            {
+                if (instance == null)
+                {
+                    instance = new NetManager();
+                }
+                return instance;
+            }
+        }
+
+        private bool connected;
+
+        public bool IsOnline()
+        {
+            return connected;
+        }
+
+        public void Send(object message, bool showLoading)
+        {
+            if (!connected)
+            {
+                Debug.Log("Not connected, dropped " + message.GetType().Name);
+            }
+        }
+    }
+}

@@ -1,0 +1,96 @@
+// Stand-in for NGUI: widgets hold their values; tweens set their end value after their duration on the frame loop.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UIWidget : MonoBehaviour
+{
+    public Color color = Color.white;
+    public int width = 100;
+    public int height = 100;
+    public int depth;
+    public float alpha { get { return color.a; } set { color.a = value; } }
+    public virtual void MakePixelPerfect() { }
+}
+
+public class UILabel : UIWidget
+{
+    public string text = string.Empty;
+}
+
+public class UISprite : UIWidget
+{
+    public string spriteName = string.Empty;
+    public float fillAmount = 1f;
+}
+
+public class UI2DSprite : UIWidget
+{
+    public Sprite sprite2D;
+}
+
+public class UIPanel : MonoBehaviour
+{
+    public float alpha = 1f;
+    public int depth;
+}
+
+public abstract class UITweener : MonoBehaviour
+{
+    public float duration = 1f;
+    public float delay;
+    public bool ignoreTimeScale = true;
+    public List<EventDelegate> onFinished = new List<EventDelegate>();
+    float elapsed;
+    bool forward = true;
+    bool playing;
+
+    protected abstract void OnUpdate(float factor);
+
+    public void ResetToBeginning() { elapsed = 0f; OnUpdate(forward ? 0f : 1f); }
+    public void PlayForward() { Play(true); }
+    public void PlayReverse() { Play(false); }
+    public void Play(bool playForward)
+    {
+        forward = playForward;
+        elapsed = 0f;
+        playing = true;
+        enabled = true;
+    }
+
+    void OnEnable() { playing = true; }
+
+    void Update()
+    {
+        if (!playing) return;
+        elapsed += ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
+        if (elapsed < delay) return;
+        float p = duration <= 0f ? 1f : Mathf.Clamp01((elapsed - delay) / duration);
+        OnUpdate(forward ? p : 1f - p);
+        if (p >= 1f)
+        {
+            playing = false;
+            enabled = false;
+            EventDelegate.Execute(onFinished);
+        }
+    }
+}
+
+public class TweenPosition : UITweener
+{
+    public Vector3 from;
+    public Vector3 to;
+    protected override void OnUpdate(float factor) { transform.localPosition = Vector3.Lerp(from, to, factor); }
+}
+
+public class EventDelegate
+{
+    public delegate void Callback();
+    readonly Callback callback;
+    public EventDelegate(Callback call) { callback = call; }
+    public void Execute() { callback?.Invoke(); }
+    public static void Execute(List<EventDelegate> list)
+    {
+        if (list == null) return;
+        foreach (EventDelegate d in list.ToArray()) d.Execute();
+    }
+}

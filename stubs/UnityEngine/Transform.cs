@@ -1,0 +1,90 @@
+// Stand-in for the Unity engine: the transform hierarchy (positions add up along the parents; no rotation maths).
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+    public class Transform : Component, IEnumerable
+    {
+        internal readonly List<Transform> children = new List<Transform>();
+        Transform parentTransform;
+        public Vector3 localPosition;
+        public Vector3 localScale = Vector3.one;
+        public Quaternion localRotation = Quaternion.identity;
+
+        internal void CopyFrom(Transform other)
+        {
+            localPosition = other.localPosition;
+            localScale = other.localScale;
+            localRotation = other.localRotation;
+        }
+
+        public Transform parent
+        {
+            get { return parentTransform; }
+            set { SetParent(value, true); }
+        }
+
+        public void SetParent(Transform newParent) { SetParent(newParent, true); }
+        public void SetParent(Transform newParent, bool worldPositionStays)
+        {
+            Vector3 world = position;
+            bool wasActive = gameObject.activeInHierarchy;
+            if (parentTransform != null) parentTransform.children.Remove(this);
+            parentTransform = newParent;
+            if (newParent != null)
+            {
+                newParent.children.Add(this);
+                gameObject.scene = newParent.gameObject.scene;
+            }
+            if (worldPositionStays) position = world;
+            if (wasActive != gameObject.activeInHierarchy) gameObject.PropagateActive(!wasActive);
+        }
+
+        public Vector3 position
+        {
+            get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
+            set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
+        }
+        public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
+        public Vector3 eulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+        public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+        public Vector3 lossyScale { get { return localScale; } }
+        public Vector3 up { get { return Vector3.up; } }
+        public Vector3 right { get { return Vector3.right; } }
+        public Transform root { get { return parentTransform == null ? this : parentTransform.root; } }
+        public int childCount { get { return children.Count; } }
+        public Transform GetChild(int index) { return children[index]; }
+        public Transform Find(string n)
+        {
+            Transform t = this;
+            foreach (string part in n.Split('/'))
+            {
+                t = t.children.FirstOrDefault(c => c.gameObject.name == part);
+                if (t == null) return null;
+            }
+            return t;
+        }
+        public void Translate(Vector3 translation) { localPosition += translation; }
+        public void Translate(float x, float y, float z) { localPosition += new Vector3(x, y, z); }
+        public void Rotate(Vector3 eulers) { eulerAngles += eulers; }
+        public void SetAsLastSibling() { if (parentTransform != null) { parentTransform.children.Remove(this); parentTransform.children.Add(this); } }
+        public void SetAsFirstSibling() { if (parentTransform != null) { parentTransform.children.Remove(this); parentTransform.children.Insert(0, this); } }
+        public int GetSiblingIndex() { return parentTransform == null ? 0 : parentTransform.children.IndexOf(this); }
+        public void DetachChildren() { foreach (Transform c in children.ToArray()) c.SetParent(null); }
+        public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentTransform) if (t == p) return true; return false; }
+        public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
+    }
+
+    public class RectTransform : Transform
+    {
+        public Vector2 sizeDelta;
+        public Vector2 anchorMin;
+        public Vector2 anchorMax;
+        public Vector2 pivot;
+        public Vector2 anchoredPosition { get { return localPosition; } set { localPosition = new Vector3(value.x, value.y, localPosition.z); } }
+        public Vector3 anchoredPosition3D { get { return localPosition; } set { localPosition = value; } }
+        public Rect rect { get { return new Rect(-sizeDelta.x / 2, -sizeDelta.y / 2, sizeDelta.x, sizeDelta.y); } }
+    }
+}

@@ -1,0 +1,167 @@
+using System;
+using DorleNoGame.Tools;
+using SkyGameKit;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class HomeTests
+{
+    [Fact]
+    public void StartLoadsHomeAndUnblocksPopupsAfterTheDelay()
+    {
+        TestGame.Start();
+        HomeScene home = TestGame.Find<HomeScene>();
+        Assert.Equal("Home", SceneManager.GetActiveScene().name);
+        Assert.True(home.btnNormalExtra.activeSelf);
+        Assert.False(home.btnHalloweenExtra.activeSelf);
+        Assert.Equal("HomeBG", TCore.SoundManager.currentBG);
+        Assert.False(GameContext.readyClickShowPopup);
+        Assert.False(home.dailyLoginBtn.GetComponent<ButtonTopRightHome>().canShow);
+        PlayerLoop.Run(0.7f);
+        Assert.True(GameContext.readyClickShowPopup);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void DailyResetRunsOncePerDayAndGrantsTheInfinityPackGold()
+    {
+        TestGame.Start(() =>
+        {
+            CacheGame.SetBuyInfinityPack(1);
+            CacheGame.SetNumGemGetToday(7);
+            VipBonusValue.itemLife = 1;
+        });
+        Assert.Equal(0, CacheGame.GetNumGemGetToday());
+        Assert.Equal(CachePvp.dateTime.Day, CacheGame.GetLastDayOpenGame());
+        PlayerLoop.Run(1f);
+        Assert.Equal(1000, CacheGame.GetTotalCoin());
+        Assert.Equal(1, CacheGame.GetTotalItemLife());
+        Assert.Contains(TestGame.Toasts(), t => t.Contains("+ 1000 gold"));
+        Assert.Equal("1000", TestGame.Find<PanelCoinGem>().lCoin.text);
+
+        CacheGame.SetNumGemGetToday(7);
+        SceneManager.LoadScene("Home");
+        PlayerLoop.Run(1.5f);
+        Assert.Equal(7, CacheGame.GetNumGemGetToday());
+        Assert.Equal(1000, CacheGame.GetTotalCoin());
+    }
+
+    [Fact]
+    public void DailyLoginOpensByItselfOnceTheMaxLevelIsAboveTwo()
+    {
+        TestGame.Start(() => CacheGame.SetMaxLevel("Normal", 3));
+        HomeScene home = TestGame.Find<HomeScene>();
+        Assert.False(home.popupDailyLoginObj.activeSelf);
+        PlayerLoop.Run(0.2f);
+        Assert.True(home.popupDailyLoginObj.activeSelf);
+        Assert.True(home.dailyLoginBtn.GetComponent<ButtonTopRightHome>().canShow);
+    }
+
+    [Fact]
+    public void PendingEndlessRequestOpensLevelSelectInstead()
+    {
+        TestGame.Start(() =>
+        {
+            CacheGame.SetMaxLevel("Normal", 3);
+            GameContext.typeLoadPopupSelectEndless = GameContext.TypeLoadPopupSelectEndless.Show;
+        });
+        PlayerLoop.Run(0.3f);
+        Assert.True(Singleton<PopupManagerDortalor>.Instance.IsActiveSelectLevelPopup());
+        Assert.False(TestGame.Find<HomeScene>().popupDailyLoginObj.activeSelf);
+        Assert.Equal(GameContext.TypeLoadPopupSelectEndless.NotShow, GameContext.typeLoadPopupSelectEndless);
+    }
+
+    [Fact]
+    public void BackKeyClosesOnePopupPerPressThenAsksToExit()
+    {
+        TestGame.Start();
+        PlayerLoop.Run(1f);
+        PopupManagerDortalor popups = Singleton<PopupManagerDortalor>.Instance;
+        popups.ShowShopPopup();
+        popups.ShowSettingPopup();
+        Input.Press(KeyCode.Escape);
+        PlayerLoop.Step();
+        Assert.False(popups.IsActiveShopPopup());
+        Assert.True(popups.IsActiveSettingPopup());
+        Input.Press(KeyCode.Escape);
+        PlayerLoop.Step();
+        Assert.True(popups.IsActiveSettingPopup());
+        PlayerLoop.Run(0.4f);
+        Input.Press(KeyCode.Escape);
+        PlayerLoop.Step();
+        Assert.False(popups.IsActiveSettingPopup());
+        PlayerLoop.Run(0.4f);
+        Input.Press(KeyCode.Escape);
+        PlayerLoop.Step();
+        Assert.True(popups.IsActiveExitGamePopup());
+        TestGame.Tap("ExitPopup.ButtonNo");
+        Assert.False(popups.IsActiveExitGamePopup());
+        popups.ShowExitGamePopup();
+        TestGame.Tap("ExitPopup.ButtonYes");
+        Assert.True(Application.quitRequested);
+    }
+
+    [Fact]
+    public void PlayShowsTheLoadingPercentThenLoadsLevelSelect()
+    {
+        TestGame.Start();
+        TestGame.Tap("HomeButton.ButtonPlay");
+        LoadingSceneManager loading = LoadingSceneManager.Instance;
+        Assert.EndsWith("%", loading.GetComponentInChildren<UILabel>().text);
+        for (int i = 0; i < 10 && loading.GetComponentInChildren<UILabel>().text != "100%"; i++) PlayerLoop.Step();
+        Assert.Equal("100%", loading.GetComponentInChildren<UILabel>().text);
+        PlayerLoop.Run(0.1f);
+        Assert.Equal("SelectLevel", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void HomeButtonsOpenTheirPopupsOnceReady()
+    {
+        TestGame.Start(() => CacheGame.SetMaxLevel("Normal", 3));
+        PopupManagerDortalor popups = Singleton<PopupManagerDortalor>.Instance;
+        TestGame.Tap("HomeButton.ButtonShop");
+        Assert.False(popups.IsActiveShopPopup());
+        PlayerLoop.Run(1f);
+        TestGame.Tap("HomeButton.ButtonShop");
+        Assert.True(popups.IsActiveShopPopup());
+        Assert.True(TestGame.Find<PopupShop>().panelUpgrade.activeSelf);
+        TestGame.Tap("HomeButton.OnClickButtonExtra");
+        Assert.True(TestGame.Find<HomeScene>().popupExtra.activeSelf);
+        TestGame.Tap("HomeButton.ButtonSetup");
+        Assert.True(popups.IsActiveSettingPopup());
+        TestGame.Tap("HomeButton.Button_ShowVip");
+        Assert.True(PersistentSingleton<PopupManager>.Instance.IsVipPopupActive());
+    }
+
+    [Fact]
+    public void TestButtonsChangeSavedData()
+    {
+        TestGame.Start();
+        TestGame.Tap("HomeButton.Get1000Gold");
+        Assert.Equal(1000, CacheGame.GetTotalCoin());
+        Assert.Equal(500, CacheGame.GetTotalGem());
+        Assert.Equal("500", TestGame.Find<PanelCoinGem>().lGem.text);
+        TestGame.Tap("HomeButton.Button_AddCard_Test");
+        Assert.Equal(10, ZaltebexCacheGame.GetSpaceShipCards(AircraftTypeEnum.BataFD));
+        Assert.Equal(5, ZaltebexCacheGame.GetSpaceShipGeneralCards());
+        TestGame.Tap("HomeButton.ButtonUnlockTotalLevel");
+        Assert.Equal(63, CacheGame.GetMaxLevel("Normal"));
+        TestGame.Tap("HomeButton.ButtonClearData");
+        Assert.Equal(0, CacheGame.GetTotalCoin());
+        TestGame.Tap("HomeButton.SaleGem");
+        Assert.True(PersistentSingleton<PopupManager>.Instance.IsNotifyPopupActive());
+        TestGame.Tap("HomeButton.TestPopupShowItem");
+        Assert.Equal("Gem x11", TestGame.Find<PopupItemReward>().lItems[1].text);
+    }
+
+    [Fact]
+    public void ToastTakesItselfAwayAfterItsTime()
+    {
+        TestGame.Start();
+        Singleton<PopupManagerDortalor>.Instance.ShowTextNotifiToast("hello", true, 1f);
+        Assert.Equal(new[] { "hello" }, TestGame.Toasts());
+        PlayerLoop.Run(1.1f);
+        Assert.Empty(TestGame.Toasts());
+    }
+}
