@@ -73,6 +73,19 @@ public class HomeTests
     }
 
     [Fact]
+    public void TryModeReturnOpensTheAircraftPickerFromHome()
+    {
+        TestGame.Start(() =>
+        {
+            GameContext.typeOpenSceneFromTry = GameContext.TypeOpenSceneFromTry.Home;
+            GameContext.typeOpenPopupFromTry = GameContext.TypeOpenPopupFromTry.Aircraft;
+        });
+        Assert.True(Singleton<PopupManagerDortalor>.Instance.IsActiveSelectAircraftPopup());
+        Assert.Equal(SelectDeviceHandler.OpenSelectFromType.FromHome, PopupSelectAircraft.openSelectFromType);
+        Assert.Equal(GameContext.TypeOpenSceneFromTry.NotShow, GameContext.typeOpenSceneFromTry);
+    }
+
+    [Fact]
     public void BackKeyClosesOnePopupPerPressThenAsksToExit()
     {
         TestGame.Start();
@@ -112,6 +125,16 @@ public class HomeTests
         for (int i = 0; i < 10 && loading.GetComponentInChildren<UILabel>().text != "100%"; i++) PlayerLoop.Step();
         Assert.Equal("100%", loading.GetComponentInChildren<UILabel>().text);
         PlayerLoop.Run(0.1f);
+        Assert.Equal("SelectLevel", SceneManager.GetActiveScene().name);
+    }
+
+    [Fact]
+    public void MainLoadingUiLoadsTheNamedScene()
+    {
+        TestGame.Start();
+        LoadingSceneManager.Instance.LoadSceneMainUI("SelectLevel");
+        Assert.True(LoadingSceneManager.Instance.transform.Find("mainUI").gameObject.activeSelf);
+        PlayerLoop.Run(0.3f);
         Assert.Equal("SelectLevel", SceneManager.GetActiveScene().name);
     }
 
