@@ -42,6 +42,7 @@ public static partial class Scenes
         Add<PopupShop>(popups.popupShop);
         Add<ExitPopup>(popups.popupExitGame);
         Add<PopupItemReward>(popups.popupItemReward);
+        BuildHangar(popups);
         Add<PanelCoinGem>(Root("PanelCoinGem"));
         GameObject home = Root("HomeScene");
         HomeScene scene = Add<HomeScene>(home);

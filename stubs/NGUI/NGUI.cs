@@ -94,3 +94,10 @@ public class EventDelegate
         foreach (EventDelegate d in list.ToArray()) d.Execute();
     }
 }
+
+public class UIButton : MonoBehaviour
+{
+    public List<EventDelegate> onClick = new List<EventDelegate>();
+    /// <summary>A touch on the button (NGUI's camera sends OnClick): runs the onClick delegates.</summary>
+    public void OnClick() { EventDelegate.Execute(onClick); }
+}
