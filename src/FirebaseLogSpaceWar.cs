@@ -9,4 +9,10 @@ public static class FirebaseLogSpaceWar
     {
         FirebaseAnalytics.LogEvent("click_button", new Parameter("button", button));
     }
+
+    /// <summary>A paid purchase and the VIP points it gave.</summary>
+    public static void LogInappPurchase(string productName, int vipPoint)
+    {
+        FirebaseAnalytics.LogEvent("inapp_purchase", new Parameter("product", productName), new Parameter("vip_point", vipPoint));
+    }
 }
