@@ -43,6 +43,7 @@ public static partial class Scenes
         Add<PopupShop>(popups.popupShop);
         Add<ExitPopup>(popups.popupExitGame);
         Add<PopupItemReward>(popups.popupItemReward);
+        BuildShop(popups);
         Add<PanelCoinGem>(Root("PanelCoinGem"));
         GameObject home = Root("HomeScene");
         HomeScene scene = Add<HomeScene>(home);

@@ -8,6 +8,8 @@ public class PanelCoinGem : Singleton<PanelCoinGem>
 {
     public UILabel lCoin;
     public UILabel lGem;
+    public GameObject glowBtnIapGold;
+    public GameObject glowBtnIapGem;
 
     void Start()
     {
@@ -26,5 +28,18 @@ public class PanelCoinGem : Singleton<PanelCoinGem>
     {
         CacheGame.SetTotalGem(CacheGame.GetTotalGem() + amount);
         lGem.text = CacheGame.GetTotalGem().ToString();
+    }
+
+    /// <summary>Lights the button of the shop tab that is open: gold or gem.</summary>
+    public void ShowGlowButtonIapGold()
+    {
+        glowBtnIapGold.SetActive(true);
+        glowBtnIapGem.SetActive(false);
+    }
+
+    public void ShowGlowButtonIapGem()
+    {
+        glowBtnIapGold.SetActive(false);
+        glowBtnIapGem.SetActive(true);
     }
 }

@@ -2,8 +2,6 @@ using DG.Tweening;
 using EasyMobile;
 using I2.Loc;
 using DorleNoGame.Tools;
-using SgkCore;
-using SgkCore.Pattern;
 using SkyGameKit;
 using System;
 using System.Collections.Generic;

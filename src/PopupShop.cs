@@ -121,13 +121,14 @@ public class PopupShop : Singleton<PopupShop>
         switch (typeShow)
         {
             case TypePanelShowInShop.Upgrade:
-                // The upgrade case leaves the gem panel and gem glow as they were.
                 panelUpgrade.SetActive(true);
                 panelIAPGold.SetActive(false);
+                panelIAPGem.SetActive(false);
                 panelUpgradeScript.ShowStartInfo();
 
                 glowSelectBtnUpgrade.SetActive(true);
                 glowSelectBtnIAPGold.SetActive(false);
+                glowSelectBtnIAPGem.SetActive(false);
                 break;
             case TypePanelShowInShop.IapGold:
                 panelUpgrade.SetActive(false);

@@ -1,5 +1,6 @@
 using I2.Loc;
 using SkyGameKit;
+using TCore;
 using UnityEngine;
 using DG.Tweening;
 using com.ootii.Messages;

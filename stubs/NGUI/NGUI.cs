@@ -28,6 +28,12 @@ public class UI2DSprite : UIWidget
     public Sprite sprite2D;
 }
 
+public class UIScrollView : MonoBehaviour
+{
+    /// <summary>The content goes back to its start.</summary>
+    public void ResetPosition() { transform.localPosition = Vector3.zero; }
+}
+
 public class UIPanel : MonoBehaviour
 {
     public float alpha = 1f;

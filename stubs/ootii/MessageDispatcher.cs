@@ -44,6 +44,11 @@ namespace com.ootii.Messages
             else Dispatch(message);
         }
 
+        public static void SendMessage(string rType, float rDelay = 0f)
+        {
+            SendMessage(null, rType, null, rDelay);
+        }
+
         static void Dispatch(IMessage message)
         {
             if (!listeners.TryGetValue(message.Type, out List<MessageHandler> list)) return;
