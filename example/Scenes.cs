@@ -32,6 +32,7 @@ public static partial class Scenes
     {
         Add<PopupManager>(Root("PopupManager"));
         Add<OsAdsManager>(Root("OsAdsManager"));
+        BuildStore();
         SceneManager.LoadScene("Home");
     }
 
@@ -43,6 +44,7 @@ public static partial class Scenes
         Add<ExitPopup>(popups.popupExitGame);
         Add<PopupItemReward>(popups.popupItemReward);
         BuildHangar(popups);
+        BuildShop(popups);
         Add<PanelCoinGem>(Root("PanelCoinGem"));
         GameObject home = Root("HomeScene");
         HomeScene scene = Add<HomeScene>(home);
