@@ -15,6 +15,7 @@ public static partial class Scenes
         SceneManager.Register(First, BuildInit);
         SceneManager.Register("Home", BuildHome);
         SceneManager.Register("SelectLevel", BuildSelectLevel);
+        RegisterLevels();
     }
 
     static GameObject Root(string name)
@@ -53,6 +54,6 @@ public static partial class Scenes
 
     static void BuildSelectLevel()
     {
-        Add<LoadingSceneManager>(Root("Loading"));
+        BuildLevelSelect();
     }
 }

@@ -2,6 +2,7 @@ using SkyGameKit;
 using UnityEngine;
 using I2.Loc;
 using com.ootii.Messages;
+using TCore;
 
 /// <summary>
 /// Switches the campaign among Normal, Hard and Hell; Hard and Hell open only after enough levels

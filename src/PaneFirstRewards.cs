@@ -1,6 +1,5 @@
 using UnityEngine;
 using SkyGameKit;
-using Core.Audio;
 
 public class PaneFirstRewards : MonoBehaviour
 {

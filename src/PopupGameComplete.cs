@@ -302,7 +302,7 @@ public class PopupGameComplete : MonoBehaviour
         TCore.SoundManager.PlayClickButton();
         Time.timeScale = 1f;
         GameContext.typeLoadPopupSelectCampaign = GameContext.TypeLoadPopupSelectCampaign.NotShow;
-        if (GameContext.modeGamePlay != GameContext.PlayGameMode.Normal)
+        if (GameContext.modeGamePlay != GameContext.ModeGamePlay.Normal)
         {
             Singleton<MainScene>.Instance.LoadNewSceneFromMain("Home");
         }

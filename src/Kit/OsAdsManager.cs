@@ -8,7 +8,7 @@ namespace DorleNoGame.Tools
     /// Shows rewarded videos through the ad network. Listeners added before a show are called once
     /// when that video ends, then forgotten.
     /// </summary>
-    public class OsAdsManager : PersistentSingleton<OsAdsManager>
+    public partial class OsAdsManager : PersistentSingleton<OsAdsManager>
     {
         public enum LocationClickVideo { btn_video_Top, btn_video_LuckyWheel, btn_video_EndGame, btn_video_X2CoinWin }
 

@@ -94,3 +94,8 @@ public class EventDelegate
         foreach (EventDelegate d in list.ToArray()) d.Execute();
     }
 }
+
+public class UIButton : MonoBehaviour
+{
+    public List<EventDelegate> onClick = new List<EventDelegate>();
+}

@@ -1,0 +1,29 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Newtonsoft.Json;
+
+/// <summary>
+/// What a card box gives, keyed 1..Count, from Data/RateCardBoxSheet.json: for each box BoxCardN is
+/// the cumulative chance (out of 100) up to this row and BoxCardNNum the cards given; Type is
+/// "GeneralAircraft", "Aircraft", "GeneralWingman" or "Wingman" and Index the ship or wingman.
+/// </summary>
+public class RateCardBoxSheet
+{
+    public string Type;
+    public int Index;
+    public int BoxCard1, BoxCard2, BoxCard3, BoxCard4;
+    public int BoxCard1Num, BoxCard2Num, BoxCard3Num, BoxCard4Num;
+
+    static Dictionary<int, RateCardBoxSheet> rows;
+
+    public static Dictionary<int, RateCardBoxSheet> GetDictionary()
+    {
+        if (rows == null)
+        {
+            rows = JsonConvert.DeserializeObject<Dictionary<int, RateCardBoxSheet>>(
+                File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Data", "RateCardBoxSheet.json")));
+        }
+        return rows;
+    }
+}
