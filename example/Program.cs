@@ -111,6 +111,7 @@ public static class Program
         string line = new string(' ', depth * 2) + t.gameObject.name;
         foreach (UILabel label in t.GetComponents<UILabel>()) line += " [" + label.text + "]";
         foreach (UISprite sprite in t.GetComponents<UISprite>()) line += " <" + sprite.spriteName + ">";
+        if (t.GetComponent<SpriteRenderer>() != null) line += " @" + t.position;
         Console.WriteLine(line);
         foreach (Transform child in t) Print(child, depth + 1);
     }

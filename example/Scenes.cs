@@ -15,6 +15,7 @@ public static partial class Scenes
         SceneManager.Register(First, BuildInit);
         SceneManager.Register("Home", BuildHome);
         SceneManager.Register("SelectLevel", BuildSelectLevel);
+        RegisterGameplay();
     }
 
     static GameObject Root(string name)

@@ -1,6 +1,5 @@
 using PathologicalGames;
 using SkyGameKit;
-using SWS;
 using UnityEngine;
 
 /// <summary>

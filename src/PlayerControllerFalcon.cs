@@ -2,7 +2,6 @@ using System.Collections;
 using com.ootii.Messages;
 using DG.Tweening;
 using DigitalRuby.ThunderAndLightning;
-using DigitalRuby.Tween;
 using Mp.Pvp;
 using PathologicalGames;
 using SkyGameKit;

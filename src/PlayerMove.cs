@@ -2,8 +2,7 @@ using SkyGameKit;
 using UnityEngine;
 
 /// <summary>
-/// Drag steering. Moves planeUse_Trans, which is set only in OnMouseUp, so it must already be
-/// assigned before the first OnMouseDown.
+/// Drag steering. Moves planeUse_Trans, taken from planeUse on each press and release.
 /// </summary>
 public class PlayerMove : Singleton<PlayerMove>
 {
@@ -44,6 +43,7 @@ public class PlayerMove : Singleton<PlayerMove>
     void OnMouseDown()    {
         if (!Singleton<MainScene>.Instance.gameStopping && !Singleton<MainScene>.Instance.playerStopMove)
         {
+            planeUse_Trans = planeUse.transform;
             screenPoint = cmr.WorldToScreenPoint(this.gameObject.transform.position);
             if (Input.touchCount > 0)
             {

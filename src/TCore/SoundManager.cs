@@ -4,7 +4,7 @@ namespace TCore
     /// Music and sound effects. There is no audio output here, so it keeps what plays: the
     /// background music and the last effect.
     /// </summary>
-    public static class SoundManager
+    public static partial class SoundManager
     {
         public static string currentBG = string.Empty;
         public static string lastSound = string.Empty;

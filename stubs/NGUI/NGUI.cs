@@ -82,6 +82,28 @@ public class TweenPosition : UITweener
     protected override void OnUpdate(float factor) { transform.localPosition = Vector3.Lerp(from, to, factor); }
 }
 
+public class TweenAlpha : UITweener
+{
+    public float from = 1f;
+    public float to = 1f;
+    public float value;
+    protected override void OnUpdate(float factor)
+    {
+        value = Mathf.Lerp(from, to, factor);
+        UIWidget widget = GetComponent<UIWidget>();
+        if (widget != null) widget.alpha = value;
+        SpriteRenderer sprite = GetComponent<SpriteRenderer>();
+        if (sprite != null) { Color c = sprite.color; c.a = value; sprite.color = c; }
+    }
+}
+
+public class TweenRotation : UITweener
+{
+    public Vector3 from;
+    public Vector3 to;
+    protected override void OnUpdate(float factor) { transform.localEulerAngles = Vector3.Lerp(from, to, factor); }
+}
+
 public class EventDelegate
 {
     public delegate void Callback();

@@ -1,0 +1,62 @@
+using UnityEngine;
+
+/// <summary>
+/// Builds the player's ship under this object when the level starts: the selected aircraft with
+/// its trigger collider, sprite, blink tween and reload shield, a wingman on each side, and the
+/// lives. initPlayerCompleted tells the other scripts the ship is there.
+/// </summary>
+public class PlayerInit : MonoBehaviour
+{
+    [HideInInspector]
+    public bool initPlayerCompleted;
+
+    [SerializeField]
+    private int numberLife = 3;
+
+    public Aircraft Aircraft { get; private set; }
+    public Wingman LeftWingman { get; private set; }
+    public Wingman RightWingman { get; private set; }
+    public int Life { get; private set; }
+
+    void Start()
+    {
+        AircraftTypeEnum type = CacheGame.GetSpaceShipUserSelected();
+        GameObject ship = new GameObject("Aircraft_" + type);
+        ship.tag = "Player";
+        ship.transform.SetParent(transform, false);
+        CircleCollider2D collider = ship.AddComponent<CircleCollider2D>();
+        collider.isTrigger = true;
+        collider.radius = 0.4f;
+        ship.AddComponent<SpriteRenderer>();
+        TweenAlpha blink = ship.AddComponent<TweenAlpha>();
+        blink.from = 1f;
+        blink.to = 0.3f;
+        blink.duration = 0.2f;
+        blink.enabled = false;
+        GameObject shield = new GameObject("ShieldReload");
+        shield.transform.SetParent(ship.transform, false);
+        shield.SetActive(false);
+        Aircraft = ship.AddComponent<Aircraft>();
+        Aircraft.AircraftType = type;
+        Aircraft.shieldReloadObj = shield;
+
+        LeftWingman = AddWingman(ship.transform, WingmanPosType.Left, -0.8f);
+        RightWingman = AddWingman(ship.transform, WingmanPosType.Right, 0.8f);
+
+        Life = numberLife;
+        initPlayerCompleted = true;
+    }
+
+    private Wingman AddWingman(Transform ship, WingmanPosType pos, float x)
+    {
+        GameObject wingman = new GameObject("Wingman" + pos);
+        wingman.transform.SetParent(ship, false);
+        wingman.transform.localPosition = new Vector3(x, -0.3f, 0f);
+        return wingman.AddComponent<Wingman>();
+    }
+
+    public void ChangeNumberLife(int change)
+    {
+        Life += change;
+    }
+}
