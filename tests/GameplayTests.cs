@@ -1,0 +1,281 @@
+using System;
+using DigitalRuby.ThunderAndLightning;
+using SkyGameKit;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+public class GameplayTests
+{
+    // The ship arrives 1.38 s after the level starts; controls unlock 1.5 s later, the first wave
+    // 3 s after arrival.
+    const float Unlocked = 3.1f, WaveStarted = 4.5f;
+
+    static void Level(string scene, Action prepare = null)
+    {
+        TestGame.Start(() =>
+        {
+            GameContext.numItemPowerGet = 0;
+            GameContext.modeGamePlay = GameContext.ModeGamePlay.Normal;
+            prepare?.Invoke();
+        });
+        TestGame.Tap("LoadingSceneManager.LoadSceneMainUI", scene);
+        while (SceneManager.GetActiveScene().name != scene) PlayerLoop.Step();
+    }
+
+    /// <summary>A finger goes down mid-screen and moves by (x, y) pixels, as the example's drag.</summary>
+    static void Drag(float x, float y)
+    {
+        Vector3 start = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+        for (int i = 0; i <= 6; i++)
+        {
+            Input.SetMouse(start + new Vector3(x, y, 0f) * (Math.Min(i, 5) / 5f), i == 0, i <= 5, i == 6);
+            PlayerLoop.Step();
+        }
+    }
+
+    static GameObject Touch(string tag, Vector3 at, Transform parent = null)
+    {
+        GameObject go = new GameObject(tag);
+        go.tag = tag;
+        if (parent != null) go.transform.SetParent(parent, false);
+        go.transform.position = at;
+        go.AddComponent<CircleCollider2D>().radius = 0.3f;
+        return go;
+    }
+
+    static Aircraft Ship() { return TestGame.Find<PlayerInit>().Aircraft; }
+
+    [Fact]
+    public void FlyInUnlocksControlsStartsGunsAndAsksForTheFirstWave()
+    {
+        Level("Main");
+        PlayerLoop.Run(0.1f);
+        Aircraft ship = Ship();
+        Assert.True(ship.transform.position.y < -6.5f);
+        PlayerLoop.Run(2.6f);
+        Assert.Equal(-4.6f, ship.transform.position.y, 3);
+        Assert.True(ship.aircraftIsStopMove);
+        Assert.False(ship.IsShootingMainWeapon);
+        PlayerLoop.Run(0.4f);
+        Assert.False(ship.aircraftIsStopMove);
+        Assert.False(ship.aircraftIsReloading);
+        Assert.True(ship.IsShootingMainWeapon && ship.IsShootingSecondWeapon);
+        Assert.True(TestGame.Find<PlayerInit>().LeftWingman.IsShootingMainWeapon);
+        Assert.Null(TestGame.Find<WaveManager>());
+        PlayerLoop.Run(1.5f);
+        Assert.Equal("Wave1", TestGame.Find<WaveManager>().name);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void DragMovesTheShipByTheSpeedSettingInsideTheScreen()
+    {
+        Level("Main", () => PlayerPrefs.SetFloat("SpeedPlayer", 1f));
+        PlayerLoop.Run(0.5f);
+        Drag(200, 0);
+        Assert.Equal(0f, Ship().transform.position.x, 3);
+        PlayerLoop.Run(Unlocked);
+        // 5 frames of 0.4 x 0.6 units, each followed by 0.5 * 8 * 0.02 * (1 * 1.38 + 1).
+        Drag(200, 300);
+        Assert.Equal(0.381f, Ship().transform.position.x, 2);
+        Assert.Equal(-4.029f, Ship().transform.position.y, 2);
+        Drag(-4000, -4000);
+        Assert.Equal(-3.6f + 0.21f, Ship().transform.position.x, 3);
+        Assert.Equal(-6.4f + 0.5f, Ship().transform.position.y, 3);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void OlderShipFollowsTheDragFromTheFirstPress()
+    {
+        Level("MainOld", () => PlayerPrefs.SetFloat("SpeedPlayer", 0.5f));
+        PlayerLoop.Run(Unlocked);
+        Drag(100, 200);
+        Transform ship = TestGame.Find<PlayerController>().transform;
+        Assert.Equal(1.5f, ship.position.x, 3);
+        Assert.Equal(-4.6f + 3f, ship.position.y, 3);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void EnemyBulletCostsTheOlderShipALifeThenShieldsIt()
+    {
+        Level("MainOld");
+        PlayerLoop.Run(WaveStarted);
+        MainScene main = MainScene.Instance;
+        GameObject bullet = new GameObject("Bullet");
+        bullet.AddComponent<UbhBullet>();
+        Touch("EnemyBullet", new Vector3(0f, -4.6f, 0f), bullet.transform);
+        PlayerLoop.Step();
+        Assert.Equal(2, PanelUITop.Instance.curLife);
+        Assert.Equal("2", PanelUITop.Instance.lLife.text);
+        Assert.False(bullet.activeSelf);
+        Assert.True(TestGame.Find<PlayerController>().GetComponent<TweenAlpha>().enabled);
+        Assert.True(main.playerReloading);
+        Assert.False(main.completeWithoutDying);
+        Touch("Enemy", new Vector3(0f, -4.6f, 0f));
+        PlayerLoop.Run(0.6f);
+        Assert.Equal(2, PanelUITop.Instance.curLife);
+        Assert.True(TestGame.Find<PlayerController>().shieldObj.activeSelf);
+        PlayerLoop.Run(2.1f);
+        Assert.False(main.playerReloading);
+        Assert.False(TestGame.Find<PlayerController>().shieldObj.activeSelf);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void LastLifeLostLosesTheGameAndHidesTheOlderShip()
+    {
+        Level("MainOld");
+        PlayerLoop.Run(WaveStarted);
+        PanelUITop.Instance.curLife = 1;
+        Touch("Boss3", new Vector3(0f, -4.6f, 0f));
+        PlayerLoop.Step();
+        PlayerController ship = TestGame.Find<PlayerController>();
+        Assert.Equal(0, PanelUITop.Instance.curLife);
+        Assert.Equal(GameStateType.Lose, SgkSingleton<LevelManagerCore>.Instance.GameState);
+        Assert.False(ship.GetComponent<SpriteRenderer>().enabled);
+        Assert.False(ship.GetComponent<CircleCollider2D>().enabled);
+        Assert.False(ship.GetComponent<PlayerShoot>().IsShooting);
+        Assert.False(ship.wingmanControllerIns.IsShooting);
+        Assert.Equal(0.5f, Time.timeScale);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void HitsCostTheAircraftALifeEachOutsideReloadingAndTheLastPausesTheGame()
+    {
+        Level("Main");
+        PlayerLoop.Run(WaveStarted);
+        Aircraft ship = Ship();
+        PlayerInit player = TestGame.Find<PlayerInit>();
+        Touch("Enemy", ship.transform.position);
+        PlayerLoop.Step();
+        Assert.Equal(2, player.Life);
+        Assert.True(ship.aircraftIsReloading);
+        Assert.True(ship.GetComponent<TweenAlpha>().enabled);
+        Touch("EnemyBullet", ship.transform.position);
+        PlayerLoop.Run(0.6f);
+        Assert.Equal(2, player.Life);
+        Assert.True(ship.shieldReloadObj.activeSelf);
+        PlayerLoop.Run(2.1f);
+        Assert.False(ship.aircraftIsReloading);
+        for (int i = 0; i < 2; i++)
+        {
+            Touch("Hazzard", ship.transform.position);
+            PlayerLoop.Run(2.7f);
+        }
+        Assert.Equal(0, player.Life);
+        Assert.Equal(GameStateType.Pause, SgkSingleton<LevelManagerCore>.Instance.GameState);
+        Assert.False(ship.GetComponent<SpriteRenderer>().enabled);
+        Assert.True(ship.aircraftIsStopMove);
+        Assert.False(ship.IsShootingMainWeapon);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void ItemsGiveGemsCoinsPowerWeaponsSpeedAndLife()
+    {
+        Level("MainOld");
+        PlayerLoop.Run(Unlocked);
+        Vector3 at = TestGame.Find<PlayerController>().transform.position;
+        foreach (string type in new[] { "Gem", "CoinGold", "PowerUp", "Lazer", "Life", "SpeedShot" })
+            Touch("Item", at).AddComponent<ItemController>().typeItem = type;
+        PlayerLoop.Step();
+        PlayerShoot guns = TestGame.Find<PlayerShoot>();
+        Assert.Equal(1, CacheGame.GetTotalGem());
+        Assert.Equal(3, PanelUITop.Instance.curCoin);
+        Assert.Equal(2, guns.PowerLevel);
+        Assert.Equal(PlayerShoot.TypeBulletGun.Lazer, guns.CurrentGun);
+        Assert.True(guns.SpeedShot);
+        Assert.Equal(4, PanelUITop.Instance.curLife);
+        Assert.Equal(4, CacheGame.GetNumberAchievementAchieved("CollectItem"));
+        Assert.Null(TestGame.Find<ItemController>());
+        PlayerLoop.Run(6.1f);
+        Assert.False(guns.SpeedShot);
+        Assert.Equal(PlayerShoot.TypeBulletGun.Lazer, guns.CurrentGun);
+        PlayerLoop.Run(4f);
+        Assert.Equal(PlayerShoot.TypeBulletGun.MainWeapon, guns.CurrentGun);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void WinStopsTheGunsAndFliesTheShipOff()
+    {
+        Level("Main");
+        PlayerLoop.Run(WaveStarted);
+        TestGame.Tap("PlayerControllerFalcon.PlayerWin");
+        PlayerLoop.Run(1.1f);
+        Assert.False(Ship().IsShootingMainWeapon);
+        Assert.False(TestGame.Find<PlayerInit>().RightWingman.IsShootingMainWeapon);
+        PlayerLoop.Run(4.2f);
+        Assert.True(Ship().aircraftIsStopMove);
+        Assert.Equal(-4.6f + 16.8f, Ship().transform.position.y, 3);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void ActiveSkillRunsUsesAChargeAndCoolsDown()
+    {
+        Level("Main");
+        PlayerLoop.Run(6f);
+        PanelSkillController panel = TestGame.Find<PanelSkillController>();
+        Assert.Equal("2", panel.lNumSkill.text);
+        Assert.True(panel.colliderButton.enabled);
+        TestGame.Tap("PanelSkillController.BtnUseSkill");
+        Assert.Equal("1", panel.lNumSkill.text);
+        Assert.True(Ship().IsUsingActiveSkill);
+        Assert.False(panel.colliderButton.enabled);
+        Assert.Equal("btn_skill_d", panel.sBG.spriteName);
+        Assert.True(EffectList.Instance.timeSpherescreen.activeSelf);
+        Assert.Equal(1, CacheGame.GetNumberAchievementAchieved("UseTimeSphere"));
+        Assert.Equal(1, CacheGame.GetNumberDailyQuestAchieved("UseTimeSphereEasy"));
+        PlayerLoop.Run(5.1f);
+        Assert.False(Ship().IsUsingActiveSkill);
+        Assert.False(EffectList.Instance.timeSpherescreen.activeSelf);
+        PlayerLoop.Run(5f);
+        Assert.InRange(panel.sfadeCoolDown.fillAmount, 0.4f, 0.6f);
+        PlayerLoop.Run(5.2f);
+        Assert.True(panel.colliderButton.enabled);
+        Assert.Equal("btn_skill", panel.sBG.spriteName);
+        Ship().ChangeUsingSkillNumber(1);
+        Assert.Equal("2", panel.lNumSkill.text);
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void BossBarFillFollowsTheBossHp()
+    {
+        Level("Main");
+        PanelBossHealbar bar = TestGame.Find<PanelBossHealbar>();
+        TestGame.Tap("PanelBossHealbar.ShowBossHealbar", "1000");
+        Assert.True(bar.bgHealbar_Border.activeSelf);
+        TestGame.Tap("PanelBossHealbar.ChangeBossHealbar", "250");
+        Assert.Equal(0.25f, bar.bgHealbar_Filled.fillAmount, 3);
+        TestGame.Tap("PanelBossHealbar.ChangeBossHealbar", "-40");
+        Assert.Equal(0f, bar.bgHealbar_Filled.fillAmount);
+        TestGame.Tap("PanelBossHealbar.HideBossHealbar");
+        Assert.False(bar.bgHealbar_Border.activeSelf);
+    }
+
+    [Fact]
+    public void LightningStrikesUpToThreeCollidersInItsAreaEachCycle()
+    {
+        Level("Main");
+        PlayerLoop.Run(WaveStarted);
+        GameObject extra = Touch("Enemy", new Vector3(0f, 2f, 0f));
+        Touch("Enemy", new Vector3(0f, 3f, 0f));
+        LightningWeapon weapon = TestGame.Find<LightningWeapon>();
+        LightningBoltPrefabScript[] bolts = weapon.GetComponentsInChildren<LightningBoltPrefabScript>(true);
+        PlayerLoop.Run(0.6f);
+        Assert.All(bolts, b => Assert.True(b.gameObject.activeSelf));
+        Assert.Contains(bolts, b => b.Destination.name == "Enemy0");
+        Assert.Equal(bolts[2].Destination.transform, bolts[2].GetComponent<LightningBoltTransformTrackerScript>().EndTarget);
+        PlayerLoop.Run(0.5f);
+        Assert.All(bolts, b => Assert.False(b.gameObject.activeSelf));
+        PlayerLoop.Run(3f);
+        Assert.True(bolts[0].gameObject.activeSelf);
+        TestGame.NoErrors();
+    }
+}
