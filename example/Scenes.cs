@@ -16,6 +16,7 @@ public static partial class Scenes
         SceneManager.Register("Home", BuildHome);
         SceneManager.Register("SelectLevel", BuildSelectLevel);
         RegisterLevels();
+        RegisterGameplay();
     }
 
     static GameObject Root(string name)

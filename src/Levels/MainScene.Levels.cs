@@ -5,8 +5,6 @@ public partial class MainScene
 {
     /// <summary>Seconds the level took.</summary>
     public float timePlayLevel;
-    /// <summary>True when the player lost no life in the level.</summary>
-    public bool completeWithoutDying;
     public int numEnemyKilled;
     public int totalEnemyCanDie;
 

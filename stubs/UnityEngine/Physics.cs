@@ -1,12 +1,5 @@
-// Stand-in for the Unity engine: colliders and the animator, kept as components that can be switched on and off.
+// Stand-in for the Unity engine: the animator, kept as a component that can be switched on and off.
 namespace UnityEngine
 {
-    public class Collider : Component
-    {
-        public bool enabled = true;
-    }
-
-    public class BoxCollider : Collider { }
-
     public class Animator : Behaviour { }
 }
