@@ -18,6 +18,7 @@ public static class Program
         JObject settings = JObject.Parse(File.ReadAllText(Path.Combine(dir, "settings.json")));
         Debug.output = Console.Error;
         PlayerPrefs.Load(Path.GetFullPath((string)settings["playerPrefs"]));
+        Scenes.StartOfferWall(settings, dir);
         Scenes.Register();
         SceneManager.Load(Scenes.First);
         PlayerLoop.Run(1f);
@@ -111,6 +112,8 @@ public static class Program
         string line = new string(' ', depth * 2) + t.gameObject.name;
         foreach (UILabel label in t.GetComponents<UILabel>()) line += " [" + label.text + "]";
         foreach (UISprite sprite in t.GetComponents<UISprite>()) line += " <" + sprite.spriteName + ">";
+        foreach (UnityEngine.UI.Text text in t.GetComponents<UnityEngine.UI.Text>()) line += " [" + text.text + "]";
+        foreach (UnityEngine.UI.Image image in t.GetComponents<UnityEngine.UI.Image>()) if (image.sprite != null) line += " <" + image.sprite.name + ">";
         Console.WriteLine(line);
         foreach (Transform child in t) Print(child, depth + 1);
     }

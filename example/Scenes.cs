@@ -32,6 +32,7 @@ public static partial class Scenes
     {
         Add<PopupManager>(Root("PopupManager"));
         Add<OsAdsManager>(Root("OsAdsManager"));
+        BuildOfferWall();
         SceneManager.LoadScene("Home");
     }
 

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using Firebase;
 using Firebase.RemoteConfig;
+using Firebase.Extensions;
 using DorleNoGame.Tools;
 using UnityEngine;
 
@@ -72,7 +73,7 @@ public class FireBaseRemote : PersistentSingleton<FireBaseRemote>
     {
         base.Awake();
 
-        FirebaseApp.CheckAndFixDependenciesAsync().ContinueWith(task =>
+        FirebaseApp.CheckAndFixDependenciesAsync().ContinueWithOnMainThread(task =>
         {
             dependencyStatus = task.Result;
             if (dependencyStatus == DependencyStatus.Available)
@@ -399,7 +400,7 @@ public class FireBaseRemote : PersistentSingleton<FireBaseRemote>
 
         Debug.Log("Fetching data...");
         System.Threading.Tasks.Task fetchTask = FirebaseRemoteConfig.FetchAsync(TimeSpan.Zero);
-        return fetchTask.ContinueWith(FetchComplete);
+        return fetchTask.ContinueWithOnMainThread(FetchComplete);
     }
 
     void FetchComplete(Task fetchTask)

@@ -3,7 +3,7 @@ using Firebase.Analytics;
 /// <summary>
 /// Analytics events of the game.
 /// </summary>
-public static class FirebaseLogSpaceWar
+public static partial class FirebaseLogSpaceWar
 {
     public static void LogClickButton(string button)
     {
