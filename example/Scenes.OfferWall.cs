@@ -27,8 +27,9 @@ public static partial class Scenes
     {
         Add<FireBaseRemote>(Root("FireBaseRemote"));
         Add<RestAPIClient>(Root("RestAPIClient"));
-        Add<MissionInClientsController>(Root("MissionInClientsController"));
         OfferWallController wall = Add<OfferWallController>(Root("OfferWallController"));
+        // Started after the controller, which gives the client the saved device id.
+        Add<MissionInClientsController>(Root("MissionInClientsController"));
         // Prefabs are active objects kept under an inactive holder: out of play until instantiated.
         GameObject prefabs = new GameObject("Prefabs");
         prefabs.SetActive(false);

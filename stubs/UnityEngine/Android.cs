@@ -8,6 +8,8 @@ namespace UnityEngine
     {
         /// <summary>Packages installed on the phone; empty unless a test adds some.</summary>
         public static readonly HashSet<string> installedPackages = new HashSet<string>();
+        /// <summary>The install referrer's utm_source; null (none) unless a test sets one.</summary>
+        public static string installReferrer;
         protected readonly string className;
 
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
@@ -35,7 +37,11 @@ namespace UnityEngine
             if (typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject(fieldName);
             return default(T);
         }
-        public T CallStatic<T>(string methodName, params object[] args) { return default(T); }
+        public T CallStatic<T>(string methodName, params object[] args)
+        {
+            if (methodName == "getUTMSource") return (T)(object)installReferrer;
+            return default(T);
+        }
         public void CallStatic(string methodName, params object[] args) { }
     }
 }

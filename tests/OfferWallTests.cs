@@ -1,0 +1,216 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using Firebase.RemoteConfig;
+using OfferWallServer;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class OfferWallTests : IDisposable
+{
+    const string Falcon = "com.os.galaxy.alien.shooter", Squadron = "com.os.wars.squadron";
+    readonly int port;
+    readonly string remoteConfig = Path.GetTempFileName(), saved = Path.GetTempFileName();
+    OfferWallBackend server;
+
+    public OfferWallTests()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        File.Delete(saved);
+        File.WriteAllText(remoteConfig, "{ \"falcon_url_offerwall\": \"http://127.0.0.1:" + port + "/gamebackend-restapi/v1/rest\", "
+            + "\"falcon_level_unlock_offerwall\": 0, \"falcon_version_unlock_offerwall\": 1, \"falcon_level_unlock_pvp\": 8 }");
+    }
+
+    public void Dispose()
+    {
+        server?.Dispose();
+        FirebaseRemoteConfig.SettingsFile = null;
+        AndroidJavaObject.installedPackages.Clear();
+        AndroidJavaObject.installReferrer = null;
+        CacheFireBase.GetLevelUnlockOfferWall = CacheFireBase.GetVersionUnlockOfferWall = 100;
+        CachePvp.RequireLevelPlayPvp = 6;
+        File.Delete(remoteConfig);
+        File.Delete(saved);
+    }
+
+    OfferWallBackend Serve(OfferWallData data = null)
+    {
+        return server = new OfferWallBackend(port, data ?? OfferWallBackend.ReadFile(Path.Combine(AppContext.BaseDirectory, "offerwall.json")));
+    }
+
+    /// <summary>A fresh start of the game, with the saved data of the last session, and the remote config.</summary>
+    void Start(string settings = "remote", Action prepare = null)
+    {
+        TestGame.Start(() =>
+        {
+            PlayerPrefs.Load(saved);
+            FirebaseRemoteConfig.SettingsFile = settings == "remote" ? remoteConfig : settings;
+            CachePvp.isFetchFirebase = false;
+            Application.openedUrls.Clear();
+            // A new process: handlers of the last test's objects are gone from the static events.
+            foreach (Type type in new[] { typeof(RestAPIClient), typeof(MissionHandler), typeof(UIHandler) })
+                foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+                    if (f.GetValue(null) is Delegate d)
+                        f.SetValue(null, d.GetInvocationList().Where(h => !(h.Target is UnityEngine.Object o) || o != null).Aggregate((Delegate)null, Delegate.Combine));
+            prepare?.Invoke();
+        });
+        PlayerLoop.Run(0.5f);
+    }
+
+    static Text Label(Component owner, string name) { return owner.transform.Find(name).GetComponent<Text>(); }
+
+    static MissionHandler Mission(string name)
+    {
+        return UnityEngine.Object.FindObjectsOfType<MissionHandler>().First(m => Label(m, "nameOfMission").text == name);
+    }
+
+    static void Click(string mission)
+    {
+        Mission(mission).ClickButton();
+        PlayerLoop.Run(0.2f);
+    }
+
+    [Fact]
+    public void RemoteConfigAtStartLandsInTheCachesAndHandsTheOfferWallUrlOn()
+    {
+        Serve();
+        Start();
+        Assert.True(CachePvp.isFetchFirebase);
+        Assert.Equal(8, CachePvp.RequireLevelPlayPvp);
+        Assert.Equal(0, CacheFireBase.GetLevelUnlockOfferWall);
+        Assert.Equal(3, CacheFireBase.GetNumLevelAdd_When_GetPowerUp);
+        Assert.Equal("http://127.0.0.1:" + port + "/gamebackend-restapi/v1/rest", PlayerPrefs.GetString("BaseUrl"));
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void FailedFetchKeepsTheDefaultsAndStillEnds()
+    {
+        Serve();
+        Start(settings: null);
+        Assert.True(CachePvp.isFetchFirebase);
+        Assert.Equal(100, CacheFireBase.GetLevelUnlockOfferWall);
+        Assert.Equal("http://203.0.113.10:9090/gamebackend-restapi/v1/rest", PlayerPrefs.GetString("BaseUrl"));
+        Assert.DoesNotContain(server.data.devices, d => d.gamePackage == Application.identifier);
+    }
+
+    [Fact]
+    public void UnknownDeviceIsRegisteredAndTheHomeButtonShows()
+    {
+        Serve();
+        Start();
+        Assert.Equal(Application.advertisingId, PlayerPrefs.GetString("GAID"));
+        Assert.NotNull(server.FindDevice(Application.advertisingId, Application.identifier));
+        Assert.True(OfferWallController.Instance.isHasOfferWall);
+        Assert.True(TestGame.Find<HomeScene>().btnOfferWallObj.activeSelf);
+    }
+
+    [Fact]
+    public void HomeButtonStaysHiddenBelowTheUnlockLevel()
+    {
+        File.WriteAllText(remoteConfig, "{ \"falcon_url_offerwall\": \"http://127.0.0.1:" + port + "/rest\", \"falcon_level_unlock_offerwall\": 5, \"falcon_version_unlock_offerwall\": 1 }");
+        Serve();
+        Start();
+        Assert.True(OfferWallController.Instance.isHasOfferWall);
+        Assert.False(TestGame.Find<HomeScene>().btnOfferWallObj.activeSelf);
+    }
+
+    [Fact]
+    public void OpenWallShowsOneBarPerGameWithItsMissions()
+    {
+        Serve();
+        Start();
+        TestGame.Tap("OfferWallController.ShowOfferWall");
+        PlayerLoop.Run(0.2f);
+        AppHandler[] bars = UnityEngine.Object.FindObjectsOfType<AppHandler>();
+        Assert.Equal(new[] { "Falcon Squad", "Squadron 1943" }, bars.Select(b => Label(b, "appName").text));
+        Assert.Equal(new[] { "0/2", "0/1" }, bars.Select(b => Label(b, "process").text));
+        Assert.Equal("http://127.0.0.1:" + port + "/icons/falcon_squad.png", bars[0].transform.Find("icon").GetComponent<Image>().sprite.name);
+        Assert.Equal(new[] { "CLAIM", "GO", "INSTALL" }, UnityEngine.Object.FindObjectsOfType<MissionHandler>().Select(m => Label(m, "textInButton").text));
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void GamesInstalledBySomeoneElseAreLeftOffTheWall()
+    {
+        AndroidJavaObject.installedPackages.Add(Squadron);
+        Serve();
+        Start();
+        TestGame.Tap("OfferWallController.ShowOfferWall");
+        PlayerLoop.Run(0.2f);
+        Assert.Equal(new[] { "Falcon Squad" }, UnityEngine.Object.FindObjectsOfType<AppHandler>().Select(b => Label(b, "appName").text));
+    }
+
+    [Fact]
+    public void MissionButtonsInstallCheckClaimAndClose()
+    {
+        Serve();
+        Start();
+        TestGame.Tap("OfferWallController.ShowOfferWall");
+        PlayerLoop.Run(0.2f);
+
+        Click("Install Squadron 1943");
+        Assert.Equal("market://details?id=" + Squadron + "&referrer=utm_source%3D" + Application.identifier, Application.openedUrls.Last());
+        Assert.Equal(1, PlayerPrefs.GetInt(Squadron + "_InstallByThis"));
+        Assert.Equal("CHECK", Label(Mission("Install Squadron 1943"), "textInButton").text);
+
+        Click("Install Squadron 1943");
+        Assert.Equal("INSTALL", Label(Mission("Install Squadron 1943"), "textInButton").text);
+
+        Click("Install Falcon Squad");
+        Assert.Contains(1, server.FindDevice(Application.advertisingId, Application.identifier).itemsClaimed);
+        Assert.Equal("DONE", Label(Mission("Install Falcon Squad"), "textInButton").text);
+        Assert.Equal("Congratulation! You just received 500", Label(TestGame.Find<DialogController>(), "text").text);
+
+        TestGame.Tap("UIHandler.Close");
+        Assert.Null(TestGame.Find<UIHandler>());
+        TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void ClaimOfAnUnfinishedMissionIsRefused()
+    {
+        Serve();
+        Start();
+        TestGame.Tap("OfferWallController.ShowOfferWall");
+        PlayerLoop.Run(0.2f);
+        Mission("Pass level 10").SwitchButtonState(ButtonState.Claim);
+        Click("Pass level 10");
+        Assert.Empty(server.FindDevice(Application.advertisingId, Application.identifier).itemsClaimed);
+        Assert.Equal("CLAIM", Label(Mission("Pass level 10"), "textInButton").text);
+        Assert.Null(TestGame.Find<DialogController>());
+    }
+
+    [Fact]
+    public void OwnMissionsAreSentOncePerCodeKeptOfflineAndResentAtStart()
+    {
+        AndroidJavaObject.installReferrer = Falcon;
+        OfferWallData data = Serve().data;
+        Start();
+        MissionInClientsController.Instance.CompleteMission("level_5");
+        PlayerLoop.Run(0.2f);
+        MissionInClientsController.Instance.CompleteMission("level_5");
+        PlayerLoop.Run(0.2f);
+        Device device = server.FindDevice(Application.advertisingId, Application.identifier);
+        Assert.Equal(Falcon, device.sourceInstalled);
+        Assert.Equal(1, PlayerPrefs.GetInt("offerWall_MissionCompleted_level_5"));
+
+        server.Dispose();
+        MissionInClientsController.Instance.CompleteMission("level_10");
+        PlayerLoop.Run(0.2f);
+        Assert.Equal("level_10", PlayerPrefs.GetString("MissionCompleteWhenNoInternet"));
+        Application.Quit();
+
+        Serve(data);
+        Start();
+        Assert.Equal(new[] { "level_5", "level_10" }, device.missionsCompleted);
+        Assert.Equal(1, PlayerPrefs.GetInt("offerWall_MissionCompleted_level_10"));
+    }
+}
