@@ -9,11 +9,7 @@ using Newtonsoft.Json.Linq;
 
 namespace Firebase
 {
-    public enum DependencyStatus
-    {
-        Available, UnavailableDisabled, UnavailableInvalid, UnavailableMissingDependency,
-        UnavailablePermission, UnavailableUpdaterequired, UnavailableUpdating, UnavailableOther
-    }
+    public enum DependencyStatus { Available, UnavailableOther }
 
     public class FirebaseApp
     {
@@ -40,7 +36,7 @@ namespace Firebase
 namespace Firebase.RemoteConfig
 {
     public enum LastFetchStatus { Success, Failure, Pending }
-    public enum FetchFailureReason { Invalid, Throttled, Error }
+    public enum FetchFailureReason { Error, Throttled }
 
     public struct ConfigValue
     {
