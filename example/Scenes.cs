@@ -35,6 +35,7 @@ public static partial class Scenes
         Add<PopupManager>(Root("PopupManager"));
         Add<OsAdsManager>(Root("OsAdsManager"));
         BuildStore();
+        BuildOfferWall();
         SceneManager.LoadScene("Home");
     }
 
