@@ -72,7 +72,8 @@ public static class Program
     /// <summary>The button wired to Type.Method is tapped: the handler runs on the active component of that type.</summary>
     public static void Tap(string handler, string[] args)
     {
-        string[] parts = handler.Split('.');
+        int dot = handler.LastIndexOf('.');
+        string[] parts = { handler.Substring(0, dot), handler.Substring(dot + 1) };
         Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(parts[0])).FirstOrDefault(t => t != null)
             ?? throw new ArgumentException("no type " + parts[0]);
         UnityEngine.Object target = UnityEngine.Object.FindObjectOfType(type) ?? throw new ArgumentException("no active " + parts[0]);

@@ -31,6 +31,7 @@ public static partial class Scenes
     static void BuildInit()
     {
         Add<PopupManager>(Root("PopupManager"));
+        BuildPvpPopups();
         Add<OsAdsManager>(Root("OsAdsManager"));
         SceneManager.LoadScene("Home");
     }
@@ -42,6 +43,7 @@ public static partial class Scenes
         Add<PopupShop>(popups.popupShop);
         Add<ExitPopup>(popups.popupExitGame);
         Add<PopupItemReward>(popups.popupItemReward);
+        BuildGiftCode(popups);
         Add<PanelCoinGem>(Root("PanelCoinGem"));
         GameObject home = Root("HomeScene");
         HomeScene scene = Add<HomeScene>(home);

@@ -1,6 +1,5 @@
 using com.ootii.Messages;
 using DorleNoGame.Tools;
-using SkySlaughter;
 using SkyGameKit;
 using System.Collections;
 using System.Collections.Generic;

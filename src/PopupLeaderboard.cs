@@ -1,4 +1,3 @@
-using Facebook.Unity;
 using DorleNoGame.Tools;
 using UnityEngine;
 using UnityEngine.Networking;

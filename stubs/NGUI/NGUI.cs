@@ -14,7 +14,21 @@ public class UIWidget : MonoBehaviour
 
 public class UILabel : UIWidget
 {
+    public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight }
     public string text = string.Empty;
+    public int fontSize = 20;
+    public Overflow overflowMethod = Overflow.ShrinkContent;
+    public bool overflowEllipsis;
+
+    /// <summary>Under ResizeHeight the label takes the height of its wrapped lines at the end of the frame, as NGUI re-measures it.</summary>
+    void LateUpdate()
+    {
+        if (overflowMethod != Overflow.ResizeHeight) return;
+        int perLine = System.Math.Max(1, width * 2 / fontSize);
+        int lines = 0;
+        foreach (string line in text.Split('\n')) lines += System.Math.Max(1, (line.Length + perLine - 1) / perLine);
+        height = lines * (fontSize + 2);
+    }
 }
 
 public class UISprite : UIWidget
@@ -32,6 +46,38 @@ public class UIPanel : MonoBehaviour
 {
     public float alpha = 1f;
     public int depth;
+    /// <summary>Size of the clip region centred on the panel; zero clips nothing.</summary>
+    public Vector2 clipSize;
+
+    /// <summary>True if the active widget overlaps the clip region.</summary>
+    public bool IsVisible(UIWidget w)
+    {
+        if (w == null || !w.gameObject.activeInHierarchy) return false;
+        if (clipSize.x <= 0f || clipSize.y <= 0f) return true;
+        Vector3 at = Vector3.zero;
+        for (Transform t = w.transform; t != null && t != transform; t = t.parent) at += t.localPosition;
+        return System.Math.Abs(at.x) < (clipSize.x + w.width) / 2f && System.Math.Abs(at.y) < (clipSize.y + w.height) / 2f;
+    }
+}
+
+/// <summary>A scroll view; its momentum is what a drag left.</summary>
+public class UIScrollView : MonoBehaviour
+{
+    public Vector3 currentMomentum;
+}
+
+/// <summary>A table that lays out its children.</summary>
+public class UITable : MonoBehaviour
+{
+}
+
+/// <summary>A text input field.</summary>
+public class UIInput : MonoBehaviour
+{
+    public string value { get; set; } = string.Empty;
+    public bool isSelected;
+    public List<EventDelegate> onSubmit = new List<EventDelegate>();
+    public void Submit() { EventDelegate.Execute(onSubmit); }
 }
 
 public abstract class UITweener : MonoBehaviour
@@ -80,6 +126,18 @@ public class TweenPosition : UITweener
     public Vector3 from;
     public Vector3 to;
     protected override void OnUpdate(float factor) { transform.localPosition = Vector3.Lerp(from, to, factor); }
+}
+
+public class TweenAlpha : UITweener
+{
+    public float from = 1f;
+    public float to = 1f;
+    protected override void OnUpdate(float factor)
+    {
+        float a = from + (to - from) * factor;
+        foreach (UIWidget w in GetComponents<UIWidget>()) w.alpha = a;
+        foreach (UIPanel p in GetComponents<UIPanel>()) p.alpha = a;
+    }
 }
 
 public class EventDelegate

@@ -126,7 +126,19 @@ namespace UnityEngine
             return true;
         }
 
-        public static void OpenURL(string url) { openedUrls.Add(url); Debug.Log("OpenURL " + url); }
+        /// <summary>The phone shows the link in another app, which pauses the game; the player comes back on the next frame.</summary>
+        public static void OpenURL(string url)
+        {
+            openedUrls.Add(url);
+            Debug.Log("OpenURL " + url);
+            Pause(true);
+            PlayerLoop.After(0f, true, () => Pause(false));
+        }
+
+        static void Pause(bool paused)
+        {
+            foreach (MonoBehaviour mb in Object.FindObjectsOfType<MonoBehaviour>()) mb.CallLifecycle("OnApplicationPause", paused);
+        }
 
         public static void Quit()
         {

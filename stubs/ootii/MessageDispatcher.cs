@@ -37,6 +37,16 @@ namespace com.ootii.Messages
             if (listeners.TryGetValue(rMessageType, out List<MessageHandler> list)) list.Remove(rHandler);
         }
 
+        public static void SendMessage(string rMessageType)
+        {
+            SendMessage(null, rMessageType, null, 0f);
+        }
+
+        public static void SendMessage(object rSender, object rRecipient, string rMessageType, object rData, float rDelay)
+        {
+            SendMessage(rSender, rMessageType, rData, rDelay);
+        }
+
         public static void SendMessage(object rSender, string rMessageType, object rData, float rDelay)
         {
             var message = new Message { Type = rMessageType, Sender = rSender, Data = rData };
