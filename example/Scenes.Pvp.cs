@@ -152,7 +152,6 @@ public static partial class Scenes
             Use(ref row.listPopulator, list);
             Use(ref row.panel, panel);
             row.lMessage.width = 600;
-            row.buttonDelete.SetActive(true);
             row.sAwards = new UISprite[3];
             row.sAwardsFade = new GameObject[3];
             row.lAwards = new UILabel[3];

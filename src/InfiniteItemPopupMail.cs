@@ -258,6 +258,7 @@ public class InfiniteItemPopupMail : MonoBehaviour
             }
         }
 
+        this.buttonDelete.SetActive(fm.hasConfirm != 1);
         // The confirm state is applied after the action buttons so it overrides them. A row
         // rebound while waiting for a delete confirmation keeps showing Yes/No.
         if (fm.hasConfirm == 1)

@@ -30,6 +30,12 @@ public class InfiniteListPopulator : MonoBehaviour
         MessageDispatcher.RemoveListener(loadedRank.ToString(), OnLoadedRank, true);
     }
 
+    /// <summary>The list is hidden with the popup, until its tab loads again.</summary>
+    private void OnDisable()
+    {
+        scrollView.SetActive(false);
+    }
+
     private void OnLoadedRank(IMessage msg)
     {
         players = new List<Player>(msg.Data as List<Player> ?? new List<Player>());

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using com.ootii.Messages;
 
 namespace DorleNoGame.Tools
 {
@@ -16,7 +17,12 @@ namespace DorleNoGame.Tools
         }
         public void HideClaimPopup() { popupClaim.SetActive(false); }
 
-        public void ShowRankingPopup() { popupRanking.SetActive(true); }
+        /// <summary>Shows the ranking popup on the world tab, loaded afresh.</summary>
+        public void ShowRankingPopup()
+        {
+            popupRanking.SetActive(true);
+            MessageDispatcher.SendMessage(this, EventName.LoadLeaderboard.LoadWorldRank.ToString(), 1, 0f);
+        }
         public void ShowMailPopup() { popupMail.SetActive(true); }
     }
 }

@@ -50,6 +50,12 @@ namespace GiftCodeService
             return new GiftCodeServer(port, JsonConvert.DeserializeObject<List<GiftCode>>(File.ReadAllText(path)));
         }
 
+        /// <summary>Adds or replaces a code.</summary>
+        public void Put(GiftCode giftCode)
+        {
+            lock (codes) codes[giftCode.code] = giftCode;
+        }
+
         public GiftCode Get(string code)
         {
             lock (codes) return codes.TryGetValue(code, out GiftCode c) ? c : null;

@@ -17,13 +17,19 @@ public class UILabel : UIWidget
     public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight }
     public string text = string.Empty;
     public int fontSize = 20;
-    public Overflow overflowMethod = Overflow.ShrinkContent;
+    Overflow overflow = Overflow.ShrinkContent;
     public bool overflowEllipsis;
 
-    /// <summary>Under ResizeHeight the label takes the height of its wrapped lines at the end of the frame, as NGUI re-measures it.</summary>
+    /// <summary>Under ResizeHeight the label takes the height of its wrapped lines, as NGUI re-measures it.</summary>
+    public Overflow overflowMethod
+    {
+        get { return overflow; }
+        set { overflow = value; LateUpdate(); }
+    }
+
     void LateUpdate()
     {
-        if (overflowMethod != Overflow.ResizeHeight) return;
+        if (overflow != Overflow.ResizeHeight) return;
         int perLine = System.Math.Max(1, width * 2 / fontSize);
         int lines = 0;
         foreach (string line in text.Split('\n')) lines += System.Math.Max(1, (line.Length + perLine - 1) / perLine);
