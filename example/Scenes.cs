@@ -15,6 +15,8 @@ public static partial class Scenes
         SceneManager.Register(First, BuildInit);
         SceneManager.Register("Home", BuildHome);
         SceneManager.Register("SelectLevel", BuildSelectLevel);
+        RegisterLevels();
+        RegisterGameplay();
     }
 
     static GameObject Root(string name)
@@ -33,6 +35,7 @@ public static partial class Scenes
         Add<PopupManager>(Root("PopupManager"));
         BuildPvpPopups();
         Add<OsAdsManager>(Root("OsAdsManager"));
+        BuildStore();
         SceneManager.LoadScene("Home");
     }
 
@@ -43,6 +46,8 @@ public static partial class Scenes
         Add<PopupShop>(popups.popupShop);
         Add<ExitPopup>(popups.popupExitGame);
         Add<PopupItemReward>(popups.popupItemReward);
+        BuildHangar(popups);
+        BuildShop(popups);
         BuildGiftCode(popups);
         Add<PanelCoinGem>(Root("PanelCoinGem"));
         GameObject home = Root("HomeScene");
@@ -55,6 +60,6 @@ public static partial class Scenes
 
     static void BuildSelectLevel()
     {
-        Add<LoadingSceneManager>(Root("Loading"));
+        BuildLevelSelect();
     }
 }

@@ -1,7 +1,5 @@
-/// <summary>The gift-code popup, and whether toasts may show.</summary>
+/// <summary>The gift-code popup.</summary>
 public partial class PopupManagerDortalor
 {
-    public bool readyShowNotifi = true;
-
     public void ShowGiftCodePopup() { popupGiftCode.SetActive(true); }
 }

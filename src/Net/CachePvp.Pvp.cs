@@ -11,8 +11,6 @@ public partial class CachePvp
     public static string Code = string.Empty;
     public static string Name = string.Empty;
     public static string FacebookId = string.Empty;
-    /// <summary>VIP points; kept in memory only.</summary>
-    public static int myVipPoint;
     /// <summary>The mailbox as the server sent it last, with the changes made since.</summary>
     public static string FalconMailJson = string.Empty;
     /// <summary>The link mail whose url was opened; its rewards come when the game resumes.</summary>

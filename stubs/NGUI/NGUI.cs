@@ -48,6 +48,14 @@ public class UI2DSprite : UIWidget
     public Sprite sprite2D;
 }
 
+public class UIScrollView : MonoBehaviour
+{
+    /// <summary>What a drag left of the scroll's speed.</summary>
+    public Vector3 currentMomentum;
+    /// <summary>The content goes back to its start.</summary>
+    public void ResetPosition() { transform.localPosition = Vector3.zero; }
+}
+
 public class UIPanel : MonoBehaviour
 {
     public float alpha = 1f;
@@ -64,12 +72,6 @@ public class UIPanel : MonoBehaviour
         for (Transform t = w.transform; t != null && t != transform; t = t.parent) at += t.localPosition;
         return System.Math.Abs(at.x) < (clipSize.x + w.width) / 2f && System.Math.Abs(at.y) < (clipSize.y + w.height) / 2f;
     }
-}
-
-/// <summary>A scroll view; its momentum is what a drag left.</summary>
-public class UIScrollView : MonoBehaviour
-{
-    public Vector3 currentMomentum;
 }
 
 /// <summary>A table that lays out its children.</summary>
@@ -138,12 +140,22 @@ public class TweenAlpha : UITweener
 {
     public float from = 1f;
     public float to = 1f;
+    public float value;
     protected override void OnUpdate(float factor)
     {
-        float a = from + (to - from) * factor;
-        foreach (UIWidget w in GetComponents<UIWidget>()) w.alpha = a;
-        foreach (UIPanel p in GetComponents<UIPanel>()) p.alpha = a;
+        value = Mathf.Lerp(from, to, factor);
+        UIWidget widget = GetComponent<UIWidget>();
+        if (widget != null) widget.alpha = value;
+        SpriteRenderer sprite = GetComponent<SpriteRenderer>();
+        if (sprite != null) { Color c = sprite.color; c.a = value; sprite.color = c; }
     }
+}
+
+public class TweenRotation : UITweener
+{
+    public Vector3 from;
+    public Vector3 to;
+    protected override void OnUpdate(float factor) { transform.localEulerAngles = Vector3.Lerp(from, to, factor); }
 }
 
 public class EventDelegate
@@ -157,4 +169,11 @@ public class EventDelegate
         if (list == null) return;
         foreach (EventDelegate d in list.ToArray()) d.Execute();
     }
+}
+
+public class UIButton : MonoBehaviour
+{
+    public List<EventDelegate> onClick = new List<EventDelegate>();
+    /// <summary>A touch on the button (NGUI's camera sends OnClick): runs the onClick delegates.</summary>
+    public void OnClick() { EventDelegate.Execute(onClick); }
 }
