@@ -33,6 +33,7 @@ public static partial class Scenes
     static void BuildInit()
     {
         Add<PopupManager>(Root("PopupManager"));
+        BuildPvpPopups();
         Add<OsAdsManager>(Root("OsAdsManager"));
         BuildStore();
         BuildOfferWall();
@@ -48,6 +49,7 @@ public static partial class Scenes
         Add<PopupItemReward>(popups.popupItemReward);
         BuildHangar(popups);
         BuildShop(popups);
+        BuildGiftCode(popups);
         Add<PanelCoinGem>(Root("PanelCoinGem"));
         GameObject home = Root("HomeScene");
         HomeScene scene = Add<HomeScene>(home);
