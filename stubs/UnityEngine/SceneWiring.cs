@@ -57,7 +57,7 @@ namespace UnityEngine
         internal static IEnumerable<FieldInfo> Fields(Type type)
         {
             return AllFields(type).Where(f => f.DeclaringType.Assembly != standIns
-                && !f.IsNotSerialized && (f.IsPublic || f.GetCustomAttribute<SerializeField>() != null));
+                && f.GetCustomAttribute<NonSerializedAttribute>() == null && (f.IsPublic || f.GetCustomAttribute<SerializeField>() != null));
         }
 
         internal static void Wire(Component owner, int depth = 0)
