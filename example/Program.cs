@@ -75,7 +75,9 @@ public static class Program
         string[] parts = handler.Split('.');
         Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(parts[0])).FirstOrDefault(t => t != null)
             ?? throw new ArgumentException("no type " + parts[0]);
-        UnityEngine.Object target = UnityEngine.Object.FindObjectOfType(type) ?? throw new ArgumentException("no active " + parts[0]);
+        // A button may also be wired to a closed popup's handler (PopupLuckyWheel.ShowPopupLuckyWheel).
+        UnityEngine.Object target = UnityEngine.Object.FindObjectOfType(type) ?? UnityEngine.Object.FindObjectsOfType(type, true).FirstOrDefault()
+            ?? throw new ArgumentException("no active " + parts[0]);
         MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
             .First(m => m.Name == parts[1] && m.GetParameters().Length >= args.Length);
         object[] values = method.GetParameters().Select((p, i) => i < args.Length

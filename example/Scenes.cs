@@ -49,6 +49,7 @@ public static partial class Scenes
         Add<ButtonTopRightHome>(scene.dailyLoginBtn);
         Add<ButtonTopRightHome>(scene.btnOfferWallObj);
         Add<HomeButton>(Root("HomeButton"));
+        BuildRewards(popups, scene);
     }
 
     static void BuildSelectLevel()

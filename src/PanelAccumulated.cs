@@ -1,7 +1,6 @@
 using UnityEngine;
 using Sirenix.OdinInspector;
 using com.ootii.Messages;
-using Holoville.HOTween;
 
 public class PanelAccumulated : MonoBehaviour {
     [SerializeField] ElementAccumulated elementPrefab;

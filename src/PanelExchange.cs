@@ -1,7 +1,6 @@
 using UnityEngine;
 using Sirenix.OdinInspector;
 using com.ootii.Messages;
-using Holoville.HOTween;
 
 public class PanelExchange : MonoBehaviour {
     [SerializeField] ElementExchange elementPrefab;

@@ -82,6 +82,13 @@ public class TweenPosition : UITweener
     protected override void OnUpdate(float factor) { transform.localPosition = Vector3.Lerp(from, to, factor); }
 }
 
+public class TweenScale : UITweener
+{
+    public Vector3 from = Vector3.one;
+    public Vector3 to = Vector3.one;
+    protected override void OnUpdate(float factor) { transform.localScale = Vector3.Lerp(from, to, factor); }
+}
+
 public class EventDelegate
 {
     public delegate void Callback();

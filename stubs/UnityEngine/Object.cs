@@ -70,12 +70,13 @@ namespace UnityEngine
         public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
         public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }
         public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
-        public static Object[] FindObjectsOfType(Type type)
+        public static Object[] FindObjectsOfType(Type type) { return FindObjectsOfType(type, false); }
+        public static Object[] FindObjectsOfType(Type type, bool includeInactive)
         {
             var found = new List<Object>();
             foreach (GameObject go in GameObject.all.ToArray())
             {
-                if (go.destroyed || !go.activeInHierarchy) continue;
+                if (go.destroyed || (!includeInactive && !go.activeInHierarchy)) continue;
                 if (type.IsInstanceOfType(go)) found.Add(go);
                 foreach (Component c in go.components)
                     if (type.IsInstanceOfType(c) && !c.destroyed && (!(c is Behaviour b) || b.enabled)) found.Add(c);
@@ -278,4 +279,6 @@ namespace UnityEngine
         }
         public bool isActiveAndEnabled { get { return enabled && gameObject != null && gameObject.activeInHierarchy; } }
     }
+
+    public class Animator : Behaviour { }
 }

@@ -1,0 +1,57 @@
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// Home's extra-modes menu, co-op popup, halloween event popups and lucky-box cell.
+/// </summary>
+public static partial class Scenes
+{
+    static void BuildRewards(PopupManagerDortalor popups, HomeScene scene)
+    {
+        T Get<T>(object owner, string field)
+        {
+            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
+        }
+        void Set(object owner, string field, object value)
+        {
+            owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(owner, value);
+        }
+        GameObject Child(GameObject parent, string name)
+        {
+            GameObject go = new GameObject(name);
+            go.transform.SetParent(parent.transform, false);
+            return go;
+        }
+        // Row prefabs are assets, not scene objects: kept active under a closed root.
+        GameObject prefabs = Root("Prefabs");
+        prefabs.SetActive(false);
+        void AsPrefab(Component prefab)
+        {
+            prefab.transform.SetParent(prefabs.transform, false);
+            prefab.gameObject.SetActive(true);
+        }
+
+        Add<PopupExtra>(scene.popupExtra);
+        Add<CoOpModeManager>(Root("CoOpModeManager"));
+
+        PopupHalloween halloween = Add<PopupHalloween>(popups.popupHalloween);
+        AsPrefab(Get<ElementExchange>(Add<PanelExchange>(Get<GameObject>(halloween, "panelExchange")), "elementPrefab"));
+        AsPrefab(Get<ElementAccumulated>(Add<PanelAccumulated>(Get<GameObject>(halloween, "panelAccumulated")), "elementPrefab"));
+
+        Add<PopupBuyEventItem>(popups.popupBuyEventItem);
+        foreach ((string name, BuyType buyType, int price, int candy) in new[] { ("BuyCandyGold", BuyType.Gold, 1000, 5), ("BuyCandyGem", BuyType.Gem, 10, 10) })
+        {
+            BuyEventItem offer = Add<BuyEventItem>(Child(popups.popupBuyEventItem, name));
+            Set(offer, "targetItemType", ItemType.Candy);
+            Set(offer, "targetItemAmount", candy);
+            Set(offer, "buyType", buyType);
+            Set(offer, "buyResourceRequire", price);
+            offer.OnChangeTargetItemType();
+            offer.OnChangeItemAmount();
+            offer.OnChangeBuyType();
+            offer.OnChangeResourceRequire();
+        }
+
+        Add<LuckyBoxItem>(Child(scene.popupLuckyBox_Invi, "LuckyBoxItem"));
+    }
+}

@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// Sprite names of the items (by gift or item name) and of the currencies offers are paid with.
+/// </summary>
+public static partial class HangarValue
+{
+    public static readonly Dictionary<string, string> ItemSpriteName = new Dictionary<string, string>
+    {
+        { "Gold", "icon_coin" },
+        { "Gem", "icon_daily_quest_gem" },
+        { "PowerUp", "icon_dailyquest_powerup" },
+        { "EMP", "icon_dailyquest_time" },
+        { "Life", "icon_dailyquest_life" },
+        { "AircraftGeneralCard", "card_A0" },
+        { "Aircraft1Card", "card_A1" },
+        { "Aircraft2Card", "card_A2" },
+        { "Aircraft3Card", "card_A3" },
+        { "Aircraft6Card", "card_A6" },
+        { "Aircraft7Card", "card_A7" },
+        { "Candy", "icon_candy" },
+    };
+
+    public static readonly Dictionary<BuyType, string> BuyResourceSpriteName = new Dictionary<BuyType, string>
+    {
+        { BuyType.Gold, "icon_coin" },
+        { BuyType.Gem, "icon_daily_quest_gem" },
+    };
+}

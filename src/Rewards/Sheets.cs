@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using JsonFx.Json;
+
+/// <summary>
+/// Reads a data sheet shipped beside the code (Data/&lt;name&gt;.json): an object of rows by key.
+/// </summary>
+static class SheetFile
+{
+    public static Dictionary<TKey, TRow> Load<TKey, TRow>(string name)
+    {
+        return JsonReader.Deserialize<Dictionary<TKey, TRow>>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Data", name + ".json")));
+    }
+}
+
+/// <summary>One lucky-wheel slot, keyed "Slot1".."SlotN": its draw rate, gift name and amount.</summary>
+public class LuckyWheelConfig
+{
+    public float rate;
+    public string nameItem;
+    public int numItem;
+
+    static Dictionary<string, LuckyWheelConfig> dictionary;
+    public static Dictionary<string, LuckyWheelConfig> GetDictionary()
+    {
+        if (dictionary == null) dictionary = SheetFile.Load<string, LuckyWheelConfig>("LuckyWheelConfig");
+        return dictionary;
+    }
+    public static LuckyWheelConfig Get(string key) { return GetDictionary()[key]; }
+}
+
+/// <summary>
+/// One card a box can hold, keyed 1..N: for each box, the cumulative threshold (1-100) up to which
+/// this row is drawn and how many cards it gives; Type is GeneralAircraft, Aircraft, GeneralWingman
+/// or Wingman, Index the aircraft or wingman number.
+/// </summary>
+public class RateCardBoxSheet
+{
+    public string Type;
+    public int Index;
+    public int BoxCard1;
+    public int BoxCard1Num;
+    public int BoxCard2;
+    public int BoxCard2Num;
+    public int BoxCard3;
+    public int BoxCard3Num;
+    public int BoxCard4;
+    public int BoxCard4Num;
+
+    static Dictionary<int, RateCardBoxSheet> dictionary;
+    public static Dictionary<int, RateCardBoxSheet> GetDictionary()
+    {
+        if (dictionary == null) dictionary = SheetFile.Load<int, RateCardBoxSheet>("RateCardBoxSheet");
+        return dictionary;
+    }
+}
+
+/// <summary>One halloween exchange, keyed 1..N: the gift, how often it can be taken and its candy price.</summary>
+public class HalloweenExchangeSheet
+{
+    public string name;
+    public int amount;
+    public int quantity;
+    public int requirement;
+
+    static Dictionary<int, HalloweenExchangeSheet> dictionary;
+    public static Dictionary<int, HalloweenExchangeSheet> GetDictionary()
+    {
+        if (dictionary == null) dictionary = SheetFile.Load<int, HalloweenExchangeSheet>("HalloweenExchangeSheet");
+        return dictionary;
+    }
+    public static HalloweenExchangeSheet Get(int key) { return GetDictionary()[key]; }
+}
+
+/// <summary>One halloween milestone, keyed 1..N: the gift and the candy gathered in all that it needs.</summary>
+public class HalloweenAccumulatedSheet
+{
+    public string name;
+    public int amount;
+    public int requirement;
+
+    static Dictionary<int, HalloweenAccumulatedSheet> dictionary;
+    public static Dictionary<int, HalloweenAccumulatedSheet> GetDictionary()
+    {
+        if (dictionary == null) dictionary = SheetFile.Load<int, HalloweenAccumulatedSheet>("HalloweenAccumulatedSheet");
+        return dictionary;
+    }
+    public static HalloweenAccumulatedSheet Get(int key) { return GetDictionary()[key]; }
+}
