@@ -1,8 +1,9 @@
 using System.Reflection;
+using I2.MiniGames;
 using UnityEngine;
 
 /// <summary>
-/// Home's extra-modes menu, co-op popup, halloween event popups and lucky-box cell.
+/// Home's lucky wheel, extra-modes menu, co-op popup, halloween event popups and lucky-box cell.
 /// </summary>
 public static partial class Scenes
 {
@@ -30,6 +31,19 @@ public static partial class Scenes
             prefab.transform.SetParent(prefabs.transform, false);
             prefab.gameObject.SetActive(true);
         }
+
+        // The wheel's ten slots, each a reward with its element; the stopped wheel's reward event
+        // goes to PopupLuckyWheel.OnSpinReward.
+        PopupLuckyWheel luckyWheel = Add<PopupLuckyWheel>(scene.popupLuckyWheel);
+        PrizeWheel wheel = Get<PrizeWheel>(luckyWheel, "prizeWheel");
+        for (int i = 1; i <= 10; i++)
+        {
+            GameObject slot = Child(wheel.gameObject, "Slot" + i);
+            wheel.mRewards.Add(slot.AddComponent<MiniGame_Reward>());
+            Add<LuckyWheelElement>(slot);
+        }
+        Get<MiniGame_Controller>(luckyWheel, "minigameController")._Game = wheel;
+        wheel._OnReward.AddListener(luckyWheel.OnSpinReward);
 
         Add<PopupExtra>(scene.popupExtra);
         Add<CoOpModeManager>(Root("CoOpModeManager"));

@@ -99,10 +99,11 @@ public class PopupExtra : MonoBehaviour
     {
         Debug.Log("canPlayPVP extra: " + CachePvp.CanPlayPvp);
         Debug.Log("RequireLevelPvP extra: " + CachePvp.RequireLevelPlayPvp);
-        // Offline only shows a toast; the checks below still run.
+        // Offline ends in a toast.
         if (Application.internetReachability == NetworkReachability.NotReachable)
         {
             PopupManagerDortalor.Instance.ShowTextNotifiToast(ScriptLocalization.notifi_network_not_found, duration: 1.5f, fadeDuration: 0.1f);
+            return;
         }
         // Uses <=, so the Normal max level has to be above RequireLevelPlayPvp, not just equal to
         // it.

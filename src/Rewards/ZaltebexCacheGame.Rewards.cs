@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Saved lucky-wheel state, wingman cards, the premium-pack flag and the event resources.
+/// Saved lucky-wheel state, wingman cards and the event resources.
 /// </summary>
 public static partial class ZaltebexCacheGame
 {
@@ -15,9 +15,6 @@ public static partial class ZaltebexCacheGame
     public static void SetCoundownFreeTime(DateTime time) { PlayerPrefs.SetString("CoundownFreeTime", time.ToBinary().ToString()); }
     /// <summary>When the video spin was last used (its countdown starts there).</summary>
     public static void SetCoundownVideoTime(DateTime time) { PlayerPrefs.SetString("CoundownVideoTime", time.ToBinary().ToString()); }
-
-    public static bool IsAlreadyPurchasePremiumPack() { return PlayerPrefs.GetInt("AlreadyPurchasePremiumPack", 0) == 1; }
-    public static void SetAlreadyPurchasePremiumPack(bool value) { PlayerPrefs.SetInt("AlreadyPurchasePremiumPack", value ? 1 : 0); }
 
     public static int GetWingmanCards(WingmanTypeEnum type) { return PlayerPrefs.GetInt("WingmanCards_" + (int)type, 0); }
     public static void SetWingmanCards(WingmanTypeEnum type, int amount, string why, string where, string id)
