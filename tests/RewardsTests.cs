@@ -135,36 +135,19 @@ public class RewardsTests
     }
 
     [Fact]
-    public void CardBoxGrantsTheRowItsRollFallsIn()
+    public void CardBoxAddsTheCardsOfTheRowTheRollFallsIn()
     {
         TestGame.Start();
-        UnityEngine.Random.InitState(7);
-        int roll = UnityEngine.Random.Range(1, 101);
-        RateCardBoxSheet row = null;
-        for (int key = 1; row == null; key++)
-            if (RateCardBoxSheet.GetDictionary()[key].BoxCard2 >= roll) row = RateCardBoxSheet.GetDictionary()[key];
-        UnityEngine.Random.InitState(7);
-        GetCardInBox.GetCardInBoxByRate("LuckyWheel", "BoxCard2", 2);
-        int cards = row.Type == "Aircraft" ? ZaltebexCacheGame.GetSpaceShipCards((AircraftTypeEnum)row.Index)
-            : row.Type == "Wingman" ? ZaltebexCacheGame.GetWingmanCards((WingmanTypeEnum)row.Index)
-            : row.Type == "GeneralAircraft" ? ZaltebexCacheGame.GetSpaceShipGeneralCards() : ZaltebexCacheGame.GetWingmanGeneralCards();
-        Assert.Equal(row.BoxCard2Num * 2, cards);
-        Assert.Equal(cards, GetCardInBox.numItemPopupItemReward);
-        Assert.StartsWith(cards + " ", GetCardInBox.textCardShowToast);
-    }
-
-    [Fact]
-    public void AircraftCardDrawSetsItsRewardType()
-    {
-        TestGame.Start();
-        // A roll of 31-45 falls in row 2 of BoxCard1: 2 SkyWraith cards.
+        // A roll of 31-45 falls in row 2 of RateCardBoxSheet for BoxCard1: 2 SkyWraith cards, x2 bonus.
         int seed = 0;
         for (UnityEngine.Random.InitState(seed); UnityEngine.Random.Range(1, 101) is < 31 or > 45; UnityEngine.Random.InitState(++seed)) { }
         UnityEngine.Random.InitState(seed);
-        GetCardInBox.GetCardInBoxByRate("LuckyWheel", "BoxCard1", 1);
-        Assert.Equal(2, ZaltebexCacheGame.GetSpaceShipCards(AircraftTypeEnum.SkyWraith));
+        GetCardInBox.GetCardInBoxByRate("LuckyWheel", "BoxCard1", 2);
+        Assert.Equal(4, ZaltebexCacheGame.GetSpaceShipCards(AircraftTypeEnum.SkyWraith));
+        Assert.Equal(0, ZaltebexCacheGame.GetSpaceShipGeneralCards());
         Assert.Equal(GameContext.TypeItemInPopupItemReward.Aircraft2Card, GetCardInBox.typeItemPopupItemReward);
-        Assert.Equal("2 SkyWraith Cards", GetCardInBox.textCardShowToast);
+        Assert.Equal(4, GetCardInBox.numItemPopupItemReward);
+        Assert.Equal("4 SkyWraith Cards", GetCardInBox.textCardShowToast);
     }
 
     [Fact]
