@@ -15,6 +15,8 @@ public static partial class Scenes
         SceneManager.Register(First, BuildInit);
         SceneManager.Register("Home", BuildHome);
         SceneManager.Register("SelectLevel", BuildSelectLevel);
+        RegisterLevels();
+        RegisterGameplay();
     }
 
     static GameObject Root(string name)
@@ -43,6 +45,8 @@ public static partial class Scenes
         Add<PopupShop>(popups.popupShop);
         Add<ExitPopup>(popups.popupExitGame);
         Add<PopupItemReward>(popups.popupItemReward);
+        BuildHangar(popups);
+        BuildShop(popups);
         Add<PanelCoinGem>(Root("PanelCoinGem"));
         GameObject home = Root("HomeScene");
         HomeScene scene = Add<HomeScene>(home);
@@ -55,6 +59,6 @@ public static partial class Scenes
 
     static void BuildSelectLevel()
     {
-        Add<LoadingSceneManager>(Root("Loading"));
+        BuildLevelSelect();
     }
 }

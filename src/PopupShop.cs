@@ -3,8 +3,10 @@ using com.ootii.Messages;
 using TCore;
 using I2.Loc;
 using UnityEngine;
+using UnityEngine.Purchasing;
 using SkyGameKit;
 using UnityEngine.SceneManagement;
+using EasyMobile;
 using DG.Tweening;
 using Firebase.Analytics;
 using Sirenix.OdinInspector;
@@ -121,13 +123,14 @@ public class PopupShop : Singleton<PopupShop>
         switch (typeShow)
         {
             case TypePanelShowInShop.Upgrade:
-                // The upgrade case leaves the gem panel and gem glow as they were.
                 panelUpgrade.SetActive(true);
                 panelIAPGold.SetActive(false);
+                panelIAPGem.SetActive(false);
                 panelUpgradeScript.ShowStartInfo();
 
                 glowSelectBtnUpgrade.SetActive(true);
                 glowSelectBtnIAPGold.SetActive(false);
+                glowSelectBtnIAPGem.SetActive(false);
                 break;
             case TypePanelShowInShop.IapGold:
                 panelUpgrade.SetActive(false);

@@ -138,11 +138,11 @@ public class RewardsTests
     public void CardBoxAddsTheCardsOfTheRowTheRollFallsIn()
     {
         TestGame.Start();
-        // A roll of 31-45 falls in row 2 of RateCardBoxSheet for BoxCard1: 2 SkyWraith cards, x2 bonus.
+        // A roll of 56-80 falls in row 3 of RateCardBoxSheet for BoxCard2: 2 SkyWraith cards, x2 bonus.
         int seed = 0;
-        for (UnityEngine.Random.InitState(seed); UnityEngine.Random.Range(1, 101) is < 31 or > 45; UnityEngine.Random.InitState(++seed)) { }
+        for (UnityEngine.Random.InitState(seed); UnityEngine.Random.Range(1, 101) is < 56 or > 80; UnityEngine.Random.InitState(++seed)) { }
         UnityEngine.Random.InitState(seed);
-        GetCardInBox.GetCardInBoxByRate("LuckyWheel", "BoxCard1", 2);
+        GetCardInBox.GetCardInBoxByRate("LuckyWheel", "BoxCard2", 2);
         Assert.Equal(4, ZaltebexCacheGame.GetSpaceShipCards(AircraftTypeEnum.SkyWraith));
         Assert.Equal(0, ZaltebexCacheGame.GetSpaceShipGeneralCards());
         Assert.Equal(GameContext.TypeItemInPopupItemReward.Aircraft2Card, GetCardInBox.typeItemPopupItemReward);

@@ -30,32 +30,6 @@ public class LuckyWheelConfig
     public static LuckyWheelConfig Get(string key) { return GetDictionary()[key]; }
 }
 
-/// <summary>
-/// One card a box can hold, keyed 1..N: for each box, the cumulative threshold (1-100) up to which
-/// this row is drawn and how many cards it gives; Type is GeneralAircraft, Aircraft, GeneralWingman
-/// or Wingman, Index the aircraft or wingman number.
-/// </summary>
-public class RateCardBoxSheet
-{
-    public string Type;
-    public int Index;
-    public int BoxCard1;
-    public int BoxCard1Num;
-    public int BoxCard2;
-    public int BoxCard2Num;
-    public int BoxCard3;
-    public int BoxCard3Num;
-    public int BoxCard4;
-    public int BoxCard4Num;
-
-    static Dictionary<int, RateCardBoxSheet> dictionary;
-    public static Dictionary<int, RateCardBoxSheet> GetDictionary()
-    {
-        if (dictionary == null) dictionary = SheetFile.Load<int, RateCardBoxSheet>("RateCardBoxSheet");
-        return dictionary;
-    }
-}
-
 /// <summary>One halloween exchange, keyed 1..N: the gift, how often it can be taken and its candy price.</summary>
 public class HalloweenExchangeSheet
 {

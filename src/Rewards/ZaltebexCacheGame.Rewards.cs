@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Saved lucky-wheel state, wingman cards and the event resources.
+/// Saved lucky-wheel state and the event resources.
 /// </summary>
 public static partial class ZaltebexCacheGame
 {
@@ -15,18 +15,6 @@ public static partial class ZaltebexCacheGame
     public static void SetCoundownFreeTime(DateTime time) { PlayerPrefs.SetString("CoundownFreeTime", time.ToBinary().ToString()); }
     /// <summary>When the video spin was last used (its countdown starts there).</summary>
     public static void SetCoundownVideoTime(DateTime time) { PlayerPrefs.SetString("CoundownVideoTime", time.ToBinary().ToString()); }
-
-    public static int GetWingmanCards(WingmanTypeEnum type) { return PlayerPrefs.GetInt("WingmanCards_" + (int)type, 0); }
-    public static void SetWingmanCards(WingmanTypeEnum type, int amount, string why, string where, string id)
-    {
-        PlayerPrefs.SetInt("WingmanCards_" + (int)type, amount);
-    }
-
-    public static int GetWingmanGeneralCards() { return PlayerPrefs.GetInt("WingmanGeneralCards", 0); }
-    public static void SetWingmanGeneralCards(int amount, string why, string where)
-    {
-        PlayerPrefs.SetInt("WingmanGeneralCards", amount);
-    }
 
     /// <summary>The event resource (candy) the player holds now.</summary>
     public static int GetEventResources(string eventName) { return PlayerPrefs.GetInt("EventResources_" + eventName, 0); }

@@ -28,6 +28,12 @@ public class UI2DSprite : UIWidget
     public Sprite sprite2D;
 }
 
+public class UIScrollView : MonoBehaviour
+{
+    /// <summary>The content goes back to its start.</summary>
+    public void ResetPosition() { transform.localPosition = Vector3.zero; }
+}
+
 public class UIPanel : MonoBehaviour
 {
     public float alpha = 1f;
@@ -89,6 +95,28 @@ public class TweenScale : UITweener
     protected override void OnUpdate(float factor) { transform.localScale = Vector3.Lerp(from, to, factor); }
 }
 
+public class TweenAlpha : UITweener
+{
+    public float from = 1f;
+    public float to = 1f;
+    public float value;
+    protected override void OnUpdate(float factor)
+    {
+        value = Mathf.Lerp(from, to, factor);
+        UIWidget widget = GetComponent<UIWidget>();
+        if (widget != null) widget.alpha = value;
+        SpriteRenderer sprite = GetComponent<SpriteRenderer>();
+        if (sprite != null) { Color c = sprite.color; c.a = value; sprite.color = c; }
+    }
+}
+
+public class TweenRotation : UITweener
+{
+    public Vector3 from;
+    public Vector3 to;
+    protected override void OnUpdate(float factor) { transform.localEulerAngles = Vector3.Lerp(from, to, factor); }
+}
+
 public class EventDelegate
 {
     public delegate void Callback();
@@ -100,4 +128,11 @@ public class EventDelegate
         if (list == null) return;
         foreach (EventDelegate d in list.ToArray()) d.Execute();
     }
+}
+
+public class UIButton : MonoBehaviour
+{
+    public List<EventDelegate> onClick = new List<EventDelegate>();
+    /// <summary>A touch on the button (NGUI's camera sends OnClick): runs the onClick delegates.</summary>
+    public void OnClick() { EventDelegate.Execute(onClick); }
 }

@@ -279,6 +279,4 @@ namespace UnityEngine
         }
         public bool isActiveAndEnabled { get { return enabled && gameObject != null && gameObject.activeInHierarchy; } }
     }
-
-    public class Animator : Behaviour { }
 }
