@@ -10,8 +10,6 @@ using Xunit;
 
 public class RewardsTests
 {
-    const string Received = "Notifi_HaveReceived_ChangeKey";
-
     /// <summary>Home, with the lucky wheel opened through its button and its slots loaded.</summary>
     static PopupLuckyWheel OpenWheel(Action prepare = null)
     {
@@ -22,12 +20,11 @@ public class RewardsTests
     }
 
     /// <summary>Only the given slot (1-based) can come up, whatever its rate in LuckyWheelConfig.</summary>
-    static PrizeWheel OnlySlot(int slot)
+    static void OnlySlot(int slot)
     {
         PrizeWheel wheel = TestGame.Find<PrizeWheel>();
         for (int i = 0; i < wheel.mRewards.Count; i++)
             wheel.mRewards[i].Probability = i == slot - 1 ? 1f : 0f;
-        return wheel;
     }
 
     /// <summary>A serialized field of a component, as the scene wired it.</summary>
@@ -44,24 +41,17 @@ public class RewardsTests
     [Fact]
     public void TicketSpinUsesATicketAndGrantsTheSlotItStopsOn()
     {
-        LocalizationManager.Source[Received] = "You received%{reward}";
-        try
-        {
-            OpenWheel(() => ZaltebexCacheGame.AddSpinTickets(2));
-            OnlySlot(4);
-            TestGame.Tap("PopupLuckyWheel.OnclickButtonSpin");
-            Assert.Equal(1, ZaltebexCacheGame.GetSpinTickets());
-            Assert.True(ZaltebexCacheGame.IsAlreadyShowTutorialLuckyWheel());
-            Assert.Equal(0, CacheGame.GetTotalCoin());
-            PlayerLoop.Run(3.1f);
-            Assert.Equal(1000, CacheGame.GetTotalCoin());
-            Assert.Equal("1000", TestGame.Find<PanelCoinGem>().lCoin.text);
-            Assert.Contains("You received 1000 Gold", TestGame.Toasts());
-        }
-        finally
-        {
-            LocalizationManager.Source.Remove(Received);
-        }
+        LocalizationManager.Source["Notifi_HaveReceived_ChangeKey"] = "Received%{reward}";
+        OpenWheel(() => ZaltebexCacheGame.AddSpinTickets(2));
+        OnlySlot(4);
+        TestGame.Tap("PopupLuckyWheel.OnclickButtonSpin");
+        Assert.Equal(1, ZaltebexCacheGame.GetSpinTickets());
+        Assert.True(ZaltebexCacheGame.IsAlreadyShowTutorialLuckyWheel());
+        Assert.Equal(0, CacheGame.GetTotalCoin());
+        PlayerLoop.Run(3.1f);
+        Assert.Equal(1000, CacheGame.GetTotalCoin());
+        Assert.Equal("1000", TestGame.Find<PanelCoinGem>().lCoin.text);
+        Assert.Contains("Received 1000 Gold", TestGame.Toasts());
     }
 
     [Fact]
