@@ -1,11 +1,9 @@
 /// <summary>
-/// The PvP values the extra-modes menu reads: the unlock level and switch (remote config), the
-/// player's name, rank and results (game server), and whether the 300-gold video offer was shown.
+/// The PvP values the extra-modes menu reads: the player's name, rank and results (game server),
+/// and whether the 300-gold video offer was shown.
 /// </summary>
 public partial class CachePvp
 {
-    public static int RequireLevelPlayPvp = 6;
-    public static int CanPlayPvp = 1;
     public static string Name = string.Empty;
     public static int Ranking;
     public static int myWin;
