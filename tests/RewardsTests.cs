@@ -177,9 +177,9 @@ public class RewardsTests
     }
 
     [Fact]
-    public void PvpChecksLevelThenCoinsThenTheConnection()
+    public void PvpChecksLevelAndCoinsThenAsksTheServer()
     {
-        TestGame.Start(() => CachePvp.isShowPopupVideo = false);
+        TestGame.Start(() => { CachePvp.isShowPopupVideo = false; CachePvp.Code = CachePvp.Name = string.Empty; });
         TestGame.Tap("HomeButton.OnClickButtonExtra");
         TestGame.Tap("PopupExtra.OnClickBtnPvP");
         Assert.Equal(new[] { "msg_unlock_by_level" }, TestGame.Toasts());
@@ -193,8 +193,9 @@ public class RewardsTests
         PlayerLoop.Run(2f);
         CacheGame.SetTotalCoin(100);
         TestGame.Tap("PopupExtra.OnClickBtnPvP");
-        Assert.Equal(new[] { "notifi_pvp_disconnect_server" }, TestGame.Toasts());
-        Assert.Equal("Home", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        PlayerLoop.Run(0.2f);
+        Assert.Empty(TestGame.Toasts());
+        Assert.True(PersistentSingleton<PopupManager>.Instance.IsRegisterPopupActive());
     }
 
     [Fact]

@@ -14,7 +14,27 @@ public class UIWidget : MonoBehaviour
 
 public class UILabel : UIWidget
 {
+    public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight }
     public string text = string.Empty;
+    public int fontSize = 20;
+    Overflow overflow = Overflow.ShrinkContent;
+    public bool overflowEllipsis;
+
+    /// <summary>Under ResizeHeight the label takes the height of its wrapped lines, as NGUI re-measures it.</summary>
+    public Overflow overflowMethod
+    {
+        get { return overflow; }
+        set { overflow = value; LateUpdate(); }
+    }
+
+    void LateUpdate()
+    {
+        if (overflow != Overflow.ResizeHeight) return;
+        int perLine = System.Math.Max(1, width * 2 / fontSize);
+        int lines = 0;
+        foreach (string line in text.Split('\n')) lines += System.Math.Max(1, (line.Length + perLine - 1) / perLine);
+        height = lines * (fontSize + 2);
+    }
 }
 
 public class UISprite : UIWidget
@@ -30,6 +50,8 @@ public class UI2DSprite : UIWidget
 
 public class UIScrollView : MonoBehaviour
 {
+    /// <summary>What a drag left of the scroll's speed.</summary>
+    public Vector3 currentMomentum;
     /// <summary>The content goes back to its start.</summary>
     public void ResetPosition() { transform.localPosition = Vector3.zero; }
 }
@@ -38,6 +60,32 @@ public class UIPanel : MonoBehaviour
 {
     public float alpha = 1f;
     public int depth;
+    /// <summary>Size of the clip region centred on the panel; zero clips nothing.</summary>
+    public Vector2 clipSize;
+
+    /// <summary>True if the active widget overlaps the clip region.</summary>
+    public bool IsVisible(UIWidget w)
+    {
+        if (w == null || !w.gameObject.activeInHierarchy) return false;
+        if (clipSize.x <= 0f || clipSize.y <= 0f) return true;
+        Vector3 at = Vector3.zero;
+        for (Transform t = w.transform; t != null && t != transform; t = t.parent) at += t.localPosition;
+        return System.Math.Abs(at.x) < (clipSize.x + w.width) / 2f && System.Math.Abs(at.y) < (clipSize.y + w.height) / 2f;
+    }
+}
+
+/// <summary>A table that lays out its children.</summary>
+public class UITable : MonoBehaviour
+{
+}
+
+/// <summary>A text input field.</summary>
+public class UIInput : MonoBehaviour
+{
+    public string value { get; set; } = string.Empty;
+    public bool isSelected;
+    public List<EventDelegate> onSubmit = new List<EventDelegate>();
+    public void Submit() { EventDelegate.Execute(onSubmit); }
 }
 
 public abstract class UITweener : MonoBehaviour
