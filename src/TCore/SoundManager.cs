@@ -14,5 +14,6 @@ namespace TCore
         public static void PlayHomeBG() { currentBG = "HomeBG"; }
         public static void StopMainBG() { if (currentBG == "MainBG") currentBG = string.Empty; }
         public static void StopMain2BG() { if (currentBG == "Main2BG") currentBG = string.Empty; }
+        public static void SoundItemShow() { lastSound = "ItemShow"; }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the game's PvP/game server behind Mp.Pvp and OSNet: answers login, rank and mailbox requests in-process.
+// Stand-in for the game's PvP/game server behind Mp.Pvp and OSNet: answers login, rank, mailbox and PvP-entry requests in-process.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -83,6 +83,8 @@ namespace GameServerStandIn
                 case "deleteMail":
                     Mailbox(code).RemoveAll(m => (string)m["id"] == (string)request["id"]);
                     return "{}";
+                case "canPlayPvp":
+                    return new JObject { ["canPlay"] = Player(code) != null }.ToString(Formatting.None);
                 default:
                     return "{\"error\":\"unknown request\"}";
             }

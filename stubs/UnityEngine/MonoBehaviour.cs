@@ -12,10 +12,11 @@ namespace UnityEngine
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
         internal bool awoken;
         internal bool started;
-        internal readonly List<Coroutine> coroutines = new List<Coroutine>();
+        internal List<Coroutine> coroutines = new List<Coroutine>();
         public bool useGUILayout = true;
 
-        internal void ResetLifecycle() { awoken = false; started = false; }
+        /// <summary>A copy starts unwoken, with coroutines of its own.</summary>
+        internal void ResetLifecycle() { awoken = false; started = false; coroutines = new List<Coroutine>(); }
 
         internal static MethodInfo Message(Type type, string method)
         {
