@@ -38,7 +38,7 @@ public class PopupGiftCode : MonoBehaviour
         if (this.uiInputScript.value.Length > 5)
         {
             this.textGet = this.linkHttpRemote + "/rest/giftcode/" + this.uiInputScript.value;
-            if (!string.IsNullOrEmpty(SocialManager.Instance.FBGetUserID()))
+            if (SocialManager.Instance.FBGetUserID() != null)
             {
                 this.textUpSuccess = string.Concat(new string[]
                 {

@@ -1,3 +1,4 @@
+using Facebook.Unity;
 using DorleNoGame.Tools;
 using UnityEngine;
 using UnityEngine.Networking;

@@ -1,9 +1,9 @@
 using DorleNoGame.Tools;
 
-/// <summary>The player's Facebook login; the id stays empty while not logged in.</summary>
+/// <summary>The player's Facebook login; there is no user id while not logged in.</summary>
 public class SocialManager : PersistentSingleton<SocialManager>
 {
-    private string facebookUserId = string.Empty;
+    private string facebookUserId;
 
     public string FBGetUserID()
     {
