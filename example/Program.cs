@@ -75,10 +75,13 @@ public static class Program
     {
         int dot = handler.LastIndexOf('.');
         string[] parts = { handler.Substring(0, dot), handler.Substring(dot + 1) };
+        // Type#N picks the N-th of several active components of that type (rows of a list).
+        int index = parts[0].Contains('#') ? int.Parse(parts[0].Split('#')[1]) - 1 : 0;
+        parts[0] = parts[0].Split('#')[0];
         Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(parts[0])).FirstOrDefault(t => t != null)
             ?? throw new ArgumentException("no type " + parts[0]);
         // A button may also be wired to a closed popup's handler (PopupLuckyWheel.ShowPopupLuckyWheel).
-        UnityEngine.Object target = UnityEngine.Object.FindObjectOfType(type) ?? UnityEngine.Object.FindObjectsOfType(type, true).FirstOrDefault()
+        UnityEngine.Object target = UnityEngine.Object.FindObjectsOfType(type).ElementAtOrDefault(index) ?? UnityEngine.Object.FindObjectsOfType(type, true).FirstOrDefault()
             ?? throw new ArgumentException("no active " + parts[0]);
         MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
             .First(m => m.Name == parts[1] && m.GetParameters().Length >= args.Length);

@@ -12,7 +12,7 @@ using Xunit;
 
 public class OfferWallTests : IDisposable
 {
-    const string Falcon = "com.os.galaxy.alien.shooter", Squadron = "com.os.wars.squadron";
+    const string Patrol = "com.example.starpatrol", Raiders = "com.example.skyraiders";
     readonly int port;
     readonly string remoteConfig = Path.GetTempFileName(), saved = Path.GetTempFileName();
     OfferWallBackend server;
@@ -130,9 +130,9 @@ public class OfferWallTests : IDisposable
         TestGame.Tap("OfferWallController.ShowOfferWall");
         PlayerLoop.Run(0.2f);
         AppHandler[] bars = UnityEngine.Object.FindObjectsOfType<AppHandler>();
-        Assert.Equal(new[] { "Falcon Squad", "Squadron 1943" }, bars.Select(b => Label(b, "appName").text));
+        Assert.Equal(new[] { "Star Patrol", "Sky Raiders" }, bars.Select(b => Label(b, "appName").text));
         Assert.Equal(new[] { "0/2", "0/1" }, bars.Select(b => Label(b, "process").text));
-        Assert.Equal("http://127.0.0.1:" + port + "/icons/falcon_squad.png", bars[0].transform.Find("icon").GetComponent<Image>().sprite.name);
+        Assert.Equal("http://127.0.0.1:" + port + "/icons/star_patrol.png", bars[0].transform.Find("icon").GetComponent<Image>().sprite.name);
         Assert.Equal(new[] { "CLAIM", "GO", "INSTALL" }, UnityEngine.Object.FindObjectsOfType<MissionHandler>().Select(m => Label(m, "textInButton").text));
         TestGame.NoErrors();
     }
@@ -140,12 +140,12 @@ public class OfferWallTests : IDisposable
     [Fact]
     public void GamesInstalledBySomeoneElseAreLeftOffTheWall()
     {
-        AndroidJavaObject.installedPackages.Add(Squadron);
+        AndroidJavaObject.installedPackages.Add(Raiders);
         Serve();
         Start();
         TestGame.Tap("OfferWallController.ShowOfferWall");
         PlayerLoop.Run(0.2f);
-        Assert.Equal(new[] { "Falcon Squad" }, UnityEngine.Object.FindObjectsOfType<AppHandler>().Select(b => Label(b, "appName").text));
+        Assert.Equal(new[] { "Star Patrol" }, UnityEngine.Object.FindObjectsOfType<AppHandler>().Select(b => Label(b, "appName").text));
     }
 
     [Fact]
@@ -156,17 +156,17 @@ public class OfferWallTests : IDisposable
         TestGame.Tap("OfferWallController.ShowOfferWall");
         PlayerLoop.Run(0.2f);
 
-        Click("Install Squadron 1943");
-        Assert.Equal("market://details?id=" + Squadron + "&referrer=utm_source%3D" + Application.identifier, Application.openedUrls.Last());
-        Assert.Equal(1, PlayerPrefs.GetInt(Squadron + "_InstallByThis"));
-        Assert.Equal("CHECK", Label(Mission("Install Squadron 1943"), "textInButton").text);
+        Click("Install Sky Raiders");
+        Assert.Equal("market://details?id=" + Raiders + "&referrer=utm_source%3D" + Application.identifier, Application.openedUrls.Last());
+        Assert.Equal(1, PlayerPrefs.GetInt(Raiders + "_InstallByThis"));
+        Assert.Equal("CHECK", Label(Mission("Install Sky Raiders"), "textInButton").text);
 
-        Click("Install Squadron 1943");
-        Assert.Equal("INSTALL", Label(Mission("Install Squadron 1943"), "textInButton").text);
+        Click("Install Sky Raiders");
+        Assert.Equal("INSTALL", Label(Mission("Install Sky Raiders"), "textInButton").text);
 
-        Click("Install Falcon Squad");
+        Click("Install Star Patrol");
         Assert.Contains(1, server.FindDevice(Application.advertisingId, Application.identifier).itemsClaimed);
-        Assert.Equal("DONE", Label(Mission("Install Falcon Squad"), "textInButton").text);
+        Assert.Equal("DONE", Label(Mission("Install Star Patrol"), "textInButton").text);
         Assert.Equal("Congratulation! You just received 500", Label(TestGame.Find<DialogController>(), "text").text);
 
         TestGame.Tap("UIHandler.Close");
@@ -191,7 +191,7 @@ public class OfferWallTests : IDisposable
     [Fact]
     public void OwnMissionsAreSentOncePerCodeKeptOfflineAndResentAtStart()
     {
-        AndroidJavaObject.installReferrer = Falcon;
+        AndroidJavaObject.installReferrer = Patrol;
         OfferWallData data = Serve().data;
         Start();
         MissionInClientsController.Instance.CompleteMission("level_5");
@@ -199,7 +199,7 @@ public class OfferWallTests : IDisposable
         MissionInClientsController.Instance.CompleteMission("level_5");
         PlayerLoop.Run(0.2f);
         Device device = server.FindDevice(Application.advertisingId, Application.identifier);
-        Assert.Equal(Falcon, device.sourceInstalled);
+        Assert.Equal(Patrol, device.sourceInstalled);
         Assert.Equal(1, PlayerPrefs.GetInt("offerWall_MissionCompleted_level_5"));
 
         server.Dispose();
