@@ -77,8 +77,6 @@ namespace EasyMobile
             });
         }
 
-        public static bool IsInitialized() { return initialized; }
-
         /// <summary>Stand-in only, for tests: the next purchase is paid and the store sends its receipt.</summary>
         public static void PayNextPurchase()
         {

@@ -8,7 +8,6 @@ namespace I2.Loc
     {
         /// <summary>The loaded language source: term to translation (stand-in only).</summary>
         public static readonly Dictionary<string, string> Source = new Dictionary<string, string>();
-        public static string CurrentLanguage = "English";
 
         public static string GetTranslation(string Term, bool FixForRTL = true, int maxLineLengthForRTL = 0, bool ignoreRTLnumbers = true, bool applyParameters = false, GameObject localParametersRoot = null, string overrideLanguage = null)
         {

@@ -16,7 +16,6 @@ public class LTDescr
     public LTDescr setEase(LeanTweenType easeType) { return this; }
     public LTDescr setIgnoreTimeScale(bool useUnScaledTime) { unscaled = useUnScaledTime; return this; }
     public LTDescr setOnUpdate(Action<float> onUpdate) { this.onUpdate = onUpdate; return this; }
-    public LTDescr setOnComplete(Action onComplete) { this.onComplete = onComplete; return this; }
 }
 
 public static class LeanTween

@@ -101,8 +101,6 @@ public abstract class UITweener : MonoBehaviour
     protected abstract void OnUpdate(float factor);
 
     public void ResetToBeginning() { elapsed = 0f; OnUpdate(forward ? 0f : 1f); }
-    public void PlayForward() { Play(true); }
-    public void PlayReverse() { Play(false); }
     public void Play(bool playForward)
     {
         forward = playForward;

@@ -13,7 +13,6 @@ namespace UnityEngine
         internal bool awoken;
         internal bool started;
         internal List<Coroutine> coroutines = new List<Coroutine>();
-        public bool useGUILayout = true;
 
         /// <summary>A copy starts unwoken, with coroutines of its own.</summary>
         internal void ResetLifecycle() { awoken = false; started = false; coroutines = new List<Coroutine>(); }
@@ -105,17 +104,8 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            PlayerLoop.Schedule(time, false, () => CallLifecycle(methodName), this, methodName);
+            PlayerLoop.Schedule(time, false, () => CallLifecycle(methodName), this);
         }
-        public void InvokeRepeating(string methodName, float time, float repeatRate)
-        {
-            PlayerLoop.Schedule(time, false, () => CallLifecycle(methodName), this, methodName, repeatRate);
-        }
-        public void CancelInvoke() { PlayerLoop.CancelTimers(this, null); }
-        public void CancelInvoke(string methodName) { PlayerLoop.CancelTimers(this, methodName); }
-        public bool IsInvoking(string methodName) { return PlayerLoop.HasTimer(this, methodName); }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class YieldInstruction { }

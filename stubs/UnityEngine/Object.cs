@@ -101,7 +101,6 @@ namespace UnityEngine
         internal SceneManagement.Scene scene;
         bool selfActive = true;
         public string tag = "Untagged";
-        public int layer;
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name, params Type[] components)
@@ -277,6 +276,5 @@ namespace UnityEngine
                 }
             }
         }
-        public bool isActiveAndEnabled { get { return enabled && gameObject != null && gameObject.activeInHierarchy; } }
     }
 }

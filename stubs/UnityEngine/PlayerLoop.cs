@@ -23,29 +23,18 @@ namespace UnityEngine
             public bool unscaled;
             public Action action;
             public MonoBehaviour owner;
-            public string name;
-            public float repeat;
         }
 
         internal static void Register(MonoBehaviour mb) { if (!behaviours.Contains(mb)) behaviours.Add(mb); }
 
-        internal static void Schedule(float delay, bool unscaled, Action action, MonoBehaviour owner = null, string name = null, float repeat = -1f)
+        internal static void Schedule(float delay, bool unscaled, Action action, MonoBehaviour owner = null)
         {
             float now = unscaled ? Time.unscaledTime : Time.time;
-            timers.Add(new Timer { due = now + delay, unscaled = unscaled, action = action, owner = owner, name = name, repeat = repeat });
+            timers.Add(new Timer { due = now + delay, unscaled = unscaled, action = action, owner = owner });
         }
 
         /// <summary>Runs the action after the delay on the frame loop (scaled or unscaled time).</summary>
         public static void After(float delay, bool unscaled, Action action) { Schedule(delay, unscaled, action); }
-
-        internal static void CancelTimers(MonoBehaviour owner, string name)
-        {
-            timers.RemoveAll(t => t.owner == (object)owner && (name == null || t.name == name));
-        }
-        internal static bool HasTimer(MonoBehaviour owner, string name)
-        {
-            return timers.Any(t => t.owner == (object)owner && t.name == name);
-        }
 
         /// <summary>Steps frames until the given simulated seconds have passed.</summary>
         public static void Run(float seconds)
@@ -89,7 +78,7 @@ namespace UnityEngine
                 float now = t.unscaled ? Time.unscaledTime : Time.time;
                 if (now < t.due - 0.0001f || !timers.Contains(t)) continue;
                 if (t.owner != null && ((object)t.owner == null || t.owner.destroyed)) { timers.Remove(t); continue; }
-                if (t.repeat > 0f) t.due += t.repeat; else timers.Remove(t);
+                timers.Remove(t);
                 try { t.action(); }
                 catch (Exception e) { Debug.LogException(e); }
             }

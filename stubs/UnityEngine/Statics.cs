@@ -13,9 +13,6 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float unscaledTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
-        public static float realtimeSinceStartup { get { return unscaledTime; } }
-        public static float timeSinceLevelLoad { get { return time; } }
-        public static float fixedDeltaTime = 0.02f;
         public static float timeScale = 1f;
         public static int frameCount { get; private set; }
 
@@ -43,9 +40,7 @@ namespace UnityEngine
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
-        public int tapCount { get; set; }
     }
 
     /// <summary>Input of the next frame, set by the example or a test (stand-in only: Press, SetMouse, SetTouches).</summary>
@@ -56,17 +51,13 @@ namespace UnityEngine
         static bool mouseDown, mouseHeld, mouseUp;
 
         public static Vector3 mousePosition { get; set; }
-        public static bool multiTouchEnabled { get; set; }
         public static Touch[] touches { get { return touchList.ToArray(); } }
         public static int touchCount { get { return touchList.Length; } }
         public static Touch GetTouch(int index) { return touchList[index]; }
         public static bool GetKey(KeyCode key) { return keys.Contains(key); }
-        public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
-        public static bool GetKeyUp(KeyCode key) { return false; }
         public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
-        public static float GetAxis(string axis) { return 0f; }
 
         /// <summary>The key is down during the next frame.</summary>
         public static void Press(KeyCode key) { keys.Add(key); }
@@ -95,22 +86,16 @@ namespace UnityEngine
         public static int width = 720;
         public static int height = 1280;
         public static ScreenOrientation orientation = ScreenOrientation.Portrait;
-        public static int sleepTimeout;
     }
 
-    public enum RuntimePlatform { Android, IPhonePlayer, WindowsEditor, LinuxPlayer }
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {
         public static bool isPlaying { get { return true; } }
-        public static bool isEditor { get { return false; } }
         public static string identifier = "com.example.spaceshooter";
         public static string version = "1.0";
-        public static RuntimePlatform platform = RuntimePlatform.Android;
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-        public static int targetFrameRate;
-        public static string persistentDataPath = Path.GetTempPath();
         /// <summary>True once the game asked to quit.</summary>
         public static bool quitRequested;
         /// <summary>URLs the game asked the phone to open (nothing is opened).</summary>
@@ -155,14 +140,12 @@ namespace UnityEngine
         public static TextWriter output;
         public static readonly List<string> errors = new List<string>();
         public static void Log(object message) { output?.WriteLine(message); }
-        public static void LogWarning(object message) { output?.WriteLine("Warning: " + message); }
         public static void LogError(object message) { output?.WriteLine("Error: " + message); }
         public static void LogException(Exception e)
         {
             errors.Add(e.ToString());
             Console.Error.WriteLine(e);
         }
-        public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
     }
 
     /// <summary>Kept in memory and written as JSON to FilePath on Save and on quit; Load reads it back.</summary>

@@ -8,14 +8,12 @@ namespace com.ootii.Messages
     public interface IMessage
     {
         string Type { get; }
-        object Sender { get; }
         object Data { get; }
     }
 
     public class Message : IMessage
     {
         public string Type { get; set; }
-        public object Sender { get; set; }
         public object Data { get; set; }
     }
 
@@ -49,7 +47,7 @@ namespace com.ootii.Messages
 
         public static void SendMessage(object rSender, string rMessageType, object rData, float rDelay)
         {
-            var message = new Message { Type = rMessageType, Sender = rSender, Data = rData };
+            var message = new Message { Type = rMessageType, Data = rData };
             if (rDelay > 0f) PlayerLoop.After(rDelay, false, () => Dispatch(message));
             else Dispatch(message);
         }
