@@ -45,16 +45,13 @@ public static partial class CacheGame
     public static void SetTotalShowX3Coin(int value) { PlayerPrefs.SetInt("TotalShowX3Coin", value); }
     public static void SetNumUseHourlyRewardOneDay(int value) { PlayerPrefs.SetInt("NumUseHourlyRewardOneDay", value); }
     public static void SetNumShowStarterPackInLose(int value) { PlayerPrefs.SetInt("NumShowStarterPackInLose", value); }
-    public static int GetRemainWatchAdsToGetPackToday() { return PlayerPrefs.GetInt("RemainWatchAdsToGetPackToday", 5); }
     public static void SetRemainWatchAdsToGetPackToday(int value) { PlayerPrefs.SetInt("RemainWatchAdsToGetPackToday", value); }
     public static int GetNumGemGetToday() { return PlayerPrefs.GetInt("NumGemGetToday", 0); }
     public static void SetNumGemGetToday(int value) { PlayerPrefs.SetInt("NumGemGetToday", value); }
-    public static int GetNumCardGetToday() { return PlayerPrefs.GetInt("NumCardGetToday", 0); }
     public static void SetNumCardGetToday(int value) { PlayerPrefs.SetInt("NumCardGetToday", value); }
     public static int GetNumUseVideoEndGameOneDay() { return PlayerPrefs.GetInt("NumUseVideoEndGameOneDay", 0); }
     public static void SetNumUseVideoEndGameOneDay(int value) { PlayerPrefs.SetInt("NumUseVideoEndGameOneDay", value); }
     public static int GetIndexRandomVideoEndGameFirst() { return PlayerPrefs.GetInt("IndexRandomVideoEndGameFirst", 1); }
     public static void SetIndexRandomVideoEndGameFirst(int value) { PlayerPrefs.SetInt("IndexRandomVideoEndGameFirst", value); }
-    public static int GetTotalPlayEndless() { return PlayerPrefs.GetInt("TotalPlayEndless", 5); }
     public static void SetTotalPlayEndless(int value) { PlayerPrefs.SetInt("TotalPlayEndless", value); }
 }
