@@ -1,30 +1,9 @@
-using UnityEngine;
-
 namespace SkyGameKit
 {
     /// <summary>
-    /// Scene singleton of the level classes: Instance is the instance that woke last, else the
-    /// first active one found (a derived class counts).
+    /// The scene singleton under the name the level classes use.
     /// </summary>
-    public class SgkSingleton<T> : MonoBehaviour where T : MonoBehaviour
+    public class SgkSingleton<T> : Singleton<T> where T : UnityEngine.MonoBehaviour
     {
-        private static T instance;
-
-        public static T Instance
-        {
-            get
-            {
-                if (instance == null)
-                {
-                    instance = FindObjectOfType<T>();
-                }
-                return instance;
-            }
-        }
-
-        protected virtual void Awake()
-        {
-            instance = this as T;
-        }
     }
 }

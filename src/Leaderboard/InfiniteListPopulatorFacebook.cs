@@ -1,88 +1,22 @@
-using System.Collections;
-using System.Collections.Generic;
-using com.ootii.Messages;
-using Mp.Pvp;
-using UnityEngine;
-
 /// <summary>
-/// The friends rank list: on its Loaded… message shows its scroll view and binds its pooled
-/// rows to the players in rank order, each sliding in after the one above.
+/// The friends rank list, of InfiniteItemBehaviorFacebook rows.
 /// </summary>
-public class InfiniteListPopulatorFacebook : MonoBehaviour
+public class InfiniteListPopulatorFacebook : RankListPopulator<InfiniteItemBehaviorFacebook>
 {
-    public EventName.LoadLeaderboard loadedRank = EventName.LoadLeaderboard.LoadedFacebookRank;
-    public GameObject scrollView;
-    public UIScrollView draggablePanel;
-    public UITable table;
-    public List<InfiniteItemBehaviorFacebook> itemsPool = new List<InfiniteItemBehaviorFacebook>();
-    public float rowHeight = 120f;
-
-    private List<Player> players = new List<Player>();
-    private int nextDataIndex;
-
-    private void Awake()
+    public InfiniteListPopulatorFacebook()
     {
-        MessageDispatcher.AddListener(loadedRank.ToString(), OnLoadedRank, true);
+        loadedRank = EventName.LoadLeaderboard.LoadedFacebookRank;
     }
 
-    private void OnDestroy()
+    protected override void SetRow(InfiniteItemBehaviorFacebook row, int itemNumber, int dataIndex)
     {
-        MessageDispatcher.RemoveListener(loadedRank.ToString(), OnLoadedRank, true);
-    }
-
-    /// <summary>The list is hidden with the popup, until its tab loads again.</summary>
-    private void OnDisable()
-    {
-        scrollView.SetActive(false);
-    }
-
-    private void OnLoadedRank(IMessage msg)
-    {
-        players = new List<Player>(msg.Data as List<Player> ?? new List<Player>());
-        players.Sort((a, b) => a.ranking.CompareTo(b.ranking));
-        scrollView.SetActive(true);
-        for (int i = 0; i < itemsPool.Count; i++)
-        {
-            if (i < players.Count)
-            {
-                itemsPool[i].gameObject.SetActive(true);
-                Bind(i, i);
-                itemsPool[i].TweenAppear(i, itemsPool[i].transform.localPosition, table);
-            }
-            else
-            {
-                itemsPool[i].gameObject.SetActive(false);
-            }
-        }
-        nextDataIndex = Mathf.Min(itemsPool.Count, players.Count);
-    }
-
-    private void Bind(int itemNumber, int dataIndex)
-    {
-        InfiniteItemBehaviorFacebook row = itemsPool[itemNumber];
         row.itemNumber = itemNumber;
         row.itemDataIndex = dataIndex;
-        row.transform.localPosition = new Vector3(0f, -dataIndex * rowHeight, 0f);
         row.SetData(players[dataIndex]);
     }
 
-    public IEnumerator ItemIsInvisible(int itemNumber)
+    protected override void TweenAppear(InfiniteItemBehaviorFacebook row, int index)
     {
-        yield return null;
-        if (nextDataIndex < players.Count)
-        {
-            Bind(itemNumber, nextDataIndex);
-            nextDataIndex++;
-        }
-    }
-
-    public void itemClicked(int dataIndex)
-    {
-        Debug.Log("Rank clicked: " + dataIndex);
-    }
-
-    public void itemIsPressed(int dataIndex, bool isDown)
-    {
-        Debug.Log("Rank pressed: " + dataIndex + " " + isDown);
+        row.TweenAppear(index, row.transform.localPosition, table);
     }
 }
