@@ -19,7 +19,7 @@ public class AircraftSheet
     {
         if (rows == null)
         {
-            rows = SheetData.Load<AircraftSheet>("AircraftSheet");
+            rows = SheetData.Load<int, AircraftSheet>("AircraftSheet");
         }
         return rows[id];
     }

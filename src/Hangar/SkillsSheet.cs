@@ -15,7 +15,7 @@ public class SkillsSheet
     {
         if (rows == null)
         {
-            rows = SheetData.Load<SkillsSheet>("SkillsSheet");
+            rows = SheetData.Load<int, SkillsSheet>("SkillsSheet");
         }
         return rows[id];
     }

@@ -13,7 +13,7 @@ public class WingmanSheet
     {
         if (rows == null)
         {
-            rows = SheetData.Load<WingmanSheet>("WingmanSheet");
+            rows = SheetData.Load<int, WingmanSheet>("WingmanSheet");
         }
         return rows[id];
     }

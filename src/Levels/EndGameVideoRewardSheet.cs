@@ -1,7 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
-using Newtonsoft.Json;
 
 namespace Sheet
 {
@@ -20,8 +17,7 @@ namespace Sheet
         {
             if (rows == null)
             {
-                rows = JsonConvert.DeserializeObject<Dictionary<string, EndGameVideoRewardSheet>>(
-                    File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Data", "EndGameVideoRewardSheet.json")));
+                rows = SheetData.Load<string, EndGameVideoRewardSheet>("EndGameVideoRewardSheet");
             }
             return rows[key];
         }

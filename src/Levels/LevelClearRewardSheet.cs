@@ -1,7 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
-using Newtonsoft.Json;
 
 /// <summary>
 /// The three gifts of a level's first clear, one row a level, from Data/LevelClearRewardSheet.json.
@@ -17,8 +14,7 @@ public class LevelClearRewardSheet
     {
         if (rows == null)
         {
-            rows = JsonConvert.DeserializeObject<Dictionary<int, LevelClearRewardSheet>>(
-                File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Data", "LevelClearRewardSheet.json")));
+            rows = SheetData.Load<int, LevelClearRewardSheet>("LevelClearRewardSheet");
         }
         return rows[level];
     }

@@ -1,7 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
-using Newtonsoft.Json;
 
 /// <summary>
 /// What a card box gives, keyed 1..Count, from Data/RateCardBoxSheet.json: for each box BoxCardN is
@@ -21,8 +18,7 @@ public class RateCardBoxSheet
     {
         if (rows == null)
         {
-            rows = JsonConvert.DeserializeObject<Dictionary<int, RateCardBoxSheet>>(
-                File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Data", "RateCardBoxSheet.json")));
+            rows = SheetData.Load<int, RateCardBoxSheet>("RateCardBoxSheet");
         }
         return rows;
     }

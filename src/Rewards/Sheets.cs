@@ -1,18 +1,4 @@
-using System;
 using System.Collections.Generic;
-using System.IO;
-using JsonFx.Json;
-
-/// <summary>
-/// Reads a data sheet shipped beside the code (Data/&lt;name&gt;.json): an object of rows by key.
-/// </summary>
-static class SheetFile
-{
-    public static Dictionary<TKey, TRow> Load<TKey, TRow>(string name)
-    {
-        return JsonReader.Deserialize<Dictionary<TKey, TRow>>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "Data", name + ".json")));
-    }
-}
 
 /// <summary>One lucky-wheel slot, keyed "Slot1".."SlotN": its draw rate, gift name and amount.</summary>
 public class LuckyWheelConfig
@@ -24,7 +10,7 @@ public class LuckyWheelConfig
     static Dictionary<string, LuckyWheelConfig> dictionary;
     public static Dictionary<string, LuckyWheelConfig> GetDictionary()
     {
-        if (dictionary == null) dictionary = SheetFile.Load<string, LuckyWheelConfig>("LuckyWheelConfig");
+        if (dictionary == null) dictionary = SheetData.Load<string, LuckyWheelConfig>("LuckyWheelConfig");
         return dictionary;
     }
     public static LuckyWheelConfig Get(string key) { return GetDictionary()[key]; }
@@ -41,7 +27,7 @@ public class HalloweenExchangeSheet
     static Dictionary<int, HalloweenExchangeSheet> dictionary;
     public static Dictionary<int, HalloweenExchangeSheet> GetDictionary()
     {
-        if (dictionary == null) dictionary = SheetFile.Load<int, HalloweenExchangeSheet>("HalloweenExchangeSheet");
+        if (dictionary == null) dictionary = SheetData.Load<int, HalloweenExchangeSheet>("HalloweenExchangeSheet");
         return dictionary;
     }
     public static HalloweenExchangeSheet Get(int key) { return GetDictionary()[key]; }
@@ -57,7 +43,7 @@ public class HalloweenAccumulatedSheet
     static Dictionary<int, HalloweenAccumulatedSheet> dictionary;
     public static Dictionary<int, HalloweenAccumulatedSheet> GetDictionary()
     {
-        if (dictionary == null) dictionary = SheetFile.Load<int, HalloweenAccumulatedSheet>("HalloweenAccumulatedSheet");
+        if (dictionary == null) dictionary = SheetData.Load<int, HalloweenAccumulatedSheet>("HalloweenAccumulatedSheet");
         return dictionary;
     }
     public static HalloweenAccumulatedSheet Get(int key) { return GetDictionary()[key]; }
