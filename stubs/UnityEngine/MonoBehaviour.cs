@@ -29,8 +29,6 @@ namespace UnityEngine
             return m;
         }
 
-        internal bool HasMessage(string method) { return Message(GetType(), method) != null; }
-
         internal object CallLifecycle(string method, params object[] args)
         {
             MethodInfo m = Message(GetType(), method);

@@ -52,11 +52,9 @@ namespace UnityEngine
             return copy.components[index];
         }
 
-        public static void Destroy(Object obj) { Destroy(obj, 0f); }
-        public static void Destroy(Object obj, float t)
+        public static void Destroy(Object obj)
         {
             if (obj == null) return;
-            if (t > 0f) { PlayerLoop.Schedule(t, false, () => Destroy(obj)); return; }
             PlayerLoop.pendingDestroy.Add(obj);
         }
         public static void DestroyImmediate(Object obj) { PlayerLoop.DestroyNow(obj); }
@@ -88,11 +86,6 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public class TooltipAttribute : Attribute { public TooltipAttribute(string tooltip) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TextAreaAttribute : Attribute { public TextAreaAttribute() { } }
-    [AttributeUsage(AttributeTargets.Class)] public class RequireComponent : Attribute { public RequireComponent(Type type) { } }
 
     public class GameObject : Object
     {
@@ -194,10 +187,6 @@ namespace UnityEngine
             }
         }
 
-        public static GameObject Find(string name)
-        {
-            return all.FirstOrDefault(g => !g.destroyed && g.activeInHierarchy && g.name == name);
-        }
 
         internal static GameObject CopyOf(GameObject source, Transform parent)
         {

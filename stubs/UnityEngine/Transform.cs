@@ -67,7 +67,6 @@ namespace UnityEngine
             return t;
         }
         public void Translate(Vector3 translation) { localPosition += translation; }
-        public void Translate(float x, float y, float z) { localPosition += new Vector3(x, y, z); }
         public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
     }
 
