@@ -119,9 +119,4 @@ public static partial class Scenes
         effects.activeSkillText.AddComponent<ParticleSystem>();
         return main;
     }
-
-    static void SetField(object target, string name, object value)
-    {
-        target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(target, value);
-    }
 }

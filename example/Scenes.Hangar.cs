@@ -1,4 +1,3 @@
-using System.Reflection;
 using UnityEngine;
 
 /// <summary>
@@ -21,7 +20,7 @@ public static partial class Scenes
             HangarChild(item.transform, "sLockedAndSelected").SetActive(false);
             item.AddComponent<UIButton>();
             AircraftItem aircraftItem = Add<AircraftItem>(item);
-            HangarSet(aircraftItem, "aircraftType", (AircraftTypeEnum)type);
+            SetField(aircraftItem, "aircraftType", (AircraftTypeEnum)type);
         }
 
         PanelSkillUIManager skills = Add<PanelSkillUIManager>(HangarChild(aircraftPicker, "PanelSkill"));
@@ -30,17 +29,17 @@ public static partial class Scenes
         UISprite[] skillMasks = new UISprite[ranks.Length];
         for (int i = 0; i < ranks.Length; i++)
         {
-            skillSprites[i] = HangarGet<UISprite>(skills, ranks[i]);
+            skillSprites[i] = GetField<UISprite>(skills, ranks[i]);
             skillMasks[i] = HangarChild(skillSprites[i].transform, "mask").AddComponent<UISprite>();
         }
-        HangarSet(skills, "skillSprites", skillSprites);
-        HangarSet(skills, "skillMasks", skillMasks);
+        SetField(skills, "skillSprites", skillSprites);
+        SetField(skills, "skillMasks", skillMasks);
         // The skill's detail (icon, circle, name, rank, description) sits inside the info popup.
-        Transform info = HangarGet<GameObject>(skills, "panelSkillInfo").transform;
+        Transform info = GetField<GameObject>(skills, "panelSkillInfo").transform;
         foreach (string part in new[] { "sActiveIcon", "lSkillName", "lRankInfo", "lDes" })
-            HangarGet<Component>(skills, part).transform.SetParent(info, false);
-        HangarGet<GameObject>(skills, "circleAround").transform.SetParent(info, false);
-        HangarGet<GameObject>(skills, "circleAround").SetActive(true);
+            GetField<Component>(skills, part).transform.SetParent(info, false);
+        GetField<GameObject>(skills, "circleAround").transform.SetParent(info, false);
+        GetField<GameObject>(skills, "circleAround").SetActive(true);
 
         GameObject congratulations = HangarChild(aircraftPicker, "PanelCongratulations");
         congratulations.SetActive(false);
@@ -55,16 +54,5 @@ public static partial class Scenes
         GameObject go = new GameObject(name);
         go.transform.SetParent(parent, false);
         return go;
-    }
-
-    /// <summary>A serialized field's value as the scene holds it.</summary>
-    static void HangarSet(object owner, string field, object value)
-    {
-        owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(owner, value);
-    }
-
-    static T HangarGet<T>(object owner, string field) where T : class
-    {
-        return owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner) as T;
     }
 }

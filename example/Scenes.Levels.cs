@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -18,18 +17,12 @@ public static partial class Scenes
         SceneManager.Register("FinishTutorial", BuildFinishTutorial);
     }
 
-    /// <summary>Sets a serialized field as the scene's inspector holds it.</summary>
-    static void Inspector(object owner, string field, object value)
-    {
-        owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(owner, value);
-    }
-
     static void BuildLevelSelect()
     {
         Add<LoadingSceneManager>(Root("Loading"));
         Add<PopupManagerDortalor>(Root("PopupManagerDortalor"));
         MSLManager stars = Add<MSLManager>(Root("MSLManager"));
-        Inspector(stars, "unlockStarsList", new List<int>(UnlockStars));
+        SetField(stars, "unlockStarsList", new List<int>(UnlockStars));
         Add<ChangeDifficultCampaign>(Root("ChangeDifficultCampaign"));
         Add<LockedLevelButton>(Root("LevelMap"));
     }

@@ -1,5 +1,4 @@
 using System.IO;
-using System.Reflection;
 using Firebase.RemoteConfig;
 using Newtonsoft.Json.Linq;
 using OfferWallServer;
@@ -44,19 +43,19 @@ public static partial class Scenes
     static void OfferWallPanel(GameObject panel, Orientation orientation, GameObject prefabs)
     {
         UIHandler handler = Add<UIHandler>(panel);
-        Set(handler, "orientation", orientation);
+        SetField(handler, "orientation", orientation);
         GameObject bar = Prefab(panel, "AppBar", prefabs);
         Add<AppHandler>(bar);
         UIMissionCreater creater = Add<UIMissionCreater>(bar);
         Object.DestroyImmediate(bar.transform.Find("appRect").gameObject);
-        Set(creater, "appRect", bar.GetComponent<RectTransform>());
+        SetField(creater, "appRect", bar.GetComponent<RectTransform>());
         GameObject mission = bar.transform.Find("mission").gameObject;
         mission.SetActive(true);
         MissionHandler missionHandler = Add<MissionHandler>(mission);
         mission.transform.Find("buttonEarn").gameObject.AddComponent<Image>();
-        Set(missionHandler, "spriteClaimedButton", Art("btn_done"));
-        Set(missionHandler, "spriteUnFinishButton", new[] { Art("btn_earn"), Art("btn_earn_pressed") });
-        Set(missionHandler, "spriteUnClaimButton", new[] { Art("btn_claim"), Art("btn_claim_pressed") });
+        SetField(missionHandler, "spriteClaimedButton", Art("btn_done"));
+        SetField(missionHandler, "spriteUnFinishButton", new[] { Art("btn_earn"), Art("btn_earn_pressed") });
+        SetField(missionHandler, "spriteUnClaimButton", new[] { Art("btn_claim"), Art("btn_claim_pressed") });
         Add<DialogController>(Prefab(panel, "dialog", prefabs));
     }
 
@@ -72,11 +71,5 @@ public static partial class Scenes
     static Sprite Art(string name)
     {
         return new Sprite { name = name };
-    }
-
-    /// <summary>A serialized value the prefab holds.</summary>
-    static void Set(Component owner, string field, object value)
-    {
-        owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(owner, value);
     }
 }

@@ -1,4 +1,3 @@
-using System.Reflection;
 using I2.MiniGames;
 using UnityEngine;
 
@@ -9,14 +8,6 @@ public static partial class Scenes
 {
     static void BuildRewards(PopupManagerDortalor popups, HomeScene scene)
     {
-        T Get<T>(object owner, string field)
-        {
-            return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
-        }
-        void Set(object owner, string field, object value)
-        {
-            owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(owner, value);
-        }
         GameObject Child(GameObject parent, string name)
         {
             GameObject go = new GameObject(name);
@@ -35,31 +26,31 @@ public static partial class Scenes
         // The wheel's ten slots, each a reward with its element; the stopped wheel's reward event
         // goes to PopupLuckyWheel.OnSpinReward.
         PopupLuckyWheel luckyWheel = Add<PopupLuckyWheel>(scene.popupLuckyWheel);
-        PrizeWheel wheel = Get<PrizeWheel>(luckyWheel, "prizeWheel");
+        PrizeWheel wheel = GetField<PrizeWheel>(luckyWheel, "prizeWheel");
         for (int i = 1; i <= 10; i++)
         {
             GameObject slot = Child(wheel.gameObject, "Slot" + i);
             wheel.mRewards.Add(slot.AddComponent<MiniGame_Reward>());
             Add<LuckyWheelElement>(slot);
         }
-        Get<MiniGame_Controller>(luckyWheel, "minigameController")._Game = wheel;
+        GetField<MiniGame_Controller>(luckyWheel, "minigameController")._Game = wheel;
         wheel._OnReward.AddListener(luckyWheel.OnSpinReward);
 
         Add<PopupExtra>(scene.popupExtra);
         Add<CoOpModeManager>(Root("CoOpModeManager"));
 
         PopupHalloween halloween = Add<PopupHalloween>(popups.popupHalloween);
-        AsPrefab(Get<ElementExchange>(Add<PanelExchange>(Get<GameObject>(halloween, "panelExchange")), "elementPrefab"));
-        AsPrefab(Get<ElementAccumulated>(Add<PanelAccumulated>(Get<GameObject>(halloween, "panelAccumulated")), "elementPrefab"));
+        AsPrefab(GetField<ElementExchange>(Add<PanelExchange>(GetField<GameObject>(halloween, "panelExchange")), "elementPrefab"));
+        AsPrefab(GetField<ElementAccumulated>(Add<PanelAccumulated>(GetField<GameObject>(halloween, "panelAccumulated")), "elementPrefab"));
 
         Add<PopupBuyEventItem>(popups.popupBuyEventItem);
         foreach ((string name, BuyType buyType, int price, int candy) in new[] { ("BuyCandyGold", BuyType.Gold, 1000, 5), ("BuyCandyGem", BuyType.Gem, 10, 10) })
         {
             BuyEventItem offer = Add<BuyEventItem>(Child(popups.popupBuyEventItem, name));
-            Set(offer, "targetItemType", ItemType.Candy);
-            Set(offer, "targetItemAmount", candy);
-            Set(offer, "buyType", buyType);
-            Set(offer, "buyResourceRequire", price);
+            SetField(offer, "targetItemType", ItemType.Candy);
+            SetField(offer, "targetItemAmount", candy);
+            SetField(offer, "buyType", buyType);
+            SetField(offer, "buyResourceRequire", price);
             offer.OnChangeTargetItemType();
             offer.OnChangeItemAmount();
             offer.OnChangeBuyType();

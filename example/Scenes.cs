@@ -1,3 +1,4 @@
+using System.Reflection;
 using DorleNoGame.Tools;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -27,6 +28,18 @@ public static partial class Scenes
     static T Add<T>(GameObject go) where T : Component
     {
         return SceneWiring.Add<T>(go);
+    }
+
+    /// <summary>Sets a serialized field as the scene's inspector holds it.</summary>
+    static void SetField(object owner, string field, object value)
+    {
+        owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(owner, value);
+    }
+
+    /// <summary>A serialized field's value as the scene holds it.</summary>
+    static T GetField<T>(object owner, string field)
+    {
+        return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
     }
 
     /// <summary>The persistent managers, kept across scenes; then Home.</summary>
