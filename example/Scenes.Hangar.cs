@@ -9,28 +9,28 @@ public static partial class Scenes
 {
     static void BuildHangar(PopupManagerDortalor popups)
     {
-        Transform aircraftPicker = popups.popupSelectAircraft.transform;
+        GameObject aircraftPicker = popups.popupSelectAircraft;
         for (int type = (int)AircraftTypeEnum.BataFD; type <= (int)AircraftTypeEnum.TwilightX; type++)
         {
-            GameObject item = HangarChild(aircraftPicker, "AircraftItem" + type);
-            HangarChild(item.transform, "sBG").AddComponent<UISprite>();
-            HangarChild(item.transform, "sIcon").AddComponent<UISprite>();
-            HangarChild(item.transform, "sRank").AddComponent<UISprite>();
-            HangarChild(item.transform, "sLocked").SetActive(false);
-            HangarChild(item.transform, "sLockedAndSelected").SetActive(false);
+            GameObject item = Child(aircraftPicker, "AircraftItem" + type);
+            Child(item, "sBG").AddComponent<UISprite>();
+            Child(item, "sIcon").AddComponent<UISprite>();
+            Child(item, "sRank").AddComponent<UISprite>();
+            Child(item, "sLocked").SetActive(false);
+            Child(item, "sLockedAndSelected").SetActive(false);
             item.AddComponent<UIButton>();
             AircraftItem aircraftItem = Add<AircraftItem>(item);
             SetField(aircraftItem, "aircraftType", (AircraftTypeEnum)type);
         }
 
-        PanelSkillUIManager skills = Add<PanelSkillUIManager>(HangarChild(aircraftPicker, "PanelSkill"));
+        PanelSkillUIManager skills = Add<PanelSkillUIManager>(Child(aircraftPicker, "PanelSkill"));
         string[] ranks = { "sRankC", "sRankB", "sRankA", "sRankS", "sRankSS", "sRankSSS" };
         UISprite[] skillSprites = new UISprite[ranks.Length];
         UISprite[] skillMasks = new UISprite[ranks.Length];
         for (int i = 0; i < ranks.Length; i++)
         {
             skillSprites[i] = GetField<UISprite>(skills, ranks[i]);
-            skillMasks[i] = HangarChild(skillSprites[i].transform, "mask").AddComponent<UISprite>();
+            skillMasks[i] = Child(skillSprites[i].gameObject, "mask").AddComponent<UISprite>();
         }
         SetField(skills, "skillSprites", skillSprites);
         SetField(skills, "skillMasks", skillMasks);
@@ -41,18 +41,11 @@ public static partial class Scenes
         GetField<GameObject>(skills, "circleAround").transform.SetParent(info, false);
         GetField<GameObject>(skills, "circleAround").SetActive(true);
 
-        GameObject congratulations = HangarChild(aircraftPicker, "PanelCongratulations");
+        GameObject congratulations = Child(aircraftPicker, "PanelCongratulations");
         congratulations.SetActive(false);
         Add<PanelCongratulations>(congratulations);
-        GameObject wingmanCongratulations = HangarChild(popups.popupSelectWingman.transform, "PanelCongratulations");
+        GameObject wingmanCongratulations = Child(popups.popupSelectWingman, "PanelCongratulations");
         wingmanCongratulations.SetActive(false);
         Add<PanelCongratulations>(wingmanCongratulations);
-    }
-
-    static GameObject HangarChild(Transform parent, string name)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.SetParent(parent, false);
-        return go;
     }
 }

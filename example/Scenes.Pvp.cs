@@ -57,14 +57,6 @@ public static partial class Scenes
         field = value;
     }
 
-    static GameObject Child(GameObject parent, string name, bool active = true)
-    {
-        GameObject go = new GameObject(name);
-        go.transform.SetParent(parent.transform, false);
-        go.SetActive(active);
-        return go;
-    }
-
     static T Widget<T>(GameObject parent, string name) where T : Component
     {
         return Child(parent, name).AddComponent<T>();

@@ -8,12 +8,6 @@ public static partial class Scenes
 {
     static void BuildRewards(PopupManagerDortalor popups, HomeScene scene)
     {
-        GameObject Child(GameObject parent, string name)
-        {
-            GameObject go = new GameObject(name);
-            go.transform.SetParent(parent.transform, false);
-            return go;
-        }
         // Row prefabs are assets, not scene objects: kept active under a closed root.
         GameObject prefabs = Root("Prefabs");
         prefabs.SetActive(false);

@@ -25,6 +25,14 @@ public static partial class Scenes
         return new GameObject(name);
     }
 
+    static GameObject Child(GameObject parent, string name, bool active = true)
+    {
+        GameObject go = new GameObject(name);
+        go.transform.SetParent(parent.transform, false);
+        go.SetActive(active);
+        return go;
+    }
+
     static T Add<T>(GameObject go) where T : Component
     {
         return SceneWiring.Add<T>(go);
