@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using Firebase.RemoteConfig;
 using OfferWallServer;
 using UnityEngine;
@@ -54,11 +53,6 @@ public class OfferWallTests : IDisposable
             FirebaseRemoteConfig.SettingsFile = settings == "remote" ? remoteConfig : settings;
             CachePvp.isFetchFirebase = false;
             Application.openedUrls.Clear();
-            // A new process: handlers of the last test's objects are gone from the static events.
-            foreach (Type type in new[] { typeof(RestAPIClient), typeof(MissionHandler), typeof(UIHandler) })
-                foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
-                    if (f.GetValue(null) is Delegate d)
-                        f.SetValue(null, d.GetInvocationList().Where(h => !(h.Target is UnityEngine.Object o) || o != null).Aggregate((Delegate)null, Delegate.Combine));
             prepare?.Invoke();
         });
         PlayerLoop.Run(0.5f);

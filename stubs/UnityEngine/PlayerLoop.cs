@@ -130,15 +130,13 @@ namespace UnityEngine
             timers.RemoveAll(t => t.owner != null && (object)t.owner.gameObject == go);
         }
 
-        /// <summary>Forgets every object, scene and timer: a fresh start for a test.</summary>
+        /// <summary>Destroys every object (OnDisable, OnDestroy) and forgets every scene and timer: a fresh start for a test.</summary>
         public static void Reset()
         {
-            foreach (GameObject go in GameObject.all.ToArray())
-            {
-                go.destroyed = true;
-                foreach (Component c in go.components) c.destroyed = true;
-            }
-            GameObject.all.Clear();
+            // An OnDisable may make a new object (a singleton's Instance): that one goes too.
+            while (GameObject.all.Count > 0)
+                foreach (GameObject go in GameObject.all.ToArray())
+                    if (go.transform.parent == null) DestroyNow(go);
             behaviours.Clear();
             timers.Clear();
             pendingDestroy.Clear();
