@@ -15,7 +15,7 @@ public class GiftCodeTests
     static void Open()
     {
         PvpGame.Start();
-        CacheFireBase.GetUrlGiftCode = "http://127.0.0.1:18686/service";
+        CacheFireBase.GetUrlGiftCode = "http://127.0.0.1:" + Scenes.giftCodeServer.Port + "/service";
         Singleton<PopupManagerDortalor>.Instance.ShowGiftCodePopup();
         PlayerLoop.Step();
     }

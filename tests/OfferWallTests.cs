@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using Firebase.RemoteConfig;
 using OfferWallServer;
 using UnityEngine;
@@ -18,10 +16,7 @@ public class OfferWallTests : IDisposable
 
     public OfferWallTests()
     {
-        var probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        port = ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
+        port = TestGame.FreePort();
         File.Delete(saved);
         File.WriteAllText(remoteConfig, "{ \"falcon_url_offerwall\": \"http://127.0.0.1:" + port + "/gamebackend-restapi/v1/rest\", "
             + "\"falcon_level_unlock_offerwall\": 0, \"falcon_version_unlock_offerwall\": 1, \"falcon_level_unlock_pvp\": 8 }");

@@ -1,5 +1,8 @@
 using System;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using GiftCodeService;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
@@ -23,10 +26,22 @@ public static class TestGame
         GameContext.typeOpenSceneFromTry = GameContext.TypeOpenSceneFromTry.NotShow;
         CachePvp.dateTime = DateTime.Now;
         VipBonusValue.itemLife = VipBonusValue.itemPowerUp = VipBonusValue.ticketLuckyWheel = 0;
+        // The test's own gift-code service, on a free port, so that runs at once don't collide.
+        Scenes.giftCodeServer ??= new GiftCodeServer(FreePort(), new GiftCode[0]);
         prepare?.Invoke();
         Scenes.Register();
         SceneManager.Load(Scenes.First);
         PlayerLoop.Run(0.1f);
+    }
+
+    /// <summary>A loopback port no one listens on now.</summary>
+    public static int FreePort()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        return port;
     }
 
     public static T Find<T>() where T : UnityEngine.Object
