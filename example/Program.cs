@@ -92,7 +92,7 @@ public static class Program
     }
 
     /// <summary>A finger goes down mid-screen and moves by (x, y) over a few frames.</summary>
-    static void Drag(float x, float y)
+    public static void Drag(float x, float y)
     {
         const int steps = 5;
         Vector3 start = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
@@ -117,8 +117,8 @@ public static class Program
         if (!t.gameObject.activeInHierarchy) return;
         string line = new string(' ', depth * 2) + t.gameObject.name;
         foreach (UILabel label in t.GetComponents<UILabel>()) line += " [" + label.text + "]";
-        foreach (UISprite sprite in t.GetComponents<UISprite>()) line += " <" + sprite.spriteName + ">";
-        if (t.GetComponent<SpriteRenderer>() != null) line += " @" + t.position;
+        foreach (UISprite sprite in t.GetComponents<UISprite>()) line += " <" + sprite.spriteName + ">" + (sprite.fillAmount < 1f ? " " + sprite.fillAmount.ToString("0.00") : "");
+        if (t.GetComponent<SpriteRenderer>() != null && t.GetComponent<SpriteRenderer>().enabled) line += " @" + t.position;
         foreach (UnityEngine.UI.Text text in t.GetComponents<UnityEngine.UI.Text>()) line += " [" + text.text + "]";
         foreach (UnityEngine.UI.Image image in t.GetComponents<UnityEngine.UI.Image>()) if (image.sprite != null) line += " <" + image.sprite.name + ">";
         Console.WriteLine(line);

@@ -6,8 +6,9 @@ using UnityEngine.SceneManagement;
 
 /// <summary>
 /// The level scenes: "Main" with the newer ship (PlayerInit, PlayerControllerFalcon), the skill
-/// button, the boss bar and the lightning weapon; "MainOld" with the older ship (PlayerController,
-/// PlayerCollision, PlayerMove). Both load with LoadingSceneManager.LoadSceneMainUI.
+/// button and the lightning weapon; "MainOld" with the older ship (PlayerController,
+/// PlayerCollision, PlayerMove). Both hold three waves and the boss bar, and load with
+/// LoadingSceneManager.LoadSceneMainUI.
 /// </summary>
 public static partial class Scenes
 {
@@ -28,7 +29,6 @@ public static partial class Scenes
         Add<PlayerControllerFalcon>(player);
         player.SetActive(true);
         Add<PanelSkillController>(Root("PanelSkill"));
-        Add<PanelBossHealbar>(Root("PanelBossHealbar"));
 
         LightningWeapon lightning = Add<LightningWeapon>(Root("LightningWeapon"));
         lightning.topLeft.transform.position = new Vector3(-HalfWidth, HalfHeight, 0f);
@@ -49,7 +49,8 @@ public static partial class Scenes
 
     static void BuildMainOld()
     {
-        MainScene main = BuildLevel();
+        // One enemy of the second wave drops a coin.
+        MainScene main = BuildLevel("CoinGold");
         GameObject ship = Root("Player");
         ship.tag = "Player";
         CircleCollider2D collider = ship.AddComponent<CircleCollider2D>();
@@ -75,8 +76,9 @@ public static partial class Scenes
     }
 
     /// <summary>What both level scenes hold: the loading screen, MainScene with its camera and
-    /// anchors, the level and its first wave, the top bar, the effects and their pool.</summary>
-    static MainScene BuildLevel()
+    /// anchors, the level and its waves, the bullets' pool, the top bar, the effects and their
+    /// pool, the boss bar and the level-complete popup.</summary>
+    static MainScene BuildLevel(string item = null)
     {
         Add<LoadingSceneManager>(Root("Loading"));
         MainScene main = Add<MainScene>(Root("MainScene"));
@@ -90,19 +92,26 @@ public static partial class Scenes
         Add<tk2dCamera>(camera.gameObject);
         Add<ShakeCamera>(camera.gameObject);
 
+        // Three waves in the ship's line of fire: two enemies, two enemies, the boss.
         LevelManager level = Add<LevelManager>(Root("LevelManager"));
-        GameObject wave = new GameObject("Wave1");
-        wave.transform.SetParent(level.transform, false);
-        wave.SetActive(false);
-        level.waves.Add(Add<WaveManager>(wave));
-        for (int i = 0; i < 2; i++)
-        {
-            GameObject enemy = new GameObject("Enemy" + i);
-            enemy.tag = "Enemy";
-            enemy.transform.SetParent(wave.transform, false);
-            enemy.transform.localPosition = new Vector3(i == 0 ? -1.5f : 1.5f, 4f, 0f);
-            enemy.AddComponent<CircleCollider2D>().radius = 0.5f;
-        }
+        GameObject wave1 = Wave(level, "Wave1"), wave2 = Wave(level, "Wave2");
+        Enemy(wave1, "Enemy0", -0.3f, 3f);
+        Enemy(wave1, "Enemy1", 0.3f, 4f);
+        Enemy(wave2, "Enemy2", 0f, 4f);
+        Enemy(wave2, "Enemy3", 0.6f, 3f).typeItem = item;
+        EnemyController boss = Enemy(Wave(level, "Wave3"), "Boss", 0f, 4f);
+        boss.tag = "Boss1";
+        boss.GetComponent<CircleCollider2D>().radius = 0.8f;
+        boss.hp = 30;
+        boss.score = 1000;
+        boss.bulletPrefab.AddComponent<UbhBullet>();
+        GameObject shot = Child(boss.bulletPrefab, "EnemyBullet");
+        shot.tag = "EnemyBullet";
+        shot.AddComponent<CircleCollider2D>().radius = 0.15f;
+        shot.AddComponent<SpriteRenderer>();
+        main.bulletPrefab.gameObject.AddComponent<SpriteRenderer>();
+        main.bulletPrefab.gameObject.SetActive(false);
+        Add<SpawnPool>(Root("BulletPool"));
 
         Add<PanelUITop>(Root("PanelUITop"));
         Add<GetDataShopToMain>(Root("GetDataShopToMain"));
@@ -117,6 +126,26 @@ public static partial class Scenes
             prefab.gameObject.SetActive(false);
         }
         effects.activeSkillText.AddComponent<ParticleSystem>();
+        Add<PanelBossHealbar>(Root("PanelBossHealbar"));
+        BuildLevelComplete(main);
         return main;
+    }
+
+    /// <summary>A wave of the level, off until the level starts it.</summary>
+    static GameObject Wave(LevelManager level, string name)
+    {
+        GameObject wave = Child(level.gameObject, name, false);
+        level.waves.Add(Add<WaveManager>(wave));
+        return wave;
+    }
+
+    static EnemyController Enemy(GameObject wave, string name, float x, float y)
+    {
+        GameObject enemy = Child(wave, name);
+        enemy.tag = "Enemy";
+        enemy.transform.localPosition = new Vector3(x, y, 0f);
+        enemy.AddComponent<CircleCollider2D>().radius = 0.6f;
+        enemy.AddComponent<SpriteRenderer>();
+        return Add<EnemyController>(enemy);
     }
 }

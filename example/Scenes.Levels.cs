@@ -13,7 +13,6 @@ public static partial class Scenes
 
     static void RegisterLevels()
     {
-        SceneManager.Register("LevelComplete", BuildLevelComplete);
         SceneManager.Register("FinishTutorial", BuildFinishTutorial);
     }
 
@@ -28,12 +27,10 @@ public static partial class Scenes
     }
 
     /// <summary>
-    /// A level just won: the level's results as the level scene leaves them, and the level-complete
-    /// popup with the popups it opens.
+    /// What a level scene holds for its end: the level-complete popup and the popups it opens.
     /// </summary>
-    static void BuildLevelComplete()
+    static void BuildLevelComplete(MainScene main)
     {
-        Add<LoadingSceneManager>(Root("Loading"));
         PopupManagerDortalor popups = Add<PopupManagerDortalor>(Root("PopupManagerDortalor"));
         Add<PopupShop>(popups.popupShop);
         Add<PopupItemReward>(popups.popupItemReward);
@@ -47,17 +44,8 @@ public static partial class Scenes
             video.listItemReward[i] = new PopupEndGameVideo.ListItemReward { sItem = item.AddComponent<UISprite>(), lValue = item.AddComponent<UILabel>() };
         }
         Add<PanelCoinGem>(popups.panelCoinGem);
-        Add<EffectList>(Root("EffectList"));
 
-        MainScene main = Add<MainScene>(Root("MainScene"));
-        main.timePlayLevel = 90f;
-        main.completeWithoutDying = true;
-        main.numEnemyKilled = main.totalEnemyCanDie = 40;
-        PanelUITop top = Add<PanelUITop>(Root("PanelUITop"));
-        top.curCoin = 150;
-        top.curScore = 4200;
-
-        PopupGameComplete win = Add<PopupGameComplete>(Root("PopupGameComplete"));
+        PopupGameComplete win = main.popupGameComplete;
         Add<PaneFirstRewards>(win.panelFirstRewardsLevel).typeShow = PaneFirstRewards.TypeShowPaneFirstRewards.PopupGameComplete;
         win.btnVideoAdsSpr.gameObject.AddComponent<Animator>().enabled = false;
         win.btnVideoAdsSpr.gameObject.AddComponent<TweenPosition>();

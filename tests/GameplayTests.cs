@@ -23,17 +23,6 @@ public class GameplayTests
         while (SceneManager.GetActiveScene().name != scene) PlayerLoop.Step();
     }
 
-    /// <summary>A finger goes down mid-screen and moves by (x, y) pixels, as the example's drag.</summary>
-    static void Drag(float x, float y)
-    {
-        Vector3 start = new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
-        for (int i = 0; i <= 6; i++)
-        {
-            Input.SetMouse(start + new Vector3(x, y, 0f) * (Math.Min(i, 5) / 5f), i == 0, i <= 5, i == 6);
-            PlayerLoop.Step();
-        }
-    }
-
     static GameObject Touch(string tag, Vector3 at, Transform parent = null)
     {
         GameObject go = new GameObject(tag);
@@ -73,14 +62,14 @@ public class GameplayTests
     {
         Level("Main", () => PlayerPrefs.SetFloat("SpeedPlayer", 1f));
         PlayerLoop.Run(0.5f);
-        Drag(200, 0);
+        Program.Drag(200, 0);
         Assert.Equal(0f, Ship().transform.position.x, 3);
         PlayerLoop.Run(Unlocked);
         // 5 frames of 0.4 x 0.6 units, each followed by 0.5 * 8 * 0.02 * (1 * 1.38 + 1).
-        Drag(200, 300);
+        Program.Drag(200, 300);
         Assert.Equal(0.381f, Ship().transform.position.x, 2);
         Assert.Equal(-4.029f, Ship().transform.position.y, 2);
-        Drag(-4000, -4000);
+        Program.Drag(-4000, -4000);
         Assert.Equal(-3.6f + 0.21f, Ship().transform.position.x, 3);
         Assert.Equal(-6.4f + 0.5f, Ship().transform.position.y, 3);
         TestGame.NoErrors();
@@ -91,7 +80,7 @@ public class GameplayTests
     {
         Level("MainOld", () => PlayerPrefs.SetFloat("SpeedPlayer", 0.5f));
         PlayerLoop.Run(Unlocked);
-        Drag(100, 200);
+        Program.Drag(100, 200);
         Transform ship = TestGame.Find<PlayerController>().transform;
         Assert.Equal(1.5f, ship.position.x, 3);
         Assert.Equal(-4.6f + 3f, ship.position.y, 3);
@@ -179,6 +168,8 @@ public class GameplayTests
     {
         Level("MainOld");
         PlayerLoop.Run(Unlocked);
+        // Off the enemies' line, so that the level stays still.
+        Program.Drag(200, 0);
         Vector3 at = TestGame.Find<PlayerController>().transform.position;
         foreach (string type in new[] { "Gem", "CoinGold", "PowerUp", "Lazer", "Life", "SpeedShot" })
             Touch("Item", at).AddComponent<ItemController>().typeItem = type;
@@ -245,18 +236,24 @@ public class GameplayTests
     }
 
     [Fact]
-    public void BossBarFillFollowsTheBossHp()
+    public void BossBarFollowsTheBossHitPointsItsBulletsCostLivesAndItsDeathWinsTheLevel()
     {
         Level("Main");
+        PlayerLoop.Run(8f);
         PanelBossHealbar bar = TestGame.Find<PanelBossHealbar>();
-        TestGame.Tap("PanelBossHealbar.ShowBossHealbar", "1000");
+        EnemyController boss = TestGame.Find<EnemyController>();
+        Assert.Equal("Boss1", boss.tag);
         Assert.True(bar.bgHealbar_Border.activeSelf);
-        TestGame.Tap("PanelBossHealbar.ChangeBossHealbar", "250");
-        Assert.Equal(0.25f, bar.bgHealbar_Filled.fillAmount, 3);
-        TestGame.Tap("PanelBossHealbar.ChangeBossHealbar", "-40");
-        Assert.Equal(0f, bar.bgHealbar_Filled.fillAmount);
-        TestGame.Tap("PanelBossHealbar.HideBossHealbar");
+        Assert.InRange(boss.hp, 1, 29);
+        Assert.Equal(boss.hp / 30f, bar.bgHealbar_Filled.fillAmount, 3);
+        PlayerLoop.Run(5f);
+        Assert.Null(TestGame.Find<EnemyController>());
         Assert.False(bar.bgHealbar_Border.activeSelf);
+        Assert.Equal(0f, bar.bgHealbar_Filled.fillAmount);
+        Assert.True(MainScene.Instance.bossDead);
+        Assert.Equal(1, TestGame.Find<PlayerInit>().Life);
+        Assert.Equal(GameStateType.Win, SgkSingleton<LevelManagerCore>.Instance.GameState);
+        TestGame.NoErrors();
     }
 
     [Fact]
@@ -270,7 +267,7 @@ public class GameplayTests
         LightningBoltPrefabScript[] bolts = weapon.GetComponentsInChildren<LightningBoltPrefabScript>(true);
         PlayerLoop.Run(0.6f);
         Assert.All(bolts, b => Assert.True(b.gameObject.activeSelf));
-        Assert.Contains(bolts, b => b.Destination.name == "Enemy0");
+        Assert.Contains(bolts, b => b.Destination == extra);
         Assert.Equal(bolts[2].Destination.transform, bolts[2].GetComponent<LightningBoltTransformTrackerScript>().EndTarget);
         PlayerLoop.Run(0.5f);
         Assert.All(bolts, b => Assert.False(b.gameObject.activeSelf));

@@ -22,14 +22,35 @@ public class LevelsTests
         Assert.Equal("SelectLevel", SceneManager.GetActiveScene().name);
     }
 
-    /// <summary>Starts the game, then a level is won; setup runs on its results before the popup starts.</summary>
-    static PopupGameComplete Win(Action<MainScene> setup = null)
+    /// <summary>A minute off the enemies' line of fire, then back under them: a long level.</summary>
+    static readonly Action LongLevel = () =>
+    {
+        PlayerLoop.Run(3.1f);
+        Program.Drag(200, 0);
+        PlayerLoop.Run(60f);
+        Program.Drag(-200, 0);
+    };
+
+    /// <summary>The older ship's level is played to its end (steer runs once it is loaded); returns
+    /// the level-complete popup as it opens.</summary>
+    static PopupGameComplete Play(Action steer = null)
+    {
+        GameContext.modeGamePlay = GameContext.ModeGamePlay.Normal;
+        TestGame.Tap("LoadingSceneManager.LoadSceneMainUI", "MainOld");
+        while (SceneManager.GetActiveScene().name != "MainOld") PlayerLoop.Step();
+        steer?.Invoke();
+        PopupGameComplete win = MainScene.Instance.popupGameComplete;
+        for (int i = 0; i < 2000 && !win.gameObject.activeSelf; i++) PlayerLoop.Step();
+        Assert.True(win.gameObject.activeSelf);
+        return win;
+    }
+
+    /// <summary>Starts the game, sets the saved data (after Home's daily reset), then a level is won.</summary>
+    static PopupGameComplete Win(Action setup = null, Action steer = null)
     {
         TestGame.Start();
-        GameContext.modeGamePlay = GameContext.ModeGamePlay.Normal;
-        SceneManager.Load("LevelComplete");
-        setup?.Invoke(TestGame.Find<MainScene>());
-        return TestGame.Find<PopupGameComplete>();
+        setup?.Invoke();
+        return Play(steer);
     }
 
     [Fact]
@@ -128,22 +149,32 @@ public class LevelsTests
     }
 
     [Fact]
-    public void WinningTheNewestLevelSavesProgressGrantsFirstGiftsAndDoublesCoinsByVideo()
+    public void AWonLevelShowsItsKillsCoinsAndScoreSavesProgressGrantsFirstGiftsAndDoublesCoinsByVideo()
     {
-        PopupGameComplete win = Win();
+        // Under the second wave's coin, which also keeps the ship beside the boss's bullets.
+        PopupGameComplete win = Win(steer: () =>
+        {
+            PlayerLoop.Run(6f);
+            Program.Drag(40, 0);
+        });
+        Assert.Equal(5, MainScene.Instance.numEnemyKilled);
+        Assert.Equal(5, MainScene.Instance.totalEnemyCanDie);
+        Assert.True(MainScene.Instance.gameFinished);
+        Assert.Equal(-4.6f + 16.8f, TestGame.Find<PlayerController>().transform.position.y, 3);
         PlayerLoop.Run(9f);
         Assert.Equal(2, CacheGame.GetMaxLevel("Normal"));
         Assert.Equal(3, CacheGame.GetNumStarLevel(1, 1, "Normal") + CacheGame.GetNumStarLevel(1, 2, "Normal") + CacheGame.GetNumStarLevel(1, 3, "Normal"));
         Assert.Equal("icon_bluestar_ingame", win.sStar3.spriteName);
-        Assert.Equal(250, CacheGame.GetTotalCoin());
+        Assert.Equal("1400", win.lNumScore.text);
+        Assert.Equal("3", win.lNumCoin.text);
+        Assert.Equal(253, CacheGame.GetTotalCoin());
         Assert.Equal(1, CacheGame.GetTotalItemLife());
         Assert.Equal(2, ZaltebexCacheGame.GetSpaceShipCards(AircraftTypeEnum.BataFD));
-        Assert.Equal("150", win.lNumCoin.text);
-        Assert.Equal("+150 Gold", win.lNumGoldAddBtnVideoAds.text);
+        Assert.Equal("+3 Gold", win.lNumGoldAddBtnVideoAds.text);
         TestGame.Tap("PopupGameComplete.ButtonVideoAds");
         PlayerLoop.Run(2.5f);
-        Assert.Equal(400, CacheGame.GetTotalCoin());
-        Assert.Equal("300", win.lNumCoin.text);
+        Assert.Equal(256, CacheGame.GetTotalCoin());
+        Assert.Equal("6", win.lNumCoin.text);
         Assert.False(win.btnVideoAdsBox.enabled);
         TestGame.Tap("PopupGameComplete.ButtonRetry");
         PlayerLoop.Run(0.5f);
@@ -154,42 +185,38 @@ public class LevelsTests
     }
 
     [Fact]
-    public void AReplayGivesNoGiftsAndStarsNeedNoDeathAndEveryEnemy()
+    public void AReplayGivesNoGiftsAndALostLifeCostsTheSecondStar()
     {
-        PopupGameComplete win = Win(main =>
-        {
-            CacheGame.SetMaxLevel("Normal", 3);
-            main.completeWithoutDying = false;
-            main.numEnemyKilled = 39;
-        });
+        PopupGameComplete win = Win(() => CacheGame.SetMaxLevel("Normal", 3));
         PlayerLoop.Run(2f);
+        Assert.Equal(1, PanelUITop.Instance.curLife);
         Assert.False(win.panelFirstRewardsLevel.activeSelf);
         Assert.Equal(3, CacheGame.GetMaxLevel("Normal"));
         Assert.Equal(0, CacheGame.GetTotalCoin());
         Assert.Equal(1, CacheGame.GetNumStarLevel(1, 1, "Normal"));
         Assert.Equal(0, CacheGame.GetNumStarLevel(1, 2, "Normal"));
-        Assert.Equal(0, CacheGame.GetNumStarLevel(1, 3, "Normal"));
+        Assert.Equal(1, CacheGame.GetNumStarLevel(1, 3, "Normal"));
         TestGame.NoErrors();
     }
 
     [Fact]
     public void NextGoesHomeOnceInTheFirstSessionAndBackGoesHomeOutsideTheCampaign()
     {
-        Win(main => CacheGame.SetMaxLevel("Normal", 4));
+        Win(() => CacheGame.SetMaxLevel("Normal", 4));
         PlayerLoop.Run(0.1f);
         TestGame.Tap("PopupGameComplete.ButtonNextLevel");
         PlayerLoop.Run(0.5f);
         Assert.Equal("Home", SceneManager.GetActiveScene().name);
         Assert.Equal(1, CacheGame.GetFirtSessionGame());
 
-        SceneManager.Load("LevelComplete");
+        Play();
         PlayerLoop.Run(0.1f);
         TestGame.Tap("PopupGameComplete.ButtonNextLevel");
         PlayerLoop.Run(0.5f);
         Assert.Equal("SelectLevel", SceneManager.GetActiveScene().name);
 
+        Play();
         GameContext.modeGamePlay = GameContext.ModeGamePlay.EndLess;
-        SceneManager.Load("LevelComplete");
         PlayerLoop.Run(0.1f);
         TestGame.Tap("PopupGameComplete.BackListLevel");
         PlayerLoop.Run(0.5f);
@@ -201,13 +228,13 @@ public class LevelsTests
     [Fact]
     public void EndGameVideoShowsTodaysRowGrantsItAllAndCountsAUse()
     {
-        Win(main =>
+        Win(() =>
         {
             CacheGame.SetMaxLevel("Normal", 5);
             CacheGame.SetIndexRandomVideoEndGameFirst(2);
             CacheGame.SetNumUseVideoEndGameOneDay(0);
             ZaltebexCacheGame.SetAlreadyRate();
-        });
+        }, LongLevel);
         PlayerLoop.Run(6.5f);
         PopupEndGameVideo video = TestGame.Find<PopupEndGameVideo>();
         Assert.Equal("icon_daily_quest_gem", video.listItemReward[0].sItem.spriteName);
@@ -225,12 +252,12 @@ public class LevelsTests
     [Fact]
     public void EndGameVideoClosesByItselfAfterItsCountdownAndNeedsALongLevel()
     {
-        Win(main =>
+        Win(() =>
         {
             CacheGame.SetMaxLevel("Normal", 5);
             CacheGame.SetNumUseVideoEndGameOneDay(0);
             ZaltebexCacheGame.SetAlreadyRate();
-        });
+        }, LongLevel);
         PlayerLoop.Run(6.5f);
         PopupEndGameVideo video = TestGame.Find<PopupEndGameVideo>();
         PlayerLoop.Run(15f);
@@ -238,8 +265,7 @@ public class LevelsTests
         Assert.Equal("0", video.lTime.text);
         Assert.Equal(1, CacheGame.GetNumUseVideoEndGameOneDay());
 
-        SceneManager.Load("LevelComplete");
-        TestGame.Find<MainScene>().timePlayLevel = 60f;
+        Play();
         PlayerLoop.Run(6.5f);
         Assert.Null(TestGame.Find<PopupEndGameVideo>());
         TestGame.NoErrors();

@@ -6,6 +6,7 @@ using UnityEngine;
 /// The player's aircraft in a level: whether it may move and whether it is reloading (shielded
 /// after a lost life), its two weapons, and its active skill with the charges left. A lethal
 /// contact while it can be hit costs the ship a life through PlayerControllerFalcon.PlayerDie.
+/// While its main weapon fires, a bullet goes straight up every fireRate seconds.
 /// </summary>
 public class Aircraft : MonoBehaviour
 {
@@ -24,6 +25,8 @@ public class Aircraft : MonoBehaviour
     [SerializeField] private int usingSkillNumber = 2;
     [SerializeField] private float usingSkillTime = 5f;
     [SerializeField] private float usingSkillCountdownTime = 10f;
+    [SerializeField] private float fireRate = 0.2f;
+    private float nextShotTime;
 
     /// <summary>Raised with the charges left whenever they change.</summary>
     public event Action<int> onUsingSkillNumberChange;
@@ -35,6 +38,15 @@ public class Aircraft : MonoBehaviour
     public int UsingSkillNumber { get { return usingSkillNumber; } }
     public float UsingSkillTime { get { return usingSkillTime; } }
     public float UsingSkillCountdownTime { get { return usingSkillCountdownTime; } }
+
+    void Update()
+    {
+        if (IsShootingMainWeapon && Time.time >= nextShotTime)
+        {
+            nextShotTime = Time.time + fireRate;
+            MainScene.Instance.Shoot(transform.position, 1);
+        }
+    }
 
     public void ShootMainWeapon() { IsShootingMainWeapon = true; }
     public void StopShootMainWeapon() { IsShootingMainWeapon = false; }

@@ -1,7 +1,11 @@
+using System;
+using System.Collections;
+using PathologicalGames;
 using UnityEngine;
 
 /// <summary>
-/// The level scene's screen anchors, its camera and the flags of play.
+/// The level scene's screen anchors, its camera, the flags of play, the bullets in flight and the
+/// level-complete popup.
 /// </summary>
 public partial class MainScene
 {
@@ -21,4 +25,33 @@ public partial class MainScene
     [HideInInspector] public bool gameStopping;
     [HideInInspector] public bool bossDead;
     [HideInInspector] public bool activeSkillIsPlaying;
+
+    /// <summary>The ships' bullet, spawned from the "BulletPool".</summary>
+    public Transform bulletPrefab;
+    public float bulletSpeed = 12f;
+    public PopupGameComplete popupGameComplete;
+
+    /// <summary>A ship's bullet flies straight up from the point; the first enemy it touches takes the damage.</summary>
+    public void Shoot(Vector3 from, int damage)
+    {
+        SpawnPool pool = PoolManager.Pools["BulletPool"];
+        Transform bullet = pool.Spawn(bulletPrefab, from, Quaternion.identity);
+        Fly(bullet, Vector3.up * bulletSpeed, () => EnemyController.HitAt(bullet.position, damage), () => pool.Despawn(bullet));
+    }
+
+    /// <summary>Moves a bullet by the velocity each frame until it hits or leaves the screen; then release takes it back.</summary>
+    public void Fly(Transform bullet, Vector3 velocity, Func<bool> hit, Action release)
+    {
+        StartCoroutine(Flying(bullet, velocity, hit, release));
+    }
+
+    private IEnumerator Flying(Transform bullet, Vector3 velocity, Func<bool> hit, Action release)
+    {
+        while (bullet.position.y < posAnchorTop.localPosition.y + 1f && bullet.position.y > posAnchorBottom.localPosition.y - 1f && !hit())
+        {
+            bullet.position += velocity * Time.deltaTime;
+            yield return null;
+        }
+        release();
+    }
 }

@@ -4,6 +4,7 @@ using UnityEngine;
 /// <summary>
 /// The older ship's guns: which gun fires, whether it fires, its power (raised by power-up items)
 /// and the speed-shot boost. A super weapon fires for its duration, then the main weapon again.
+/// While it fires, a bullet goes straight up every fireRate seconds with the power as its damage.
 /// </summary>
 public class PlayerShoot : MonoBehaviour
 {
@@ -14,8 +15,20 @@ public class PlayerShoot : MonoBehaviour
     public int PowerLevel { get; private set; }
     public bool SpeedShot { get; private set; }
 
+    public float fireRate = 0.2f;
+
     private Coroutine superWeaponEnd;
     private Coroutine speedShotEnd;
+    private float nextShotTime;
+
+    void Update()
+    {
+        if (IsShooting && Time.time >= nextShotTime)
+        {
+            nextShotTime = Time.time + fireRate;
+            MainScene.Instance.Shoot(transform.position, PowerLevel);
+        }
+    }
 
     public void StopAllGun()
     {
