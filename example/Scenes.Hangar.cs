@@ -1,9 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The hangar's parts of the Home scene: the aircraft items, the skill panel and the
-/// congratulations panel inside the aircraft picker, and a congratulations panel inside the
-/// wingman picker.
+/// The hangar's parts of the Home scene: the aircraft picker with its aircraft items, skill panel
+/// and congratulations panel, and a congratulations panel inside the wingman picker.
 /// </summary>
 public static partial class Scenes
 {
@@ -40,6 +39,7 @@ public static partial class Scenes
             GetField<Component>(skills, part).transform.SetParent(info, false);
         GetField<GameObject>(skills, "circleAround").transform.SetParent(info, false);
         GetField<GameObject>(skills, "circleAround").SetActive(true);
+        Add<PopupSelectAircraft>(aircraftPicker);
 
         GameObject congratulations = Child(aircraftPicker, "PanelCongratulations");
         congratulations.SetActive(false);

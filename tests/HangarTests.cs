@@ -55,6 +55,31 @@ public class HangarTests
     }
 
     [Fact]
+    public void PickerRowsTakeTheirSavedStateAndATapFocusesTheRowAndShowsItsSkills()
+    {
+        TestGame.Start(() =>
+        {
+            PlayerPrefs.SetInt("SpaceShipIsUnlocked_2", 1);
+            PlayerPrefs.SetInt("SpaceShipUserSelected", (int)AircraftTypeEnum.SkyWraith);
+            PlayerPrefs.SetInt("SpaceShipRank_BataFD", (int)Rank.A);
+        });
+        OpenAircraftPicker();
+        Assert.Equal(BaseSelectItem.ItemStage.Normal, Item(AircraftTypeEnum.BataFD).Stage);
+        Assert.Equal("hangar_item_BG3", Sprite(Item(AircraftTypeEnum.SkyWraith), "sBG"));
+        Assert.True(Item(AircraftTypeEnum.FuryOfAres).transform.Find("sLocked").gameObject.activeSelf);
+
+        Item(AircraftTypeEnum.SkyWraith).GetComponent<UIButton>().OnClick();
+        Item(AircraftTypeEnum.BataFD).GetComponent<UIButton>().OnClick();
+        Assert.True(Item(AircraftTypeEnum.BataFD).transform.Find("sLockedAndSelected").gameObject.activeSelf);
+        Assert.False(Item(AircraftTypeEnum.SkyWraith).transform.Find("sLockedAndSelected").gameObject.activeSelf);
+        PanelSkillUIManager panel = TestGame.Find<PanelSkillUIManager>();
+        Assert.Equal("Skill9", Sprite(panel, "sRankC"));
+        Assert.Equal(new[] { false, false, false, true, true },
+            new[] { "sRankC", "sRankB", "sRankA", "sRankS", "sRankSS" }.Select(s => panel.transform.Find(s + "/mask").gameObject.activeSelf));
+        TestGame.NoErrors();
+    }
+
+    [Fact]
     public void AircraftItemLookFollowsItsStageAndRank()
     {
         TestGame.Start();
@@ -81,10 +106,8 @@ public class HangarTests
         Assert.Equal("aircraft6_e5_idle_0", Sprite(item, "sIcon"));
         Assert.Equal("hangar_rank_SS", Sprite(item, "sRank"));
 
-        // A locked Candy Pine is hidden instead of showing the lock.
-        AircraftItem candy = Item(AircraftTypeEnum.CandyPine);
-        candy.SetAsLocked();
-        Assert.False(candy.gameObject.activeSelf);
+        // The picker opened Candy Pine locked: it is hidden instead of showing the lock.
+        Assert.DoesNotContain(Object.FindObjectsOfType<AircraftItem>(), i => i.AircraftType == AircraftTypeEnum.CandyPine);
     }
 
     [Fact]

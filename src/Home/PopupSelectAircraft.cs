@@ -1,7 +1,64 @@
+using System.Collections;
+using com.ootii.Messages;
+using UnityEngine;
+
 /// <summary>
-/// The aircraft picker; openSelectFromType is where it was opened from.
+/// The aircraft picker; openSelectFromType is where it was opened from. Each time it opens, every
+/// row takes its state from the saved data; a tapped row ("OnHangarItemChanged") gets the focus and
+/// the skill panel shows that ship's skills.
 /// </summary>
 public class PopupSelectAircraft : SelectDeviceHandler
 {
     public static OpenSelectFromType openSelectFromType;
+
+    private AircraftItem[] aircraftItems;
+    private PanelSkillUIManager panelSkillUIManager;
+
+    private void Awake()
+    {
+        aircraftItems = GetComponentsInChildren<AircraftItem>(true);
+        panelSkillUIManager = GetComponentInChildren<PanelSkillUIManager>(true);
+        MessageDispatcher.AddListener("OnHangarItemChanged", OnHangarItemChanged, true);
+    }
+
+    private void OnDestroy()
+    {
+        MessageDispatcher.RemoveListener("OnHangarItemChanged", OnHangarItemChanged, true);
+    }
+
+    private void OnEnable()
+    {
+        StartCoroutine(LoadItemStages());
+    }
+
+    /// <summary>
+    /// Waits one frame, because on the first opening the rows wake after the popup.
+    /// </summary>
+    private IEnumerator LoadItemStages()
+    {
+        yield return null;
+        AircraftTypeEnum selected = CacheGame.GetSpaceShipUserSelected();
+        foreach (AircraftItem item in aircraftItems)
+        {
+            if (item.AircraftType == selected)
+                item.SetAsSelected();
+            else if (CacheGame.GetSpaceShipIsUnlocked((int)item.AircraftType) == 1)
+                item.SetAsNormal();
+            else
+                item.SetAsLocked();
+        }
+    }
+
+    private void OnHangarItemChanged(IMessage message)
+    {
+        AircraftItem tapped = (AircraftItem)message.Data;
+        foreach (AircraftItem item in aircraftItems)
+        {
+            if (item == tapped)
+                item.ShowFocusEffect();
+            else
+                item.HideFocusEffect();
+        }
+        panelSkillUIManager.LoadSkills(tapped.AircraftType);
+    }
 }

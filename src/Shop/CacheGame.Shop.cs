@@ -13,8 +13,8 @@ public static partial class CacheGame
     public static void SetPurchasedVIPPack(int value) { PlayerPrefs.SetInt("PurchasedVIPPack", value); }
     public static void SetNumberWatchAdsToGetPack(int value) { PlayerPrefs.SetInt("NumberWatchAdsToGetPack", value); }
 
-    /// <summary>1 when the ship (numbered from 1) is unlocked.</summary>
-    public static int GetSpaceShipIsUnlocked(int ship) { return PlayerPrefs.GetInt("SpaceShipIsUnlocked_" + ship, 0); }
+    /// <summary>1 when the ship (numbered from 1) is unlocked; the first ship, selected from the start, is.</summary>
+    public static int GetSpaceShipIsUnlocked(int ship) { return PlayerPrefs.GetInt("SpaceShipIsUnlocked_" + ship, ship == 1 ? 1 : 0); }
     public static void SetSpaceShipIsUnlocked(int ship, int value) { PlayerPrefs.SetInt("SpaceShipIsUnlocked_" + ship, value); }
     public static void SetWingManIsUnlocked(int wingman, int value) { PlayerPrefs.SetInt("WingManIsUnlocked_" + wingman, value); }
     public static int GetTotalItemActiveSkill() { return PlayerPrefs.GetInt("TotalItemActiveSkill", 0); }
