@@ -83,12 +83,26 @@ public static class Program
         // A button may also be wired to a closed popup's handler (PopupLuckyWheel.ShowPopupLuckyWheel).
         UnityEngine.Object target = UnityEngine.Object.FindObjectsOfType(type).ElementAtOrDefault(index) ?? UnityEngine.Object.FindObjectsOfType(type, true).FirstOrDefault()
             ?? throw new ArgumentException("no active " + parts[0]);
-        MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-            .First(m => m.Name == parts[1] && m.GetParameters().Length >= args.Length);
+        // A button calls public handlers only.
+        MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public)
+            .FirstOrDefault(m => m.Name == parts[1] && m.GetParameters().Length >= args.Length)
+            ?? throw new ArgumentException("no button calls " + handler);
+        // A handler wired to a button is reached through it: nothing happens while its collider or button is off.
+        if (Scenes.wiredButtons.TryGetValue(parts[0] + "." + parts[1], out string field) && Off(Scenes.GetField<Component>(target, field)))
+        {
+            Console.WriteLine("! the button is off");
+            return;
+        }
         object[] values = method.GetParameters().Select((p, i) => i < args.Length
             ? (p.ParameterType.IsEnum ? Enum.Parse(p.ParameterType, args[i]) : Convert.ChangeType(args[i], p.ParameterType))
             : p.DefaultValue).ToArray();
         method.Invoke(target, values);
+    }
+
+    static bool Off(Component button)
+    {
+        return !button.gameObject.activeInHierarchy || (button is Collider c && !c.enabled) || (button is Behaviour b && !b.enabled)
+            || (button is UnityEngine.UI.Button u && !u.interactable);
     }
 
     /// <summary>A finger goes down mid-screen and moves by (x, y) over a few frames.</summary>

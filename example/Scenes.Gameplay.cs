@@ -28,7 +28,9 @@ public static partial class Scenes
         Add<PlayerControllerFalcon>(player);
         player.SetActive(true);
         Add<PanelSkillController>(Root("PanelSkill"));
-        Add<PanelBossHealbar>(Root("PanelBossHealbar"));
+        Wire("PanelSkillController.BtnUseSkill", "colliderButton");
+        PanelBossHealbar bossBar = Add<PanelBossHealbar>(Root("PanelBossHealbar"));
+        bossBar.bgHealbar_Filled.transform.SetParent(bossBar.bgHealbar_Border.transform, false);
 
         LightningWeapon lightning = Add<LightningWeapon>(Root("LightningWeapon"));
         lightning.topLeft.transform.position = new Vector3(-HalfWidth, HalfHeight, 0f);

@@ -25,6 +25,7 @@ public static partial class Scenes
         SetField(stars, "unlockStarsList", new List<int>(UnlockStars));
         Add<ChangeDifficultCampaign>(Root("ChangeDifficultCampaign"));
         Add<LockedLevelButton>(Root("LevelMap"));
+        Wire("PopupUnlockLevel.OnClickBtnUnlock", "btnUnlock");
     }
 
     /// <summary>
@@ -61,6 +62,7 @@ public static partial class Scenes
         Add<PaneFirstRewards>(win.panelFirstRewardsLevel).typeShow = PaneFirstRewards.TypeShowPaneFirstRewards.PopupGameComplete;
         win.btnVideoAdsSpr.gameObject.AddComponent<Animator>().enabled = false;
         win.btnVideoAdsSpr.gameObject.AddComponent<TweenPosition>();
+        Wire("PopupGameComplete.ButtonVideoAds", "btnVideoAdsBox");
     }
 
     static void BuildFinishTutorial()

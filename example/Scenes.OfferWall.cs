@@ -53,6 +53,7 @@ public static partial class Scenes
         mission.SetActive(true);
         MissionHandler missionHandler = Add<MissionHandler>(mission);
         mission.transform.Find("buttonEarn").gameObject.AddComponent<Image>();
+        Wire("MissionHandler.ClickButton", "buttonEarn");
         SetField(missionHandler, "spriteClaimedButton", Art("btn_done"));
         SetField(missionHandler, "spriteUnFinishButton", new[] { Art("btn_earn"), Art("btn_earn_pressed") });
         SetField(missionHandler, "spriteUnClaimButton", new[] { Art("btn_claim"), Art("btn_claim_pressed") });

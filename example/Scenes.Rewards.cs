@@ -20,6 +20,8 @@ public static partial class Scenes
         // The wheel's ten slots, each a reward with its element; the stopped wheel's reward event
         // goes to PopupLuckyWheel.OnSpinReward.
         PopupLuckyWheel luckyWheel = Add<PopupLuckyWheel>(scene.popupLuckyWheel);
+        // The tutorial hand starts hidden; the popup shows it to a player who has not seen it.
+        GetField<Animator>(luckyWheel, "tutAnimator").gameObject.SetActive(false);
         PrizeWheel wheel = GetField<PrizeWheel>(luckyWheel, "prizeWheel");
         for (int i = 1; i <= 10; i++)
         {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using DorleNoGame.Tools;
 using UnityEngine;
@@ -45,9 +46,18 @@ public static partial class Scenes
     }
 
     /// <summary>A serialized field's value as the scene holds it.</summary>
-    static T GetField<T>(object owner, string field)
+    internal static T GetField<T>(object owner, string field)
     {
         return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
+    }
+
+    /// <summary>The buttons the scenes wire to handlers: Type.Method to the handler's field that holds its button.</summary>
+    internal static readonly Dictionary<string, string> wiredButtons = new Dictionary<string, string>();
+
+    /// <summary>Wires the button that the handler's field holds to the handler: a tap goes through it.</summary>
+    static void Wire(string handler, string buttonField)
+    {
+        wiredButtons[handler] = buttonField;
     }
 
     /// <summary>The persistent managers, kept across scenes; then Home.</summary>
@@ -74,6 +84,7 @@ public static partial class Scenes
         Add<PanelCoinGem>(Root("PanelCoinGem"));
         GameObject home = Root("HomeScene");
         HomeScene scene = Add<HomeScene>(home);
+        scene.btnLuckyWheelObj.SetActive(true);
         scene.popupDailyLoginObj = scene.scripDailyLogin.gameObject;
         Add<ButtonTopRightHome>(scene.dailyLoginBtn);
         Add<ButtonTopRightHome>(scene.btnOfferWallObj);

@@ -227,6 +227,8 @@ public class GameplayTests
         Assert.Equal("1", panel.lNumSkill.text);
         Assert.True(Ship().IsUsingActiveSkill);
         Assert.False(panel.colliderButton.enabled);
+        TestGame.Tap("PanelSkillController.BtnUseSkill");
+        Assert.Equal("1", panel.lNumSkill.text);
         Assert.Equal("btn_skill_d", panel.sBG.spriteName);
         Assert.True(EffectList.Instance.timeSpherescreen.activeSelf);
         Assert.Equal(1, CacheGame.GetNumberAchievementAchieved("UseTimeSphere"));
@@ -256,7 +258,7 @@ public class GameplayTests
         TestGame.Tap("PanelBossHealbar.ChangeBossHealbar", "-40");
         Assert.Equal(0f, bar.bgHealbar_Filled.fillAmount);
         TestGame.Tap("PanelBossHealbar.HideBossHealbar");
-        Assert.False(bar.bgHealbar_Border.activeSelf);
+        Assert.False(bar.bgHealbar_Filled.gameObject.activeInHierarchy);
     }
 
     [Fact]

@@ -107,6 +107,8 @@ public class LevelsTests
         Assert.False(popup.GetComponentInChildren<UIButton>().enabled);
         Assert.Equal("IAP_btn_dollar_d", popup.GetComponentInChildren<UISprite>().spriteName);
         Assert.Equal(Color.red, popup.GetComponentsInChildren<UILabel>()[1].color);
+        TestGame.Tap("PopupUnlockLevel.OnClickBtnUnlock");
+        Assert.False(ZaltebexCacheGame.IsAlreadyUnlockLevel(14, "Normal"));
         TestGame.NoErrors();
     }
 

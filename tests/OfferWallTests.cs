@@ -82,7 +82,7 @@ public class OfferWallTests : IDisposable
     [Fact]
     public void FailedFetchKeepsTheDefaultsAndStillEnds()
     {
-        Serve();
+        Serve().data.devices.RemoveAll(d => d.gamePackage == Application.identifier);
         Start(settings: null);
         Assert.True(CachePvp.isFetchFirebase);
         Assert.Equal(100, CacheFireBase.GetLevelUnlockOfferWall);
@@ -93,7 +93,7 @@ public class OfferWallTests : IDisposable
     [Fact]
     public void UnknownDeviceIsRegisteredAndTheHomeButtonShows()
     {
-        Serve();
+        Serve().data.devices.RemoveAll(d => d.gamePackage == Application.identifier);
         Start();
         Assert.Equal(Application.advertisingId, PlayerPrefs.GetString("GAID"));
         Assert.NotNull(server.FindDevice(Application.advertisingId, Application.identifier));

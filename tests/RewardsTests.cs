@@ -2,7 +2,6 @@ using System;
 using AdNetwork;
 using DorleNoGame.Tools;
 using EasyMobile;
-using I2.Loc;
 using I2.MiniGames;
 using SkyGameKit;
 using UnityEngine;
@@ -41,7 +40,6 @@ public class RewardsTests
     [Fact]
     public void TicketSpinUsesATicketAndGrantsTheSlotItStopsOn()
     {
-        LocalizationManager.Source["Notifi_HaveReceived_ChangeKey"] = "Received%{reward}";
         OpenWheel(() => ZaltebexCacheGame.AddSpinTickets(2));
         OnlySlot(4);
         TestGame.Tap("PopupLuckyWheel.OnclickButtonSpin");
@@ -51,7 +49,7 @@ public class RewardsTests
         PlayerLoop.Run(3.1f);
         Assert.Equal(1000, CacheGame.GetTotalCoin());
         Assert.Equal("1000", TestGame.Find<PanelCoinGem>().lCoin.text);
-        Assert.Contains("Received 1000 Gold", TestGame.Toasts());
+        Assert.Contains("You have received 1000 Gold", TestGame.Toasts());
     }
 
     [Fact]
@@ -173,7 +171,7 @@ public class RewardsTests
         TestGame.Tap("PopupExtra.OnClickBtnEndless");
         Assert.Equal(GameContext.ModeGamePlay.Normal, GameContext.modeGamePlay);
         Assert.True(TestGame.Find<HomeScene>().popupExtra.activeSelf);
-        Assert.Contains("msg_unlock_by_level", TestGame.Toasts());
+        Assert.Contains("Unlocks at level 6", TestGame.Toasts());
     }
 
     [Fact]
@@ -182,7 +180,7 @@ public class RewardsTests
         TestGame.Start(() => { CachePvp.isShowPopupVideo = false; CachePvp.Code = CachePvp.Name = string.Empty; });
         TestGame.Tap("HomeButton.OnClickButtonExtra");
         TestGame.Tap("PopupExtra.OnClickBtnPvP");
-        Assert.Equal(new[] { "msg_unlock_by_level" }, TestGame.Toasts());
+        Assert.Equal(new[] { "Unlocks at level 6" }, TestGame.Toasts());
 
         CacheGame.SetMaxLevel("Normal", 7);
         TestGame.Tap("PopupExtra.OnClickBtnPvP");

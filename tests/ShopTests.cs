@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using EasyMobile;
-using I2.Loc;
 using Mp.Pvp;
 using SkyGameKit;
 using UnityEngine;
@@ -12,8 +11,6 @@ public class ShopTests
     /// <summary>Starts Home with the shop's server values cleared, and waits out the store's 5 s start gate.</summary>
     static PopupManagerDortalor Start(Action prepare = null)
     {
-        LocalizationManager.Source["Notifi_HaveReceived_ChangeKey"] = "Received%{reward}";
-        LocalizationManager.Source["msg_premium_pack_time_again"] = "Again in %{time}";
         CachePvp.listOrdersGold = new List<int>();
         CachePvp.listOrdersGem = new List<int>();
         CachePvp.listPromotionsGold = new List<int>();
@@ -71,7 +68,7 @@ public class ShopTests
             Assert.Equal(100, CacheGame.GetTotalGem());
             Assert.Equal(12000, CacheGame.GetTotalCoin());
             PlayerLoop.Run(0.6f);
-            Assert.Contains("Received +12000 gold", TestGame.Toasts());
+            Assert.Contains("You have received +12000 gold", TestGame.Toasts());
 
             TestGame.Tap("PopupIAP.Btn_InApp_5USD");
             Assert.Equal(100, CacheGame.GetTotalGem());
@@ -101,7 +98,7 @@ public class ShopTests
         Assert.Equal(25000, CacheGame.GetTotalCoin());
         Assert.Equal(10, CachePvp.myVipPoint);
         Assert.Equal(1, PlayerPrefs.GetInt("UsedInapp"));
-        Assert.Contains("Received +25000 gold", TestGame.Toasts());
+        Assert.Contains("You have received +25000 gold", TestGame.Toasts());
     }
 
     [Fact]
@@ -194,7 +191,7 @@ public class ShopTests
         Assert.Equal(10, CacheGame.GetTotalItemPowerUp());
         Assert.Equal(10000, CacheGame.GetTotalCoin());
         Assert.False(pack.btnBuyPack.activeSelf);
-        Assert.StartsWith("Again in 167:59:", Array.Find(pack.GetComponentsInChildren<UILabel>(), l => l.gameObject.name == "countdownTimeText").text);
+        Assert.StartsWith("Available again in 167:59:", Array.Find(pack.GetComponentsInChildren<UILabel>(), l => l.gameObject.name == "countdownTimeText").text);
 
         TestGame.Tap("PopupPremiumPack.OnClickButtonBack");
         ZaltebexCacheGame.SetPremiumPackExpiredTime(DateTime.Now.AddSeconds(-1));
@@ -214,7 +211,7 @@ public class ShopTests
         Assert.Equal("$9.99", sale.priceIAP.text);
         Pay("PopupSaleGoldGem.Btn_Buy_InApp");
         Assert.Equal(2000, CacheGame.GetTotalGem());
-        Assert.Contains("Received +2000 gem", TestGame.Toasts());
+        Assert.Contains("You have received +2000 gem", TestGame.Toasts());
     }
 
     [Fact]
