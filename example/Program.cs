@@ -104,7 +104,7 @@ public static class Program
         }
     }
 
-    /// <summary>Prints the active objects of the scene with their labels' texts and sprite names.</summary>
+    /// <summary>Prints the active objects of the scene, top to bottom, with their labels' texts and sprite names.</summary>
     static void Show()
     {
         Console.WriteLine("Scene " + SceneManager.GetActiveScene().name);
@@ -122,6 +122,7 @@ public static class Program
         foreach (UnityEngine.UI.Text text in t.GetComponents<UnityEngine.UI.Text>()) line += " [" + text.text + "]";
         foreach (UnityEngine.UI.Image image in t.GetComponents<UnityEngine.UI.Image>()) if (image.sprite != null) line += " <" + image.sprite.name + ">";
         Console.WriteLine(line);
-        foreach (Transform child in t) Print(child, depth + 1);
+        // Children top to bottom, as they stand on the screen.
+        foreach (Transform child in t.Cast<Transform>().OrderByDescending(c => c.localPosition.y)) Print(child, depth + 1);
     }
 }

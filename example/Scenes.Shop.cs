@@ -25,7 +25,7 @@ public static partial class Scenes
         PopupIAP gold = Add<PopupIAP>(shop.panelIAPGold);
         gold.listPosOrigi = new List<Vector3>();
         gold.listPack = Children(gold.transform, "PackGold", 6, true);
-        gold.listItemSaleAllPack = Children(gold.transform, "SaleX2Gold", 6, false);
+        gold.listItemSaleAllPack = Badges(gold.listPack, "SaleX2Gold");
         gold.listIconGem = Children(gold.transform, "IconGem", 7, false);
         gold.listIconVip = Children(gold.transform, "IconVip", 7, true);
         gold.objInfinityPack.SetActive(true);
@@ -33,7 +33,7 @@ public static partial class Scenes
         PopupIAPGem gem = Add<PopupIAPGem>(shop.panelIAPGem);
         gem.listPosOrigi = new List<Vector3>();
         gem.listPack = Children(gem.transform, "PackGem", 6, true);
-        gem.listItemSaleAllPack = Children(gem.transform, "SaleX2Gem", 6, false);
+        gem.listItemSaleAllPack = Badges(gem.listPack, "SaleX2Gem");
 
         Add<PopupStarterPack>(popups.popupStarterPack).btnBuyPack.SetActive(true);
         Add<PopupVipPack>(popups.popupVipPack);
@@ -52,6 +52,14 @@ public static partial class Scenes
         }
 
         Add<PanelBtnPack>(Root("PanelBtnPack"));
+    }
+
+    /// <summary>A closed x2 badge on each pack, moving with it.</summary>
+    static GameObject[] Badges(GameObject[] packs, string name)
+    {
+        GameObject[] badges = new GameObject[packs.Length];
+        for (int i = 0; i < packs.Length; i++) badges[i] = Child(packs[i], name + (i + 1), false);
+        return badges;
     }
 
     /// <summary>Blank children of the parent, as the scene lays them out one under another; each carries a sprite.</summary>

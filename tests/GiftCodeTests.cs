@@ -1,3 +1,4 @@
+using GameServerStandIn;
 using GiftCodeService;
 using SkyGameKit;
 using UnityEngine;
@@ -12,9 +13,9 @@ public class GiftCodeTests
         PlayerLoop.Run(0.2f);
     }
 
-    static void Open()
+    static void Open(GameServer server = null)
     {
-        PvpGame.Start();
+        PvpGame.Start(server);
         CacheFireBase.GetUrlGiftCode = "http://127.0.0.1:" + Scenes.giftCodeServer.Port + "/service";
         Singleton<PopupManagerDortalor>.Instance.ShowGiftCodePopup();
         PlayerLoop.Step();
@@ -49,6 +50,22 @@ public class GiftCodeTests
         Assert.Contains(TestGame.Toasts(), t => t.Contains("500 gold") && t.Contains("Unlock Sky Wraith") && t.Contains("Premium Pack"));
         Assert.Equal("P2", Scenes.giftCodeServer.Get("GOODCODE1").usedBy);
         TestGame.NoErrors();
+    }
+
+    [Fact]
+    public void NextStartKnowsTheCodesVipPointsOnlyOnceTheServerIsTold()
+    {
+        GameServer server = new GameServer(PvpGame.Data);
+        Open(server);
+        Scenes.giftCodeServer.Put(Code("VIPCODE1", ("VipPoint", 5)));
+        Scenes.giftCodeServer.Put(Code("VIPCODE2", ("VipPoint", 5)));
+        Submit("VIPCODE1");
+        Open(server);
+        Assert.Equal(0, CachePvp.myVipPoint);
+        Submit("VIPCODE2");
+        PvpUtil.SendUpdatePlayer();
+        Open(server);
+        Assert.Equal(5, CachePvp.myVipPoint);
     }
 
     [Fact]

@@ -1,5 +1,6 @@
 using System;
 using DorleNoGame.Tools;
+using GameServerStandIn;
 using SkyGameKit;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -24,20 +25,21 @@ public class HomeTests
     }
 
     [Fact]
-    public void DailyResetRunsOncePerDayAndGrantsTheInfinityPackGold()
+    public void DailyResetRunsOncePerDayAndGrantsTheInfinityPackGoldAndTheAccountsVipBonus()
     {
         TestGame.Start(() =>
         {
             CacheGame.SetBuyInfinityPack(1);
             CacheGame.SetNumGemGetToday(7);
-            VipBonusValue.itemLife = 1;
+            Scenes.gameServer = new GameServer("{ 'players': [ { 'code': 'V1', 'vip': 1 } ] }");
+            PlayerPrefs.SetString("PvpCode", "V1");
         });
         Assert.Equal(0, CacheGame.GetNumGemGetToday());
         Assert.Equal(CachePvp.dateTime.Day, CacheGame.GetLastDayOpenGame());
         PlayerLoop.Run(1f);
         Assert.Equal(1000, CacheGame.GetTotalCoin());
-        Assert.Equal(1, CacheGame.GetTotalItemLife());
-        Assert.Contains(TestGame.Toasts(), t => t.Contains("+ 1000 gold"));
+        Assert.Equal(new[] { 1, 1, 1 }, new[] { CacheGame.GetTotalItemLife(), CacheGame.GetTotalItemPowerUp(), ZaltebexCacheGame.GetSpinTickets() });
+        Assert.Contains(TestGame.Toasts(), t => t.Contains("+ 1000 gold") && t.Contains("vip_daily_rewards : +1 lucky wheel ticket"));
         Assert.Equal("1000", TestGame.Find<PanelCoinGem>().lCoin.text);
 
         CacheGame.SetNumGemGetToday(7);

@@ -30,16 +30,15 @@ public static class PvpGame
   ]
 }";
 
-    public static GameServer Start()
+    public static GameServer Start(GameServer server = null)
     {
-        GameServer server = new GameServer(Data);
+        server ??= new GameServer(Data);
         TestGame.Start(() =>
         {
             Scenes.gameServer = server;
-            CachePvp.Code = "P2";
+            PlayerPrefs.SetString("PvpCode", "P2");
             CachePvp.FalconMailJson = string.Empty;
             CachePvp.falconMailId = string.Empty;
-            CachePvp.myVipPoint = 0;
         });
         PlayerLoop.Run(1f);
         return server;

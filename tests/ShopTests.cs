@@ -1,6 +1,6 @@
 using System;
-using System.Collections.Generic;
 using EasyMobile;
+using GameServerStandIn;
 using I2.Loc;
 using Mp.Pvp;
 using SkyGameKit;
@@ -9,17 +9,11 @@ using Xunit;
 
 public class ShopTests
 {
-    /// <summary>Starts Home with the shop's server values cleared, and waits out the store's 5 s start gate.</summary>
+    /// <summary>Starts Home and waits out the store's 5 s start gate.</summary>
     static PopupManagerDortalor Start(Action prepare = null)
     {
         LocalizationManager.Source["Notifi_HaveReceived_ChangeKey"] = "Received%{reward}";
         LocalizationManager.Source["msg_premium_pack_time_again"] = "Again in %{time}";
-        CachePvp.listOrdersGold = new List<int>();
-        CachePvp.listOrdersGem = new List<int>();
-        CachePvp.listPromotionsGold = new List<int>();
-        CachePvp.listPromotionsGem = new List<int>();
-        CachePvp.serverX2PurchaseGold = CachePvp.serverX2PurchaseGem = CachePvp.myVipPoint = 0;
-        GameContext.serverSaleVipPack = false;
         TestGame.Start(prepare);
         PlayerLoop.Run(5.2f);
         return Singleton<PopupManagerDortalor>.Instance;
@@ -100,18 +94,15 @@ public class ShopTests
         Pay("PopupIAP.Btn_InApp_10USD");
         Assert.Equal(25000, CacheGame.GetTotalCoin());
         Assert.Equal(10, CachePvp.myVipPoint);
+        Assert.Equal(10, (int)Scenes.gameServer.Player(CachePvp.Code)["vip"]);
         Assert.Equal(1, PlayerPrefs.GetInt("UsedInapp"));
         Assert.Contains("Received +25000 gold", TestGame.Toasts());
     }
 
     [Fact]
-    public void EachEnableOrdersThePacksAndMarksTheX2Packs()
+    public void EachEnableOrdersThePacksAndMarksTheX2PacksAsTheServerSays()
     {
-        Start(() =>
-        {
-            CachePvp.listOrdersGem = new List<int> { 3, 1, 2 };
-            CachePvp.listPromotionsGem = new List<int> { 2 };
-        });
+        Start(() => Scenes.gameServer = new GameServer("{ 'shop': { 'listOrdersGem': [3, 1, 2], 'listPromotionsGem': [2] } }"));
         PopupIAPGem gem = OpenShop("IAP_Gem_Button").GetComponentInChildren<PopupIAPGem>();
         Assert.Equal(gem.listPosOrigi[0], gem.listPack[2].transform.localPosition);
         Assert.Equal(gem.listPosOrigi[2], gem.listPack[1].transform.localPosition);

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using GameServerStandIn;
 using GiftCodeService;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -25,7 +26,8 @@ public static class TestGame
         GameContext.typeLoadPopupSelectEvent = GameContext.TypeLoadPopupSelectEvent.NotShow;
         GameContext.typeOpenSceneFromTry = GameContext.TypeOpenSceneFromTry.NotShow;
         CachePvp.dateTime = DateTime.Now;
-        VipBonusValue.itemLife = VipBonusValue.itemPowerUp = VipBonusValue.ticketLuckyWheel = 0;
+        // A game server with no accounts and the shop's defaults: each start opens a new account.
+        Scenes.gameServer = new GameServer("{}");
         // The test's own gift-code service, on a free port, so that runs at once don't collide.
         Scenes.giftCodeServer ??= new GiftCodeServer(FreePort(), new GiftCode[0]);
         prepare?.Invoke();

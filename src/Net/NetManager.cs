@@ -1,5 +1,3 @@
-using UnityEngine;
-
 namespace OSNet
 {
     /// <summary>
@@ -28,12 +26,10 @@ namespace OSNet
             return connected;
         }
 
+        /// <summary>Hands the message to the game server under its type's name; no answer comes back.</summary>
         public void Send(object message, bool showLoading)
         {
-            if (!connected)
-            {
-                Debug.Log("Not connected, dropped " + message.GetType().Name);
-            }
+            Request(message.GetType().Name, message, null);
         }
     }
 }

@@ -2,18 +2,32 @@ using System.Collections.Generic;
 using com.ootii.Messages;
 using JsonFx.Json;
 using OSNet;
+using UnityEngine;
 
 namespace Mp.Pvp
 {
     /// <summary>
     /// Turns the popups' Load… messages into requests to the game server and posts the Loaded…
-    /// messages with the answers; keeps the account and the mailbox in CachePvp.
+    /// messages with the answers; keeps the account, its VIP points, the shop values and the mailbox in
+    /// CachePvp.
     /// </summary>
     public static class PvpClient
     {
         private class RankAnswer
         {
             public List<Player> players = new List<Player>();
+        }
+
+        /// <summary>The login answer: the account and the shop values the server runs.</summary>
+        private class LoginAnswer : Player
+        {
+            public List<int> listOrdersGold = new List<int>();
+            public List<int> listOrdersGem = new List<int>();
+            public List<int> listPromotionsGold = new List<int>();
+            public List<int> listPromotionsGem = new List<int>();
+            public int serverX2PurchaseGold;
+            public int serverX2PurchaseGem;
+            public bool serverSaleVipPack;
         }
 
         public static void Start()
@@ -24,15 +38,26 @@ namespace Mp.Pvp
             MessageDispatcher.AddListener(EventName.LoadMailBox.LoadMailBox.ToString(), OnLoadMailBox, true);
         }
 
-        /// <summary>Logs in with the saved account code (a new account when it is empty).</summary>
+        /// <summary>Logs in with the account code saved at the last login (a new account when there is none) and saves the answer's.</summary>
         public static void Login()
         {
-            NetManager.Instance.Request("login", new { code = CachePvp.Code, name = CachePvp.Name }, delegate (string answer)
+            NetManager.Instance.Request("login", new { code = PlayerPrefs.GetString("PvpCode"), name = CachePvp.Name }, delegate (string answer)
             {
-                CachePvp.MyInfo = JsonReader.Deserialize<Player>(answer);
+                LoginAnswer login = JsonReader.Deserialize<LoginAnswer>(answer);
+                CachePvp.MyInfo = login;
                 CachePvp.Code = CachePvp.MyInfo.code;
+                PlayerPrefs.SetString("PvpCode", CachePvp.Code);
                 CachePvp.Name = CachePvp.MyInfo.name;
                 CachePvp.FacebookId = CachePvp.MyInfo.facebookId;
+                CachePvp.myVipPoint = CachePvp.MyInfo.vip;
+                VipBonusValue.SetVipLevel(CachePvp.GetVipFromVipPoint(CachePvp.myVipPoint));
+                CachePvp.listOrdersGold = login.listOrdersGold;
+                CachePvp.listOrdersGem = login.listOrdersGem;
+                CachePvp.listPromotionsGold = login.listPromotionsGold;
+                CachePvp.listPromotionsGem = login.listPromotionsGem;
+                CachePvp.serverX2PurchaseGold = login.serverX2PurchaseGold;
+                CachePvp.serverX2PurchaseGem = login.serverX2PurchaseGem;
+                GameContext.serverSaleVipPack = login.serverSaleVipPack;
             });
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for the game's PvP/game server behind Mp.Pvp and OSNet: answers login, rank, mailbox and PvP-entry requests in-process.
+// Stand-in for the game's PvP/game server behind Mp.Pvp and OSNet: answers login, rank, mailbox and PvP-entry requests and takes the client's messages, in-process.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,13 +13,20 @@ namespace GameServerStandIn
     /// Keeps the players and mail it is given. Players are JSON objects as the client reads them
     /// (code, name, facebookId, vip, offline, country, levelValue, win, lose, playerLevel{code, medal,
     /// elo, name}) plus "friends" (player codes). Mail addressed "to" a code goes to that player; mail
-    /// to "*" is copied into each account's mailbox when it logs in.
+    /// to "*" is copied into each account's mailbox when it logs in. "shop" holds the shop values the
+    /// login answer carries beside the account (listOrdersGold/Gem, listPromotionsGold/Gem,
+    /// serverX2PurchaseGold/Gem, serverSaleVipPack); those left out keep the client's defaults.
     /// </summary>
     public class GameServer
     {
         readonly List<JObject> players = new List<JObject>();
         readonly List<JObject> broadcast = new List<JObject>();
         readonly Dictionary<string, List<JObject>> mailboxes = new Dictionary<string, List<JObject>>();
+        readonly JObject shop;
+        /// <summary>The account the connection last logged in as; the client's messages are about it.</summary>
+        string session;
+        /// <summary>The client's messages that change nothing here, as "type json".</summary>
+        public readonly List<string> received = new List<string>();
 
         public GameServer(string json)
         {
@@ -31,6 +38,7 @@ namespace GameServerStandIn
                 if (to == "*") broadcast.Add(m);
                 else Mailbox(to).Add(m);
             }
+            shop = (JObject)data["shop"] ?? new JObject();
         }
 
         public static GameServer FromFile(string path)
@@ -68,7 +76,9 @@ namespace GameServerStandIn
             switch (type)
             {
                 case "login":
-                    return Login(code, request).ToString(Formatting.None);
+                    JObject answer = (JObject)Login(code, request).DeepClone();
+                    answer.Merge(shop);
+                    return answer.ToString(Formatting.None);
                 case "rank":
                     return new JObject { ["players"] = Rank((string)request["kind"], code) }.ToString(Formatting.None);
                 case "mailbox":
@@ -85,8 +95,18 @@ namespace GameServerStandIn
                     return "{}";
                 case "canPlayPvp":
                     return new JObject { ["canPlay"] = Player(code) != null }.ToString(Formatting.None);
+                case "CSLogIAP":
+                    Player(session)["vip"] = (int)Player(session)["vip"] + (int)request["vipPoint"];
+                    return "{}";
+                case "CSUpdatePlayer":
+                    Player(session)["maxLevel"] = request["maxLevel"];
+                    Player(session)["vip"] = request["vipPoint"];
+                    Player(session)["premiumPack"] = request["premiumPack"];
+                    return "{}";
                 default:
-                    return "{\"error\":\"unknown request\"}";
+                    if (!type.StartsWith("CS")) return "{\"error\":\"unknown request\"}";
+                    received.Add(type + " " + json);
+                    return "{}";
             }
         }
 
@@ -114,6 +134,7 @@ namespace GameServerStandIn
                 players.Add(player);
                 foreach (JObject m in broadcast) Mailbox(code).Add((JObject)m.DeepClone());
             }
+            session = code;
             return player;
         }
 
