@@ -29,6 +29,7 @@ public static partial class Scenes
         Add<PlayerControllerFalcon>(player);
         player.SetActive(true);
         Add<PanelSkillController>(Root("PanelSkill"));
+        Wire("PanelSkillController.BtnUseSkill", "colliderButton");
 
         LightningWeapon lightning = Add<LightningWeapon>(Root("LightningWeapon"));
         lightning.topLeft.transform.position = new Vector3(-HalfWidth, HalfHeight, 0f);
@@ -126,7 +127,8 @@ public static partial class Scenes
             prefab.gameObject.SetActive(false);
         }
         effects.activeSkillText.AddComponent<ParticleSystem>();
-        Add<PanelBossHealbar>(Root("PanelBossHealbar"));
+        PanelBossHealbar bossBar = Add<PanelBossHealbar>(Root("PanelBossHealbar"));
+        bossBar.bgHealbar_Filled.transform.SetParent(bossBar.bgHealbar_Border.transform, false);
         BuildLevelComplete(main);
         return main;
     }

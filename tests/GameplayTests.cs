@@ -218,6 +218,8 @@ public class GameplayTests
         Assert.Equal("1", panel.lNumSkill.text);
         Assert.True(Ship().IsUsingActiveSkill);
         Assert.False(panel.colliderButton.enabled);
+        TestGame.Tap("PanelSkillController.BtnUseSkill");
+        Assert.Equal("1", panel.lNumSkill.text);
         Assert.Equal("btn_skill_d", panel.sBG.spriteName);
         Assert.True(EffectList.Instance.timeSpherescreen.activeSelf);
         Assert.Equal(1, CacheGame.GetNumberAchievementAchieved("UseTimeSphere"));
