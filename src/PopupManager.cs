@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using com.ootii.Messages;
 
 namespace DorleNoGame.Tools
 {
@@ -7,7 +8,7 @@ namespace DorleNoGame.Tools
     /// Opens and closes the popups kept across scenes: each Show/Hide activates or deactivates the
     /// popup object it holds, and each Is…Active asks whether that object is showing.
     /// </summary>
-    public partial class PopupManager : PersistentSingleton<PopupManager>
+    public class PopupManager : PersistentSingleton<PopupManager>
     {
         public GameObject popupSync;
         public GameObject popupNotify;
@@ -66,5 +67,40 @@ namespace DorleNoGame.Tools
             lNotifyMessage.text = message;
             popupNotify.SetActive(true);
         }
+
+        // The toast and the name-register popup of the popups kept across scenes.
+        /// <summary>The toast that ShowToast copies for each message.</summary>
+        public NotificationText notificationToast;
+
+        /// <summary>Shows a toast with the text; it takes itself away after a moment.</summary>
+        public void ShowToast(string text)
+        {
+            NotificationText toast = Instantiate(notificationToast, transform);
+            toast.gameObject.SetActive(true);
+            toast.ShowTextNotifiClickButton(text, false);
+        }
+
+        /// <summary>Asks the player for a name; from says which screen asked ("pvp").</summary>
+        public void ShowRegisterPopup(string from) { popupRegister.SetActive(true); }
+
+        // The claim, ranking and mail popups.
+        /// <summary>True while the ranking popup shows the PvP ranks.</summary>
+        public bool isRankPVP;
+
+        /// <summary>Shows the claim popup with the rewards; GetRewardConfirm grants them.</summary>
+        public void ShowClaimPopup(List<ItemVolumeFalconMail> items)
+        {
+            popupClaim.SetActive(true);
+            popupClaim.GetComponent<PopupClaim>().GetReward(items);
+        }
+        public void HideClaimPopup() { popupClaim.SetActive(false); }
+
+        /// <summary>Shows the ranking popup on the world tab, loaded afresh.</summary>
+        public void ShowRankingPopup()
+        {
+            popupRanking.SetActive(true);
+            MessageDispatcher.SendMessage(this, EventName.LoadLeaderboard.LoadWorldRank.ToString(), 1, 0f);
+        }
+        public void ShowMailPopup() { popupMail.SetActive(true); }
     }
 }

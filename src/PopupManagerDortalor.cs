@@ -6,7 +6,7 @@ using UnityEngine;
 /// Opens and closes the game's popups: each Show/Hide activates or deactivates the popup object it
 /// holds, and each IsActive asks whether that object is showing.
 /// </summary>
-public partial class PopupManagerDortalor : Singleton<PopupManagerDortalor>
+public class PopupManagerDortalor : Singleton<PopupManagerDortalor>
 {
     public GameObject popupShop;
     public GameObject popupGiftCode;
@@ -97,4 +97,46 @@ public partial class PopupManagerDortalor : Singleton<PopupManagerDortalor>
         toast.gameObject.SetActive(true);
         toast.ShowTextNotifiClickButton(text, clickSuccess, duration);
     }
+
+    // The gift-code popup.
+    public void ShowGiftCodePopup() { popupGiftCode.SetActive(true); }
+
+    // The popups and panels a finished level opens.
+    public GameObject popupRate;
+    public GameObject popupVideoEndgame;
+    public GameObject panelBtnVideoTop;
+    public GameObject panelCoinGem;
+    /// <summary>Whether a toast may be shown now.</summary>
+    public bool readyShowNotifi = true;
+
+    public void ShowRatePopup() { popupRate.GetComponent<PopupRate>().ShowPopupRate(); }
+    public void ShowVideoEndgamePopup() { popupVideoEndgame.SetActive(true); }
+    public void HideVideoEndgamePopup() { popupVideoEndgame.SetActive(false); }
+    public void ShowPanelBtnVideoTop() { panelBtnVideoTop.SetActive(true); }
+    public void ShowPanelCoinGem() { panelCoinGem.SetActive(true); }
+
+    // The halloween event's candy shop.
+    public void ShowBuyEventItemPopup() { popupBuyEventItem.SetActive(true); }
+
+    // The pack popups and the "not enough gold/gem" question.
+    public GameObject popupSaleGoldGem;
+
+    public void ShowStarterPackPopup() { popupStarterPack.SetActive(true); }
+    public void ShowVipPackPopup() { popupVipPack.SetActive(true); }
+    public void ShowPremiumPackPopup() { popupPremiumPack.SetActive(true); }
+
+    /// <summary>Asks whether to open the shop, for the resource the player lacks.</summary>
+    public void ShowQuestOpenIAPPopup(ResourceType type)
+    {
+        popupQuestOpenIAP.GetComponent<PopupQuestOpenIAP>().ShowPopup(type);
+    }
+
+    /// <summary>Opens the x2 sale of one pack: typeShow "gold" or "gem", the pack numbered from 1.</summary>
+    public void ShowPopupSaleGoldGem(string typeShow, int indexPackShow)
+    {
+        popupSaleGoldGem.SetActive(true);
+        popupSaleGoldGem.GetComponent<PopupSaleGoldGem>().ShowDataStart(typeShow, indexPackShow);
+    }
+
+    public void HidePopupSaleGoldGem() { popupSaleGoldGem.SetActive(false); }
 }

@@ -3,7 +3,7 @@ using SkyGameKit;
 /// <summary>
 /// The bar at the top of a level: the coins earned in it, which go to the saved total.
 /// </summary>
-public partial class PanelUITop : Singleton<PanelUITop>
+public class PanelUITop : Singleton<PanelUITop>
 {
     public UILabel lCoin;
     public int curCoin;
@@ -14,4 +14,18 @@ public partial class PanelUITop : Singleton<PanelUITop>
         CacheGame.SetTotalCoin(CacheGame.GetTotalCoin() + add);
         lCoin.text = curCoin.ToString();
     }
+
+    // The lives left in the level.
+    public UILabel lLife;
+    public int curLife = 3;
+
+    public void SetTextLife(int add)
+    {
+        curLife += add;
+        lLife.text = curLife.ToString();
+    }
+
+    // The gems and the score earned in the level.
+    public int curGem;
+    public int curScore;
 }

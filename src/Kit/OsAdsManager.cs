@@ -8,7 +8,7 @@ namespace DorleNoGame.Tools
     /// Shows rewarded videos through the ad network. Listeners added before a show are called once
     /// when that video ends, then forgotten.
     /// </summary>
-    public partial class OsAdsManager : PersistentSingleton<OsAdsManager>
+    public class OsAdsManager : PersistentSingleton<OsAdsManager>
     {
         public enum LocationClickVideo { btn_video_Top, btn_video_LuckyWheel, btn_video_EndGame, btn_video_X2CoinWin }
 
@@ -39,6 +39,14 @@ namespace DorleNoGame.Tools
             Advertisement.ShowRewardedVideo(location.ToString(),
                 () => { foreach (Action a in rewarded) a(); },
                 () => { foreach (Action a in closed) a(); });
+        }
+
+        // Full-screen ads shown between scenes.
+        public enum LocationClickInterstitial { btn_Inter_RetryWin, btn_Inter_NextWin }
+
+        public void ShowInterstitialAds(LocationClickInterstitial location)
+        {
+            Advertisement.ShowInterstitial(location.ToString());
         }
     }
 }

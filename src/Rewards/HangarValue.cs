@@ -3,7 +3,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Sprite names of the items (by gift or item name) and of the currencies offers are paid with.
 /// </summary>
-public static partial class HangarValue
+public static class HangarValue
 {
     public static readonly Dictionary<string, string> ItemSpriteName = new Dictionary<string, string>
     {
@@ -25,5 +25,17 @@ public static partial class HangarValue
     {
         { BuyType.Gold, "icon_coin" },
         { BuyType.Gem, "icon_daily_quest_gem" },
+    };
+
+    // Sprite names the hangar's panels share.
+    /// <summary>The rank badge sprite of each rank.</summary>
+    public static Dictionary<Rank, string> RankSpriteName = new Dictionary<Rank, string>()
+    {
+        {Rank.C, "rank_C"},
+        {Rank.B, "rank_B"},
+        {Rank.A, "rank_A"},
+        {Rank.S, "rank_S"},
+        {Rank.SS, "rank_SS"},
+        {Rank.SSS, "rank_SSS"}
     };
 }
