@@ -46,7 +46,6 @@ public static class CacheGame
     public static void SetNumUseHourlyRewardOneDay(int value) { PlayerPrefs.SetInt("NumUseHourlyRewardOneDay", value); }
     public static void SetNumShowStarterPackInLose(int value) { PlayerPrefs.SetInt("NumShowStarterPackInLose", value); }
     public static void SetRemainWatchAdsToGetPackToday(int value) { PlayerPrefs.SetInt("RemainWatchAdsToGetPackToday", value); }
-    public static int GetNumGemGetToday() { return PlayerPrefs.GetInt("NumGemGetToday", 0); }
     public static void SetNumGemGetToday(int value) { PlayerPrefs.SetInt("NumGemGetToday", value); }
     public static void SetNumCardGetToday(int value) { PlayerPrefs.SetInt("NumCardGetToday", value); }
     public static int GetNumUseVideoEndGameOneDay() { return PlayerPrefs.GetInt("NumUseVideoEndGameOneDay", 0); }

@@ -34,7 +34,7 @@ public class HomeTests
             Scenes.gameServer = new GameServer("{ 'players': [ { 'code': 'V1', 'vip': 1 } ] }");
             PlayerPrefs.SetString("PvpCode", "V1");
         });
-        Assert.Equal(0, CacheGame.GetNumGemGetToday());
+        Assert.Equal(0, PlayerPrefs.GetInt("NumGemGetToday"));
         Assert.Equal(CachePvp.dateTime.Day, CacheGame.GetLastDayOpenGame());
         PlayerLoop.Run(1f);
         Assert.Equal(1000, CacheGame.GetTotalCoin());
@@ -45,7 +45,7 @@ public class HomeTests
         CacheGame.SetNumGemGetToday(7);
         SceneManager.LoadScene("Home");
         PlayerLoop.Run(1.5f);
-        Assert.Equal(7, CacheGame.GetNumGemGetToday());
+        Assert.Equal(7, PlayerPrefs.GetInt("NumGemGetToday"));
         Assert.Equal(1000, CacheGame.GetTotalCoin());
     }
 

@@ -1,12 +1,10 @@
 using UnityEngine;
 
 /// <summary>
-/// The older ship's secondary weapon: it fires while told to.
+/// The older ship's secondary weapon: told when to fire and stop; it fires nothing here.
 /// </summary>
 public class SecondaryWeaponController : MonoBehaviour
 {
-    public bool IsShooting { get; private set; }
-
-    public void SecondaryWeaponStartShoot() { IsShooting = true; }
-    public void SecondaryWeaponStopShoot() { IsShooting = false; }
+    public void SecondaryWeaponStartShoot() { }
+    public void SecondaryWeaponStopShoot() { }
 }

@@ -15,8 +15,6 @@ namespace DG.Tweening
         internal bool unscaled, killed;
         internal Action<float> apply;
         internal TweenCallback onComplete;
-        internal object target;
-        public bool IsActive() { return !killed; }
         public void Kill(bool complete = false)
         {
             if (killed) return;
@@ -32,7 +30,7 @@ namespace DG.Tweening
         static readonly List<Tween> running = new List<Tween>();
         static bool hooked;
 
-        internal static Tweener Start(float duration, Action<float> apply, object target)
+        internal static Tweener Start(float duration, Action<float> apply)
         {
             if (!hooked)
             {
@@ -40,7 +38,7 @@ namespace DG.Tweening
                 PlayerLoop.OnFrame += Update;
                 PlayerLoop.OnReset += () => running.Clear();
             }
-            var t = new Tweener { duration = duration, apply = apply, target = target };
+            var t = new Tweener { duration = duration, apply = apply };
             running.Add(t);
             return t;
         }
@@ -72,7 +70,7 @@ namespace DG.Tweening
             {
                 if (float.IsNaN(start)) start = getter();
                 setter(start + (endValue - start) * p);
-            }, setter.Target);
+            });
         }
 
         public static Tweener To(DOGetter<int> getter, DOSetter<int> setter, int endValue, float duration)
@@ -82,7 +80,7 @@ namespace DG.Tweening
             {
                 if (start == null) start = getter();
                 setter((int)Math.Round(start.Value + (endValue - start.Value) * p));
-            }, setter.Target);
+            });
         }
 
         public static int KillAll(bool complete = false)
@@ -110,7 +108,7 @@ namespace DG.Tweening
             {
                 if (start == null) start = target.position;
                 if (target != null) target.position = Vector3.Lerp(start.Value, endValue, p);
-            }, target);
+            });
         }
 
         public static Tweener DOScale(this Transform target, float endValue, float duration)
@@ -120,7 +118,7 @@ namespace DG.Tweening
             {
                 if (start == null) start = target.localScale;
                 if (target != null) target.localScale = Vector3.Lerp(start.Value, Vector3.one * endValue, p);
-            }, target);
+            });
         }
     }
 }

@@ -100,7 +100,7 @@ namespace EasyMobile
                 }
                 orders++;
                 GooglePlayReceipt receipt = new GooglePlayReceipt(product.Id, "GPA.0000-" + orders.ToString("0000"), Application.identifier,
-                    "token-" + product.Id + "-" + orders, DateTime.UtcNow, GooglePurchaseState.Purchased);
+                    "token-" + product.Id + "-" + orders, DateTime.UtcNow);
                 receipts[productName] = receipt;
                 JObject json = new JObject
                 {

@@ -5,10 +5,8 @@ namespace Firebase.Analytics
 {
     public class Parameter
     {
-        public readonly string name;
-        public readonly object value;
-        public Parameter(string parameterName, string parameterValue) { name = parameterName; value = parameterValue; }
-        public Parameter(string parameterName, long parameterValue) { name = parameterName; value = parameterValue; }
+        public Parameter(string parameterName, string parameterValue) { }
+        public Parameter(string parameterName, long parameterValue) { }
     }
 
     public static class FirebaseAnalytics

@@ -29,7 +29,7 @@ namespace GiftCodeService
     /// Listens on 127.0.0.1 at the port given. Answers {code, message, data}: 1 with the gifts, 100
     /// for an unknown code, 101 for an unpublished one, 102 for a used one. A POST marks the code used.
     /// </summary>
-    public class GiftCodeServer : IDisposable
+    public class GiftCodeServer
     {
         readonly HttpListener listener = new HttpListener();
         readonly Dictionary<string, GiftCode> codes = new Dictionary<string, GiftCode>();
@@ -117,11 +117,6 @@ namespace GiftCodeService
                 c.usedBy = by;
                 return new { code = 1, message = "ok" };
             }
-        }
-
-        public void Dispose()
-        {
-            listener.Close();
         }
     }
 }

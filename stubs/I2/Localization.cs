@@ -10,17 +10,17 @@ namespace I2.Loc
     public static class LocalizationManager
     {
         /// <summary>The language source, term to translation: the game's I2Languages source in Data/, loaded at first use
-        /// as I2 loads its source from the game's resources (stand-in only).</summary>
-        public static readonly Dictionary<string, string> Source = LoadSource(Path.Combine(AppContext.BaseDirectory, "Data", "I2Languages.json"));
+        /// as I2 loads its source from the game's resources.</summary>
+        static readonly Dictionary<string, string> source = LoadSource(Path.Combine(AppContext.BaseDirectory, "Data", "I2Languages.json"));
 
         static Dictionary<string, string> LoadSource(string path)
         {
             return File.Exists(path) ? JsonConvert.DeserializeObject<Dictionary<string, string>>(File.ReadAllText(path)) : new Dictionary<string, string>();
         }
 
-        public static string GetTranslation(string Term, bool FixForRTL = true, int maxLineLengthForRTL = 0, bool ignoreRTLnumbers = true, bool applyParameters = false, GameObject localParametersRoot = null, string overrideLanguage = null)
+        public static string GetTranslation(string term, bool fixForRightToLeft, int maxLineLength, bool ignoreNumbers, bool applyParameters, GameObject parametersRoot, string language)
         {
-            return Source.TryGetValue(Term, out string translation) ? translation : Term;
+            return source.TryGetValue(term, out string translation) ? translation : term;
         }
     }
 }

@@ -19,8 +19,8 @@ namespace I2.MiniGames
     public class MiniGame : MonoBehaviour
     {
         public List<MiniGame_Reward> mRewards = new List<MiniGame_Reward>();
-        public float _TimeRound = 3f;
         public UnityEvent<int> _OnReward = new UnityEvent<int>();
+        const float RoundTime = 3f;
         bool playing;
 
         public void StartRound()
@@ -51,7 +51,7 @@ namespace I2.MiniGames
 
         IEnumerator Round(int index)
         {
-            yield return new WaitForSeconds(_TimeRound);
+            yield return new WaitForSeconds(RoundTime);
             playing = false;
             _OnReward.Invoke(index);
         }

@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 
-public enum LeanTweenType { notUsed, linear, easeOutBack, easeInOutSine }
+public enum LeanTweenType { easeOutBack }
 
 public class LTDescr
 {

@@ -7,14 +7,13 @@ public class UIWidget : MonoBehaviour
     public Color color = Color.white;
     public int width = 100;
     public int height = 100;
-    public int depth;
     public float alpha { get { return color.a; } set { color.a = value; } }
     public virtual void MakePixelPerfect() { }
 }
 
 public class UILabel : UIWidget
 {
-    public enum Overflow { ShrinkContent, ClampContent, ResizeFreely, ResizeHeight }
+    public enum Overflow { ShrinkContent, ClampContent, ResizeHeight }
     public string text = string.Empty;
     public int fontSize = 20;
     Overflow overflow = Overflow.ShrinkContent;
@@ -58,8 +57,6 @@ public class UIScrollView : MonoBehaviour
 
 public class UIPanel : MonoBehaviour
 {
-    public float alpha = 1f;
-    public int depth;
     /// <summary>Size of the clip region centred on the panel; zero clips nothing.</summary>
     public Vector2 clipSize;
 
@@ -156,11 +153,10 @@ public class TweenAlpha : UITweener
     }
 }
 
+/// <summary>Turns nothing: no rotation is drawn or read here.</summary>
 public class TweenRotation : UITweener
 {
-    public Vector3 from;
-    public Vector3 to;
-    protected override void OnUpdate(float factor) { transform.localEulerAngles = Vector3.Lerp(from, to, factor); }
+    protected override void OnUpdate(float factor) { }
 }
 
 public class EventDelegate

@@ -37,7 +37,6 @@ namespace PathologicalGames
                 prefabOf[inst] = prefab;
             }
             inst.position = pos;
-            inst.rotation = rot;
             inst.gameObject.SetActive(true);
             return inst;
         }

@@ -3,8 +3,8 @@ using System;
 
 namespace Sirenix.OdinInspector
 {
-    public enum ButtonSizes { Small, Medium, Large }
-    public enum TitleAlignments { Left, Centered, Right }
+    public enum ButtonSizes { Small }
+    public enum TitleAlignments { Left }
 
     [AttributeUsage(AttributeTargets.Method)]
     public class ButtonAttribute : Attribute { public ButtonAttribute(ButtonSizes size) { } }

@@ -12,7 +12,6 @@ namespace UnityEngine.Purchasing
 
 namespace UnityEngine.Purchasing.Security
 {
-    public enum GooglePurchaseState { Purchased, Cancelled, Refunded }
 
     public class GooglePlayReceipt
     {
@@ -21,16 +20,14 @@ namespace UnityEngine.Purchasing.Security
         public string packageName { get; private set; }
         public string purchaseToken { get; private set; }
         public DateTime purchaseDate { get; private set; }
-        public GooglePurchaseState purchaseState { get; private set; }
 
-        public GooglePlayReceipt(string productID, string transactionID, string packageName, string purchaseToken, DateTime purchaseTime, GooglePurchaseState purchaseState)
+        public GooglePlayReceipt(string productID, string transactionID, string packageName, string purchaseToken, DateTime purchaseTime)
         {
             this.productID = productID;
             this.transactionID = transactionID;
             this.packageName = packageName;
             this.purchaseToken = purchaseToken;
             this.purchaseDate = purchaseTime;
-            this.purchaseState = purchaseState;
         }
     }
 }

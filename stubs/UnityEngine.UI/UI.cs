@@ -25,7 +25,6 @@ namespace UnityEngine.Events
     {
         readonly System.Collections.Generic.List<UnityAction<T0>> listeners = new System.Collections.Generic.List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) { listeners.Add(call); }
-        public void RemoveListener(UnityAction<T0> call) { listeners.Remove(call); }
         public void Invoke(T0 arg0) { foreach (UnityAction<T0> a in listeners.ToArray()) a(arg0); }
     }
     public delegate void UnityAction<T0>(T0 arg0);
@@ -57,6 +56,5 @@ namespace UnityEngine.UI
     {
         public SpriteState spriteState;
         public bool interactable = true;
-        public UnityEvent onClick = new UnityEvent();
     }
 }

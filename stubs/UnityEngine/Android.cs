@@ -10,9 +10,8 @@ namespace UnityEngine
         public static readonly HashSet<string> installedPackages = new HashSet<string>();
         /// <summary>The install referrer's utm_source; null (none) unless a test sets one.</summary>
         public static string installReferrer;
-        protected readonly string className;
 
-        public AndroidJavaObject(string className, params object[] args) { this.className = className; }
+        public AndroidJavaObject(string className, params object[] args) { }
 
         public T Call<T>(string methodName, params object[] args)
         {
@@ -25,7 +24,6 @@ namespace UnityEngine
             return default(T);
         }
         public void Call(string methodName, params object[] args) { }
-        public T Get<T>(string fieldName) { return default(T); }
         public void Dispose() { }
     }
 
@@ -42,6 +40,5 @@ namespace UnityEngine
             if (methodName == "getUTMSource") return (T)(object)installReferrer;
             return default(T);
         }
-        public void CallStatic(string methodName, params object[] args) { }
     }
 }

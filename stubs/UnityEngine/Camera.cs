@@ -41,16 +41,14 @@ namespace UnityEngine
     /// <summary>Draws nothing; holds its sprite and colour.</summary>
     public class SpriteRenderer : Renderer
     {
-        public Sprite sprite;
         public Color color = Color.white;
     }
 
-    /// <summary>Emits nothing; holds whether it plays.</summary>
+    /// <summary>Emits nothing.</summary>
     public class ParticleSystem : Component
     {
-        public bool isPlaying { get; private set; }
-        public void Play() { Play(true); }
-        public void Play(bool withChildren) { isPlaying = true; }
-        public void Stop() { isPlaying = false; }
+        public void Play() { }
+        public void Play(bool withChildren) { }
+        public void Stop() { }
     }
 }

@@ -86,13 +86,9 @@ namespace UnityEngine
         {
             MethodInfo m = Message(GetType(), methodName);
             var routine = (IEnumerator)m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value });
-            Coroutine c = StartCoroutine(routine);
-            c.methodName = methodName;
-            return c;
+            return StartCoroutine(routine);
         }
 
-        public void StopCoroutine(string methodName) { Stop(c => c.methodName == methodName); }
-        public void StopCoroutine(IEnumerator routine) { Stop(c => c.Runs(routine)); }
         public void StopCoroutine(Coroutine routine) { Stop(c => c == routine); }
         public void StopAllCoroutines() { Stop(c => true); }
         void Stop(Func<Coroutine, bool> which)
@@ -136,12 +132,6 @@ namespace UnityEngine
         public override bool keepWaiting { get { return !predicate(); } }
     }
 
-    public sealed class WaitWhile : CustomYieldInstruction
-    {
-        readonly Func<bool> predicate;
-        public WaitWhile(Func<bool> predicate) { this.predicate = predicate; }
-        public override bool keepWaiting { get { return predicate(); } }
-    }
 
     public sealed class WaitForEndOfFrame : YieldInstruction { }
     public sealed class WaitForFixedUpdate : YieldInstruction { }
@@ -150,7 +140,6 @@ namespace UnityEngine
     {
         readonly MonoBehaviour owner;
         readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal string methodName;
         internal bool stopped;
         internal bool done;
         Func<bool> waitUntil;
@@ -162,7 +151,6 @@ namespace UnityEngine
             stack.Push(routine);
         }
 
-        internal bool Runs(IEnumerator routine) { return stack.Contains(routine); }
 
         internal bool Ready { get { return !stopped && !done && Time.frameCount >= frameReady && (waitUntil == null || waitUntil()); } }
 

@@ -14,7 +14,6 @@ namespace UnityEngine
     {
         readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
         public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value ?? string.Empty)); }
-        public void AddField(string fieldName, int i) { AddField(fieldName, i.ToString()); }
         public byte[] data
         {
             get { return Encoding.UTF8.GetBytes(string.Join("&", fields.Select(f => WebUtility.UrlEncode(f.Key) + "=" + WebUtility.UrlEncode(f.Value)))); }
@@ -27,11 +26,9 @@ namespace UnityEngine
         public WWW(string url) { call = WebRequests.Start("GET", url, null, null); }
         public WWW(string url, WWWForm form) { call = WebRequests.Start("POST", url, form.data, "application/x-www-form-urlencoded"); }
         public string url { get { return call.url; } }
-        public bool isDone { get { return call.done; } }
         public override bool keepWaiting { get { return !call.done; } }
         public string error { get { return call.error; } }
         public string text { get { return call.text ?? string.Empty; } }
-        public byte[] bytes { get { return call.bytes ?? new byte[0]; } }
         public Texture2D texture { get { return new Texture2D(8, 8) { name = url }; } }
         public void Dispose() { }
     }
@@ -121,14 +118,12 @@ namespace UnityEngine.Networking
 
     public class UnityWebRequestAsyncOperation : AsyncOperation
     {
-        public UnityWebRequest webRequest { get; internal set; }
     }
 
     public class UnityWebRequest : IDisposable
     {
         public string url { get; set; }
         public string method { get; set; }
-        public int timeout { get; set; }
         byte[] body;
         readonly Dictionary<string, string> headers = new Dictionary<string, string>();
         WebRequests.Call call;
@@ -138,16 +133,9 @@ namespace UnityEngine.Networking
 
         public static UnityWebRequest Get(string uri) { return new UnityWebRequest(uri, "GET"); }
         public static UnityWebRequest Put(string uri, byte[] bodyData) { return new UnityWebRequest(uri, "PUT") { body = bodyData }; }
-        public static UnityWebRequest Put(string uri, string bodyData) { return Put(uri, Encoding.UTF8.GetBytes(bodyData)); }
         public static UnityWebRequest Post(string uri, WWWForm formData)
         {
             var r = new UnityWebRequest(uri, "POST") { body = formData.data };
-            r.headers["Content-Type"] = "application/x-www-form-urlencoded";
-            return r;
-        }
-        public static UnityWebRequest Post(string uri, string postData)
-        {
-            var r = new UnityWebRequest(uri, "POST") { body = Encoding.UTF8.GetBytes(postData) };
             r.headers["Content-Type"] = "application/x-www-form-urlencoded";
             return r;
         }
@@ -156,7 +144,7 @@ namespace UnityEngine.Networking
 
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
-            var op = new UnityWebRequestAsyncOperation { webRequest = this };
+            var op = new UnityWebRequestAsyncOperation();
             string contentType = headers.TryGetValue("Content-Type", out string ct) ? ct : null;
             call = WebRequests.Start(method, url, body, contentType, headers);
             downloadHandler.call = call;
@@ -171,11 +159,9 @@ namespace UnityEngine.Networking
             return op;
         }
 
-        public bool isDone { get { return call != null && call.done; } }
         public bool isNetworkError { get { return call != null && call.done && call.code == 0 && call.error != null; } }
         public bool isHttpError { get { return call != null && call.code >= 400; } }
         public string error { get { return call?.error; } }
-        public long responseCode { get { return call?.code ?? 0; } }
         public void Dispose() { }
     }
 }

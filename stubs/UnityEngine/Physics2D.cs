@@ -8,7 +8,6 @@ namespace UnityEngine
     public class Collider : Component
     {
         public bool enabled = true;
-        public bool isTrigger;
         public Collider() { Physics2D.Hook(); }
         internal virtual bool Contains(Vector2 point) { return false; }
     }

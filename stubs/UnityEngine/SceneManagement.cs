@@ -17,14 +17,12 @@ namespace UnityEngine
 
 namespace UnityEngine.SceneManagement
 {
-    public enum LoadSceneMode { Single, Additive }
+    public enum LoadSceneMode { Single }
 
     public struct Scene
     {
-        internal static readonly Scene DontDestroy = new Scene { name = "DontDestroyOnLoad", buildIndex = -1 };
+        internal static readonly Scene DontDestroy = new Scene { name = "DontDestroyOnLoad" };
         public string name { get; internal set; }
-        public int buildIndex { get; internal set; }
-        public bool isLoaded { get { return name != null; } }
         public GameObject[] GetRootGameObjects()
         {
             string n = name;
@@ -39,8 +37,7 @@ namespace UnityEngine.SceneManagement
     public static class SceneManager
     {
         static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
-        static readonly List<string> order = new List<string>();
-        internal static Scene activeScene = new Scene { name = "", buildIndex = -1 };
+        internal static Scene activeScene = new Scene { name = "" };
         static string pendingScene;
         static readonly List<(AsyncOperation op, string scene)> loading = new List<(AsyncOperation, string)>();
         public static event Action<Scene, LoadSceneMode> sceneLoaded;
@@ -49,13 +46,11 @@ namespace UnityEngine.SceneManagement
         public static void Register(string sceneName, Action builder)
         {
             builders[sceneName] = builder;
-            if (!order.Contains(sceneName)) order.Add(sceneName);
         }
 
         public static Scene GetActiveScene() { return activeScene; }
 
         public static void LoadScene(string sceneName) { pendingScene = sceneName; }
-        public static void LoadScene(int buildIndex) { pendingScene = order[buildIndex]; }
 
         public static AsyncOperation LoadSceneAsync(string sceneName)
         {
@@ -93,14 +88,14 @@ namespace UnityEngine.SceneManagement
             foreach (GameObject go in GameObject.all.ToArray())
                 if (!go.destroyed && go.transform.parent == null && go.scene.name != Scene.DontDestroy.name)
                     PlayerLoop.DestroyNow(go);
-            activeScene = new Scene { name = sceneName, buildIndex = order.IndexOf(sceneName) };
+            activeScene = new Scene { name = sceneName };
             SceneWiring.Build(builder);
             sceneLoaded?.Invoke(activeScene, LoadSceneMode.Single);
         }
 
         internal static void ResetScenes()
         {
-            activeScene = new Scene { name = "", buildIndex = -1 };
+            activeScene = new Scene { name = "" };
             pendingScene = null;
             loading.Clear();
         }

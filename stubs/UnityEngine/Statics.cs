@@ -33,8 +33,8 @@ namespace UnityEngine
         }
     }
 
-    public enum KeyCode { None, Escape, Space, Return, Backspace, A, D, S, W, LeftArrow, RightArrow, UpArrow, DownArrow }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum KeyCode { Escape }
+    public enum TouchPhase { Ended, Canceled }
 
     public struct Touch
     {
@@ -69,8 +69,6 @@ namespace UnityEngine
             mouseHeld = held;
             mouseUp = up;
         }
-        /// <summary>The touches of the next frame.</summary>
-        public static void SetTouches(params Touch[] list) { touchList = list; }
 
         internal static void EndFrame()
         {
@@ -79,7 +77,7 @@ namespace UnityEngine
         }
     }
 
-    public enum ScreenOrientation { Unknown, Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
+    public enum ScreenOrientation { Portrait, LandscapeLeft }
 
     public static class Screen
     {
@@ -88,13 +86,12 @@ namespace UnityEngine
         public static ScreenOrientation orientation = ScreenOrientation.Portrait;
     }
 
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public static class Application
     {
         public static bool isPlaying { get { return true; } }
         public static string identifier = "com.example.spaceshooter";
-        public static string version = "1.0";
         public static NetworkReachability internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         /// <summary>True once the game asked to quit.</summary>
         public static bool quitRequested;

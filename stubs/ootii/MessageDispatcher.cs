@@ -17,44 +17,44 @@ namespace com.ootii.Messages
         public object Data { get; set; }
     }
 
-    public delegate void MessageHandler(IMessage rMessage);
+    public delegate void MessageHandler(IMessage message);
 
     public static class MessageDispatcher
     {
         static readonly Dictionary<string, List<MessageHandler>> listeners = new Dictionary<string, List<MessageHandler>>();
 
-        public static void AddListener(string rMessageType, MessageHandler rHandler, bool rImmediate = false)
+        public static void AddListener(string messageType, MessageHandler handler, bool immediate = false)
         {
-            if (!listeners.TryGetValue(rMessageType, out List<MessageHandler> list))
-                listeners[rMessageType] = list = new List<MessageHandler>();
-            if (!list.Contains(rHandler)) list.Add(rHandler);
+            if (!listeners.TryGetValue(messageType, out List<MessageHandler> list))
+                listeners[messageType] = list = new List<MessageHandler>();
+            if (!list.Contains(handler)) list.Add(handler);
         }
 
-        public static void RemoveListener(string rMessageType, MessageHandler rHandler, bool rImmediate = false)
+        public static void RemoveListener(string messageType, MessageHandler handler, bool immediate = false)
         {
-            if (listeners.TryGetValue(rMessageType, out List<MessageHandler> list)) list.Remove(rHandler);
+            if (listeners.TryGetValue(messageType, out List<MessageHandler> list)) list.Remove(handler);
         }
 
-        public static void SendMessage(string rMessageType)
+        public static void SendMessage(string messageType)
         {
-            SendMessage(null, rMessageType, null, 0f);
+            SendMessage(null, messageType, null, 0f);
         }
 
-        public static void SendMessage(object rSender, object rRecipient, string rMessageType, object rData, float rDelay)
+        public static void SendMessage(object sender, object recipient, string messageType, object data, float delay)
         {
-            SendMessage(rSender, rMessageType, rData, rDelay);
+            SendMessage(sender, messageType, data, delay);
         }
 
-        public static void SendMessage(object rSender, string rMessageType, object rData, float rDelay)
+        public static void SendMessage(object sender, string messageType, object data, float delay)
         {
-            var message = new Message { Type = rMessageType, Data = rData };
-            if (rDelay > 0f) PlayerLoop.After(rDelay, false, () => Dispatch(message));
+            var message = new Message { Type = messageType, Data = data };
+            if (delay > 0f) PlayerLoop.After(delay, false, () => Dispatch(message));
             else Dispatch(message);
         }
 
-        public static void SendMessage(string rType, float rDelay = 0f)
+        public static void SendMessage(string messageType, float delay = 0f)
         {
-            SendMessage(null, rType, null, rDelay);
+            SendMessage(null, messageType, null, delay);
         }
 
         static void Dispatch(IMessage message)
