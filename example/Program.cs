@@ -132,7 +132,8 @@ public static class Program
         string line = new string(' ', depth * 2) + t.gameObject.name;
         foreach (UILabel label in t.GetComponents<UILabel>()) line += " [" + label.text + "]";
         foreach (UISprite sprite in t.GetComponents<UISprite>()) line += " <" + sprite.spriteName + ">" + (sprite.fillAmount < 1f ? " " + sprite.fillAmount.ToString("0.00") : "");
-        if (t.GetComponent<SpriteRenderer>() != null && t.GetComponent<SpriteRenderer>().enabled) line += " @" + t.position;
+        SpriteRenderer renderer = t.GetComponent<SpriteRenderer>();
+        if (renderer != null && renderer.enabled) line += " @" + t.position;
         foreach (UnityEngine.UI.Text text in t.GetComponents<UnityEngine.UI.Text>()) line += " [" + text.text + "]";
         foreach (UnityEngine.UI.Image image in t.GetComponents<UnityEngine.UI.Image>()) if (image.sprite != null) line += " <" + image.sprite.name + ">";
         Console.WriteLine(line);

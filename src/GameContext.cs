@@ -1,4 +1,5 @@
 using System.Globalization;
+
 /// <summary>
 /// Flags that carry the player's choices from one scene to the next.
 /// </summary>

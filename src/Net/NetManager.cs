@@ -1,8 +1,9 @@
+using System;
 using GameServerStandIn;
 using JsonFx.Json;
 using Mp.Pvp;
-using System;
 using UnityEngine;
+
 namespace OSNet
 {
     /// <summary>

@@ -1,4 +1,5 @@
 using Mp.Pvp;
+
 /// <summary>Helpers for the values the game server packs.</summary>
 public static class PvpUtil
 {
