@@ -80,15 +80,17 @@ public static class Program
         parts[0] = parts[0].Split('#')[0];
         Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(parts[0])).FirstOrDefault(t => t != null)
             ?? throw new ArgumentException("no type " + parts[0]);
-        // A button may also be wired to a closed popup's handler (PopupLuckyWheel.ShowPopupLuckyWheel).
-        UnityEngine.Object target = UnityEngine.Object.FindObjectsOfType(type).ElementAtOrDefault(index) ?? UnityEngine.Object.FindObjectsOfType(type, true).FirstOrDefault()
-            ?? throw new ArgumentException("no active " + parts[0]);
+        bool wired = Scenes.wiredButtons.TryGetValue(parts[0] + "." + parts[1], out string field);
+        // A closed object's handler is reached only through a button on screen wired to it (PopupLuckyWheel.ShowPopupLuckyWheel).
+        UnityEngine.Object target = UnityEngine.Object.FindObjectsOfType(type).ElementAtOrDefault(index)
+            ?? (wired ? UnityEngine.Object.FindObjectsOfType(type, true).FirstOrDefault() : null)
+            ?? throw new ArgumentException("no button on screen calls " + handler);
         // A button calls public handlers only.
         MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.Public)
             .FirstOrDefault(m => m.Name == parts[1] && m.GetParameters().Length >= args.Length)
             ?? throw new ArgumentException("no button calls " + handler);
         // A handler wired to a button is reached through it: nothing happens while its collider or button is off.
-        if (Scenes.wiredButtons.TryGetValue(parts[0] + "." + parts[1], out string field) && Off(Scenes.GetField<Component>(target, field)))
+        if (wired && Off(Button(target, field)))
         {
             Console.WriteLine("! the button is off");
             return;
@@ -99,9 +101,19 @@ public static class Program
         method.Invoke(target, values);
     }
 
-    static bool Off(Component button)
+    /// <summary>The wired button: the handler's own field, or "Type.field" of the active component of another type (Home's pack buttons).</summary>
+    static UnityEngine.Object Button(UnityEngine.Object target, string field)
     {
-        return !button.gameObject.activeInHierarchy || (button is Collider c && !c.enabled) || (button is Behaviour b && !b.enabled)
+        int dot = field.IndexOf('.');
+        if (dot < 0) return Scenes.GetField<UnityEngine.Object>(target, field);
+        UnityEngine.Object owner = UnityEngine.Object.FindObjectsOfType(Type.GetType(field.Substring(0, dot) + ", Game")).FirstOrDefault();
+        return owner == null ? null : Scenes.GetField<UnityEngine.Object>(owner, field.Substring(dot + 1));
+    }
+
+    static bool Off(UnityEngine.Object button)
+    {
+        GameObject go = button is Component k ? k.gameObject : button as GameObject;
+        return go == null || !go.activeInHierarchy || (button is Collider c && !c.enabled) || (button is Behaviour b && !b.enabled)
             || (button is UnityEngine.UI.Button u && !u.interactable);
     }
 

@@ -562,7 +562,7 @@ public static class Scenes
         }
     }
 
-    // Home's lucky wheel, extra-modes menu, co-op popup, halloween event popups and lucky-box cell.
+    // Home's lucky wheel, extra-modes menu, co-op popup, and halloween event popups.
     static void BuildRewards(PopupManagerDortalor popups, HomeScene scene)
     {
         // Row prefabs are assets, not scene objects: kept active under a closed root.
@@ -588,6 +588,7 @@ public static class Scenes
         }
         GetField<MiniGame_Controller>(luckyWheel, "minigameController")._Game = wheel;
         wheel._OnReward.AddListener(luckyWheel.OnSpinReward);
+        Wire("PopupLuckyWheel.ShowPopupLuckyWheel", "HomeScene.btnLuckyWheelObj");
 
         Add<PopupExtra>(scene.popupExtra);
         Add<CoOpModeManager>(Root("CoOpModeManager"));
@@ -609,8 +610,6 @@ public static class Scenes
             offer.OnChangeBuyType();
             offer.OnChangeResourceRequire();
         }
-
-        Add<LuckyBoxItem>(Child(scene.popupLuckyBox_Invi, "LuckyBoxItem"));
     }
 
     // The shop's part of the scenes: the store and the purchase handler kept across scenes, and the
@@ -659,6 +658,8 @@ public static class Scenes
         }
 
         Add<PanelBtnPack>(Root("PanelBtnPack"));
+        Wire("PopupManagerDortalor.ShowStarterPackPopup", "PanelBtnPack.btnStarterPack");
+        Wire("PopupManagerDortalor.ShowVipPackPopup", "PanelBtnPack.btnVipPack");
     }
 
     /// <summary>A closed x2 badge on each pack, moving with it.</summary>

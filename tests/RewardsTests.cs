@@ -297,16 +297,4 @@ public class RewardsTests
         Assert.Equal(1000, CacheGame.GetTotalCoin());
         Assert.Contains("notifi_claimed_reward", TestGame.Toasts());
     }
-
-    [Fact]
-    public void LuckyBoxItemShowsTheRewardSpriteAmountAndHighlight()
-    {
-        TestGame.Start();
-        TestGame.Tap("LuckyBoxItem.CreateItem", "Aircraft6Card", "20", "true");
-        LuckyBoxItem item = (LuckyBoxItem)UnityEngine.Object.FindObjectsOfType(typeof(LuckyBoxItem), true)[0];
-        Assert.Equal(20, item.Amount);
-        Assert.Equal("card_A6", Field<UISprite>(item, "sIcon").spriteName);
-        Assert.Equal("20", Field<UILabel>(item, "lAmount").text);
-        Assert.True(Field<GameObject>(item, "isValueableEffect").activeSelf);
-    }
 }

@@ -137,8 +137,7 @@ public class ShopTests
     public void StarterPackGrantsItsGiftsOnceAndHidesItsButtons()
     {
         PopupManagerDortalor popups = Start();
-        popups.ShowStarterPackPopup();
-        PlayerLoop.Step();
+        TestGame.Tap("PopupManagerDortalor.ShowStarterPackPopup");
         PopupStarterPack pack = TestGame.Find<PopupStarterPack>();
         Assert.Equal("$0.99", pack.lPrice_StartPack.text);
         Assert.Equal("$4.99", pack.lPrice_BeforeSale.text);
@@ -150,6 +149,10 @@ public class ShopTests
         Assert.False(pack.btnBuyPack.activeSelf);
         Assert.False(TestGame.Find<PanelBtnPack>().btnStarterPack.activeSelf);
         Assert.Equal(1, CachePvp.myVipPoint);
+        // Its hidden button opens the popup no more.
+        TestGame.Tap("PopupStarterPack.Btn_Back");
+        TestGame.Tap("PopupManagerDortalor.ShowStarterPackPopup");
+        Assert.False(popups.popupStarterPack.activeSelf);
     }
 
     [Fact]
@@ -157,7 +160,9 @@ public class ShopTests
     {
         PopupManagerDortalor popups = Start();
         GameContext.serverSaleVipPack = true;
-        popups.ShowVipPackPopup();
+        // A closed popup's handler is out of a finger's reach.
+        Assert.Throws<ArgumentException>(() => TestGame.Tap("PopupVipPack.Btn_BuyVipPack"));
+        TestGame.Tap("PopupManagerDortalor.ShowVipPackPopup");
         PopupVipPack pack = TestGame.Find<PopupVipPack>();
         Assert.Equal("-75%", pack.discountPercent.text);
         Assert.True(pack.objButtonSale15Usd.activeSelf && !pack.objButton20Usd.activeSelf);
