@@ -67,15 +67,24 @@ public class HangarTests
         Assert.Equal(BaseSelectItem.ItemStage.Normal, Item(AircraftTypeEnum.BataFD).Stage);
         Assert.Equal("hangar_item_BG3", Sprite(Item(AircraftTypeEnum.SkyWraith), "sBG"));
         Assert.True(Item(AircraftTypeEnum.FuryOfAres).transform.Find("sLocked").gameObject.activeSelf);
+        Assert.DoesNotContain(Object.FindObjectsOfType<AircraftItem>(), i => i.AircraftType == AircraftTypeEnum.CandyPine);
+        // On opening, the selected ship's row has the focus and the skill panel shows its skills.
+        Assert.True(Item(AircraftTypeEnum.SkyWraith).transform.Find("sLockedAndSelected").gameObject.activeSelf);
+        PanelSkillUIManager panel = TestGame.Find<PanelSkillUIManager>();
+        Assert.Equal("Skill10", Sprite(panel, "sRankC"));
 
-        Item(AircraftTypeEnum.SkyWraith).GetComponent<UIButton>().OnClick();
         Item(AircraftTypeEnum.BataFD).GetComponent<UIButton>().OnClick();
         Assert.True(Item(AircraftTypeEnum.BataFD).transform.Find("sLockedAndSelected").gameObject.activeSelf);
         Assert.False(Item(AircraftTypeEnum.SkyWraith).transform.Find("sLockedAndSelected").gameObject.activeSelf);
-        PanelSkillUIManager panel = TestGame.Find<PanelSkillUIManager>();
         Assert.Equal("Skill9", Sprite(panel, "sRankC"));
         Assert.Equal(new[] { false, false, false, true, true },
             new[] { "sRankC", "sRankB", "sRankA", "sRankS", "sRankSS" }.Select(s => panel.transform.Find(s + "/mask").gameObject.activeSelf));
+
+        // Candy Pine, hidden while locked, shows at the next opening once unlocked.
+        Singleton<PopupManagerDortalor>.Instance.HideSelectAircraftPopup();
+        CacheGame.SetSpaceShipIsUnlocked((int)AircraftTypeEnum.CandyPine, 1);
+        OpenAircraftPicker();
+        Assert.Equal(BaseSelectItem.ItemStage.Normal, Item(AircraftTypeEnum.CandyPine).Stage);
         TestGame.NoErrors();
     }
 

@@ -4,8 +4,9 @@ using UnityEngine;
 
 /// <summary>
 /// The aircraft picker; openSelectFromType is where it was opened from. Each time it opens, every
-/// row takes its state from the saved data; a tapped row ("OnHangarItemChanged") gets the focus and
-/// the skill panel shows that ship's skills.
+/// row shows and takes its state from the saved data, and the selected ship's row gets the focus; a
+/// tapped row ("OnHangarItemChanged") gets it the same way. The skill panel shows the focused ship's
+/// skills.
 /// </summary>
 public class PopupSelectAircraft : SelectDeviceHandler
 {
@@ -40,6 +41,8 @@ public class PopupSelectAircraft : SelectDeviceHandler
         AircraftTypeEnum selected = CacheGame.GetSpaceShipUserSelected();
         foreach (AircraftItem item in aircraftItems)
         {
+            // A row hidden while locked (Candy Pine, Radiant Star) shows again once unlocked.
+            item.gameObject.SetActive(true);
             if (item.AircraftType == selected)
                 item.SetAsSelected();
             else if (CacheGame.GetSpaceShipIsUnlocked((int)item.AircraftType) == 1)
@@ -47,11 +50,16 @@ public class PopupSelectAircraft : SelectDeviceHandler
             else
                 item.SetAsLocked();
         }
+        Focus(System.Array.Find(aircraftItems, item => item.AircraftType == selected));
     }
 
     private void OnHangarItemChanged(IMessage message)
     {
-        AircraftItem tapped = (AircraftItem)message.Data;
+        Focus((AircraftItem)message.Data);
+    }
+
+    private void Focus(AircraftItem tapped)
+    {
         foreach (AircraftItem item in aircraftItems)
         {
             if (item == tapped)
