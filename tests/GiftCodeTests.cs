@@ -48,8 +48,11 @@ public class GiftCodeTests
         Assert.Equal(1, PlayerPrefs.GetInt("AlreadyPurchasePremiumPack"));
         Assert.Equal(1, PlayerPrefs.GetInt("UsedInapp"));
         Assert.Contains(TestGame.Toasts(), t => t.Contains("500 gold") && t.Contains("Unlock Sky Wraith") && t.Contains("Premium Pack"));
-        Assert.Equal("P2", Scenes.giftCodeServer.Get("GOODCODE1").usedBy);
         TestGame.NoErrors();
+        // The service was told: the code is used now.
+        Submit("GOODCODE1");
+        Assert.Contains("notifi_giftcode_used", TestGame.Toasts());
+        Assert.Equal(500, CacheGame.GetTotalCoin());
     }
 
     [Fact]

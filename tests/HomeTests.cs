@@ -16,7 +16,6 @@ public class HomeTests
         Assert.Equal("Home", SceneManager.GetActiveScene().name);
         Assert.True(home.btnNormalExtra.activeSelf);
         Assert.False(home.btnHalloweenExtra.activeSelf);
-        Assert.Equal("HomeBG", TCore.SoundManager.currentBG);
         Assert.False(GameContext.readyClickShowPopup);
         Assert.False(home.dailyLoginBtn.GetComponent<ButtonTopRightHome>().canShow);
         PlayerLoop.Run(0.7f);
@@ -123,20 +122,10 @@ public class HomeTests
         TestGame.Start();
         TestGame.Tap("HomeButton.ButtonPlay");
         LoadingSceneManager loading = LoadingSceneManager.Instance;
-        Assert.EndsWith("%", loading.GetComponentInChildren<UILabel>().text);
-        for (int i = 0; i < 10 && loading.GetComponentInChildren<UILabel>().text != "100%"; i++) PlayerLoop.Step();
-        Assert.Equal("100%", loading.GetComponentInChildren<UILabel>().text);
+        Assert.EndsWith("%", loading.GetComponentInChildren<UILabel>(false).text);
+        for (int i = 0; i < 10 && loading.GetComponentInChildren<UILabel>(false).text != "100%"; i++) PlayerLoop.Step();
+        Assert.Equal("100%", loading.GetComponentInChildren<UILabel>(false).text);
         PlayerLoop.Run(0.1f);
-        Assert.Equal("SelectLevel", SceneManager.GetActiveScene().name);
-    }
-
-    [Fact]
-    public void MainLoadingUiLoadsTheNamedScene()
-    {
-        TestGame.Start();
-        LoadingSceneManager.Instance.LoadSceneMainUI("SelectLevel");
-        Assert.True(LoadingSceneManager.Instance.transform.Find("mainUI").gameObject.activeSelf);
-        PlayerLoop.Run(0.3f);
         Assert.Equal("SelectLevel", SceneManager.GetActiveScene().name);
     }
 

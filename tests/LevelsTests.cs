@@ -64,9 +64,9 @@ public class LevelsTests
         });
         ToLevelSelect();
         MSLManager stars = MSLManager.Instance;
-        Assert.Equal("9", stars.GetComponentInChildren<UILabel>().text);
+        Assert.Equal("9", stars.GetComponentInChildren<UILabel>(false).text);
         Assert.Equal("/12", stars.GetComponentsInChildren<UILabel>()[1].text);
-        Assert.Equal(Color.red, stars.GetComponentInChildren<UILabel>().color);
+        Assert.Equal(Color.red, stars.GetComponentInChildren<UILabel>(false).color);
         TestGame.NoErrors();
     }
 
@@ -86,8 +86,8 @@ public class LevelsTests
         Assert.Equal("Hard", CacheGame.GetDifficultCampaign());
         Assert.Equal("btn_lv_hard_a", ChangeDifficultCampaign.Instance.sHard.spriteName);
         Assert.Equal("icon_goldstar_ingame", ChangeDifficultCampaign.Instance.sIconStarTop.spriteName);
-        Assert.Equal("3", MSLManager.Instance.GetComponentInChildren<UILabel>().text);
-        Assert.Equal(Color.red, MSLManager.Instance.GetComponentInChildren<UILabel>().color);
+        Assert.Equal("3", MSLManager.Instance.GetComponentInChildren<UILabel>(false).text);
+        Assert.Equal(Color.red, MSLManager.Instance.GetComponentInChildren<UILabel>(false).color);
         TestGame.NoErrors();
     }
 
@@ -100,12 +100,12 @@ public class LevelsTests
             Stars("Normal", 1, 4);
         });
         ToLevelSelect();
-        UILabel total = MSLManager.Instance.GetComponentInChildren<UILabel>();
+        UILabel total = MSLManager.Instance.GetComponentInChildren<UILabel>(false);
         Assert.Equal(Color.green, total.color);
         TestGame.Tap("LockedLevelButton.OnClick", "7");
         PopupUnlockLevel popup = MSLManager.Instance.PopupUnlockLevel;
         Assert.True(popup.gameObject.activeSelf);
-        Assert.Equal("btn_buy_by_gold", popup.GetComponentInChildren<UISprite>().spriteName);
+        Assert.Equal("btn_buy_by_gold", popup.GetComponentInChildren<UISprite>(false).spriteName);
         TestGame.Tap("PopupUnlockLevel.OnClickBtnUnlock");
         Assert.False(popup.gameObject.activeSelf);
         Assert.True(ZaltebexCacheGame.IsAlreadyUnlockLevel(7, "Normal"));
@@ -125,8 +125,8 @@ public class LevelsTests
         ToLevelSelect();
         TestGame.Tap("LockedLevelButton.OnClick", "14");
         PopupUnlockLevel popup = MSLManager.Instance.PopupUnlockLevel;
-        Assert.False(popup.GetComponentInChildren<UIButton>().enabled);
-        Assert.Equal("IAP_btn_dollar_d", popup.GetComponentInChildren<UISprite>().spriteName);
+        Assert.False(popup.GetComponentInChildren<UIButton>(false).enabled);
+        Assert.Equal("IAP_btn_dollar_d", popup.GetComponentInChildren<UISprite>(false).spriteName);
         Assert.Equal(Color.red, popup.GetComponentsInChildren<UILabel>()[1].color);
         TestGame.Tap("PopupUnlockLevel.OnClickBtnUnlock");
         Assert.False(ZaltebexCacheGame.IsAlreadyUnlockLevel(14, "Normal"));

@@ -57,7 +57,7 @@ public class ShopTests
         {
             PopupManagerDortalor popups = Start(() => CacheGame.SetTotalGem(500));
             PopupShop shop = OpenShop("IAP_Gold_Button");
-            Assert.Equal("400", shop.GetComponentInChildren<PopupIAP>().lPrice_Inapp5Usd.text);
+            Assert.Equal("400", shop.GetComponentInChildren<PopupIAP>(false).lPrice_Inapp5Usd.text);
             TestGame.Tap("PopupIAP.Btn_InApp_5USD");
             Assert.Equal(100, CacheGame.GetTotalGem());
             Assert.Equal(12000, CacheGame.GetTotalCoin());
@@ -67,7 +67,7 @@ public class ShopTests
             TestGame.Tap("PopupIAP.Btn_InApp_5USD");
             Assert.Equal(100, CacheGame.GetTotalGem());
             Assert.True(popups.IsActiveQuestOpenIAPPopup());
-            Assert.Equal("notifi_not_enough_gem", popups.popupQuestOpenIAP.GetComponentInChildren<UILabel>().text);
+            Assert.Equal("notifi_not_enough_gem", popups.popupQuestOpenIAP.GetComponentInChildren<UILabel>(false).text);
             TestGame.Tap("PopupQuestOpenIAP.Btn_Yes_OpenIAP");
             Assert.False(popups.IsActiveQuestOpenIAPPopup());
             Assert.True(shop.panelIAPGem.activeSelf && !shop.panelIAPGold.activeSelf);
@@ -100,7 +100,7 @@ public class ShopTests
     public void EachEnableOrdersThePacksAndMarksTheX2PacksAsTheServerSays()
     {
         Start(() => Scenes.gameServer = new GameServer("{ 'shop': { 'listOrdersGem': [3, 1, 2], 'listPromotionsGem': [2] } }"));
-        PopupIAPGem gem = OpenShop("IAP_Gem_Button").GetComponentInChildren<PopupIAPGem>();
+        PopupIAPGem gem = OpenShop("IAP_Gem_Button").GetComponentInChildren<PopupIAPGem>(false);
         Assert.Equal(gem.listPosOrigi[0], gem.listPack[2].transform.localPosition);
         Assert.Equal(gem.listPosOrigi[2], gem.listPack[1].transform.localPosition);
         Assert.Equal("IAP_itemBG4", gem.listPack[1].GetComponent<UISprite>().spriteName);

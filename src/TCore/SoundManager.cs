@@ -1,18 +1,15 @@
 namespace TCore
 {
     /// <summary>
-    /// Music and sound effects. There is no audio output here, so it keeps only the background
-    /// music that plays.
+    /// Music and sound effects. There is no audio output here, so they play nothing.
     /// </summary>
     public static class SoundManager
     {
-        public static string currentBG = string.Empty;
-
         public static void PlayClickButton() { }
         public static void PlayShowPopup() { }
-        public static void PlayHomeBG() { currentBG = "HomeBG"; }
-        public static void StopMainBG() { if (currentBG == "MainBG") currentBG = string.Empty; }
-        public static void StopMain2BG() { if (currentBG == "Main2BG") currentBG = string.Empty; }
+        public static void PlayHomeBG() { }
+        public static void StopMainBG() { }
+        public static void StopMain2BG() { }
         public static void SoundItemShow() { }
 
         // The sounds of the ship in a level.

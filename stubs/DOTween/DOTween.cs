@@ -6,7 +6,7 @@ using UnityEngine;
 namespace DG.Tweening
 {
     public delegate T DOGetter<out T>();
-    public delegate void DOSetter<in T>(T pNewValue);
+    public delegate void DOSetter<in T>(T value);
     public delegate void TweenCallback();
 
     public class Tween

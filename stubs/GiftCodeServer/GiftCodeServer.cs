@@ -56,11 +56,6 @@ namespace GiftCodeService
             lock (codes) codes[giftCode.code] = giftCode;
         }
 
-        public GiftCode Get(string code)
-        {
-            lock (codes) return codes.TryGetValue(code, out GiftCode c) ? c : null;
-        }
-
         void OnRequest(IAsyncResult result)
         {
             HttpListenerContext context;

@@ -15,7 +15,7 @@ public class UILabel : UIWidget
 {
     public enum Overflow { ShrinkContent, ClampContent, ResizeHeight }
     public string text = string.Empty;
-    public int fontSize = 20;
+    const int fontSize = 20;
     Overflow overflow = Overflow.ShrinkContent;
     public bool overflowEllipsis;
 
@@ -57,17 +57,10 @@ public class UIScrollView : MonoBehaviour
 
 public class UIPanel : MonoBehaviour
 {
-    /// <summary>Size of the clip region centred on the panel; zero clips nothing.</summary>
-    public Vector2 clipSize;
-
-    /// <summary>True if the active widget overlaps the clip region.</summary>
+    /// <summary>True if the widget is active: the panel clips nothing.</summary>
     public bool IsVisible(UIWidget w)
     {
-        if (w == null || !w.gameObject.activeInHierarchy) return false;
-        if (clipSize.x <= 0f || clipSize.y <= 0f) return true;
-        Vector3 at = Vector3.zero;
-        for (Transform t = w.transform; t != null && t != transform; t = t.parent) at += t.localPosition;
-        return System.Math.Abs(at.x) < (clipSize.x + w.width) / 2f && System.Math.Abs(at.y) < (clipSize.y + w.height) / 2f;
+        return w != null && w.gameObject.activeInHierarchy;
     }
 }
 
@@ -88,7 +81,6 @@ public class UIInput : MonoBehaviour
 public abstract class UITweener : MonoBehaviour
 {
     public float duration = 1f;
-    public float delay;
     public bool ignoreTimeScale = true;
     public List<EventDelegate> onFinished = new List<EventDelegate>();
     float elapsed;
@@ -112,8 +104,7 @@ public abstract class UITweener : MonoBehaviour
     {
         if (!playing) return;
         elapsed += ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
-        if (elapsed < delay) return;
-        float p = duration <= 0f ? 1f : Mathf.Clamp01((elapsed - delay) / duration);
+        float p = duration <= 0f ? 1f : Mathf.Clamp01(elapsed / duration);
         OnUpdate(forward ? p : 1f - p);
         if (p >= 1f)
         {

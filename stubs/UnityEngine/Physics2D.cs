@@ -14,11 +14,10 @@ namespace UnityEngine
 
     public class BoxCollider : Collider
     {
-        public Vector3 center;
         public Vector3 size = Vector3.one;
         internal override bool Contains(Vector2 point)
         {
-            Vector3 c = transform.position + center;
+            Vector3 c = transform.position;
             Vector3 s = transform.lossyScale;
             return Mathf.Abs(point.x - c.x) <= size.x * Mathf.Abs(s.x) / 2f && Mathf.Abs(point.y - c.y) <= size.y * Mathf.Abs(s.y) / 2f;
         }
@@ -27,7 +26,6 @@ namespace UnityEngine
     public class Collider2D : Behaviour
     {
         public bool isTrigger;
-        public Vector2 offset;
         public Collider2D() { Physics2D.Hook(); }
         internal virtual bool Contains(Vector2 point) { return false; }
         internal virtual bool Overlaps(Collider2D other) { return false; }
@@ -37,7 +35,7 @@ namespace UnityEngine
     public class CircleCollider2D : Collider2D
     {
         public float radius = 0.5f;
-        internal Vector2 Center { get { return (Vector2)transform.position + offset; } }
+        internal Vector2 Center { get { return transform.position; } }
         internal float Radius { get { return radius * Mathf.Abs(transform.lossyScale.x); } }
         internal override bool Contains(Vector2 point) { return Vector2.Distance(point, Center) <= Radius; }
         internal override bool Overlaps(Collider2D other)
