@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using DigitalRuby.ThunderAndLightning;
+using PathologicalGames;
 using SkyGameKit;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -15,7 +17,6 @@ public class GameplayTests
     {
         TestGame.Start(() =>
         {
-            GameContext.numItemPowerGet = 0;
             GameContext.modeGamePlay = GameContext.ModeGamePlay.Normal;
             prepare?.Invoke();
         });
@@ -35,11 +36,20 @@ public class GameplayTests
 
     static Aircraft Ship() { return TestGame.Find<PlayerInit>().Aircraft; }
 
+    /// <summary>The bullets in flight by their x, left to right, e.g. "-0.8:1 0:2 0.8:1".</summary>
+    static string Bullets()
+    {
+        return string.Join(" ", PoolManager.Pools["BulletPool"].GetComponentsInChildren<SpriteRenderer>()
+            .GroupBy(b => Math.Round(b.transform.position.x, 1)).OrderBy(g => g.Key).Select(g => g.Key + ":" + g.Count()));
+    }
+
     [Fact]
-    public void FlyInUnlocksControlsStartsGunsAndAsksForTheFirstWave()
+    public void FlyInShowsTheTopBarUnlocksControlsStartsAllGunsAndAsksForTheFirstWave()
     {
         Level("Main");
         PlayerLoop.Run(0.1f);
+        Assert.Equal("3", PanelUITop.Instance.lLife.text);
+        Assert.Equal("0", PanelUITop.Instance.lCoin.text);
         Aircraft ship = Ship();
         Assert.True(ship.transform.position.y < -6.5f);
         PlayerLoop.Run(2.6f);
@@ -51,6 +61,8 @@ public class GameplayTests
         Assert.False(ship.aircraftIsReloading);
         Assert.True(ship.IsShootingMainWeapon && ship.IsShootingSecondWeapon);
         Assert.True(TestGame.Find<PlayerInit>().LeftWingman.IsShootingMainWeapon);
+        // Main gun and second weapon from the ship, a wingman on each side.
+        Assert.Equal("-0.8:1 0:2 0.8:1", Bullets());
         Assert.Null(TestGame.Find<WaveManager>());
         PlayerLoop.Run(1.5f);
         Assert.Equal("Wave1", TestGame.Find<WaveManager>().name);
@@ -76,10 +88,13 @@ public class GameplayTests
     }
 
     [Fact]
-    public void OlderShipFollowsTheDragFromTheFirstPress()
+    public void OlderShipShowsTheTopBarFiresAllGunsAndFollowsTheDragFromTheFirstPress()
     {
         Level("MainOld", () => PlayerPrefs.SetFloat("SpeedPlayer", 0.5f));
         PlayerLoop.Run(Unlocked);
+        Assert.Equal("3", PanelUITop.Instance.lLife.text);
+        Assert.Equal("0", PanelUITop.Instance.lCoin.text);
+        Assert.Equal("-0.8:1 0:2 0.8:1", Bullets());
         Program.Drag(100, 200);
         Transform ship = TestGame.Find<PlayerController>().transform;
         Assert.Equal(1.5f, ship.position.x, 3);
@@ -137,6 +152,8 @@ public class GameplayTests
     {
         Level("Main");
         PlayerLoop.Run(WaveStarted);
+        // Off the enemies' line, so that the level goes on.
+        Program.Drag(2000, 0);
         Aircraft ship = Ship();
         PlayerInit player = TestGame.Find<PlayerInit>();
         Touch("Enemy", ship.transform.position);
@@ -188,6 +205,10 @@ public class GameplayTests
         Assert.Equal(PlayerShoot.TypeBulletGun.Lazer, guns.CurrentGun);
         PlayerLoop.Run(4f);
         Assert.Equal(PlayerShoot.TypeBulletGun.MainWeapon, guns.CurrentGun);
+        // The next level starts without the power-up.
+        TestGame.Tap("LoadingSceneManager.LoadSceneMainUI", "MainOld");
+        PlayerLoop.Run(Unlocked + 0.1f);
+        Assert.Equal(1, TestGame.Find<PlayerShoot>().PowerLevel);
         TestGame.NoErrors();
     }
 
@@ -241,19 +262,23 @@ public class GameplayTests
     public void BossBarFollowsTheBossHitPointsItsBulletsCostLivesAndItsDeathWinsTheLevel()
     {
         Level("Main");
-        PlayerLoop.Run(8f);
+        PlayerLoop.Run(5.8f);
         PanelBossHealbar bar = TestGame.Find<PanelBossHealbar>();
         EnemyController boss = TestGame.Find<EnemyController>();
         Assert.Equal("Boss1", boss.tag);
         Assert.True(bar.bgHealbar_Border.activeSelf);
         Assert.InRange(boss.hp, 1, 29);
         Assert.Equal(boss.hp / 30f, bar.bgHealbar_Filled.fillAmount, 3);
+        // Off its line while it fires, then back under its bullets.
+        Program.Drag(2000, 0);
+        PlayerLoop.Run(2f);
+        Program.Drag(-2000, 0);
         PlayerLoop.Run(5f);
         Assert.Null(TestGame.Find<EnemyController>());
         Assert.False(bar.bgHealbar_Border.activeSelf);
         Assert.Equal(0f, bar.bgHealbar_Filled.fillAmount);
         Assert.True(MainScene.Instance.bossDead);
-        Assert.Equal(1, TestGame.Find<PlayerInit>().Life);
+        Assert.Equal(2, TestGame.Find<PlayerInit>().Life);
         Assert.Equal(GameStateType.Win, SgkSingleton<LevelManagerCore>.Instance.GameState);
         TestGame.NoErrors();
     }

@@ -189,9 +189,16 @@ public class LevelsTests
     [Fact]
     public void AReplayGivesNoGiftsAndALostLifeCostsTheSecondStar()
     {
-        PopupGameComplete win = Win(() => CacheGame.SetMaxLevel("Normal", 3));
+        // Off the boss's line while it fires, then back under its bullets.
+        PopupGameComplete win = Win(() => CacheGame.SetMaxLevel("Normal", 3), () =>
+        {
+            PlayerLoop.Run(5.8f);
+            Program.Drag(200, 0);
+            PlayerLoop.Run(2f);
+            Program.Drag(-200, 0);
+        });
         PlayerLoop.Run(2f);
-        Assert.Equal(1, PanelUITop.Instance.curLife);
+        Assert.Equal(2, PanelUITop.Instance.curLife);
         Assert.False(win.panelFirstRewardsLevel.activeSelf);
         Assert.Equal(3, CacheGame.GetMaxLevel("Normal"));
         Assert.Equal(0, CacheGame.GetTotalCoin());

@@ -6,7 +6,7 @@ using UnityEngine;
 /// The player's aircraft in a level: whether it may move and whether it is reloading (shielded
 /// after a lost life), its two weapons, and its active skill with the charges left. A lethal
 /// contact while it can be hit costs the ship a life through PlayerControllerFalcon.PlayerDie.
-/// While its main weapon fires, a bullet goes straight up every fireRate seconds.
+/// While a weapon fires, it sends a bullet straight up from the aircraft every fireRate seconds.
 /// </summary>
 public class Aircraft : MonoBehaviour
 {
@@ -26,7 +26,8 @@ public class Aircraft : MonoBehaviour
     [SerializeField] private float usingSkillTime = 5f;
     [SerializeField] private float usingSkillCountdownTime = 10f;
     [SerializeField] private float fireRate = 0.2f;
-    private float nextShotTime;
+    private readonly GunTimer mainWeapon = new GunTimer();
+    private readonly GunTimer secondWeapon = new GunTimer();
 
     /// <summary>Raised with the charges left whenever they change.</summary>
     public event Action<int> onUsingSkillNumberChange;
@@ -41,11 +42,8 @@ public class Aircraft : MonoBehaviour
 
     void Update()
     {
-        if (IsShootingMainWeapon && Time.time >= nextShotTime)
-        {
-            nextShotTime = Time.time + fireRate;
-            MainScene.Instance.Shoot(transform.position, 1);
-        }
+        mainWeapon.Fire(IsShootingMainWeapon, fireRate, 1, transform.position);
+        secondWeapon.Fire(IsShootingSecondWeapon, fireRate, 1, transform.position);
     }
 
     public void ShootMainWeapon() { IsShootingMainWeapon = true; }

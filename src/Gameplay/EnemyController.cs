@@ -19,7 +19,7 @@ public class EnemyController : MonoBehaviour
 
     private bool IsBoss { get { return tag == "Boss1"; } }
 
-    void Start()
+    void Awake()
     {
         if (IsBoss)
         {
@@ -39,11 +39,11 @@ public class EnemyController : MonoBehaviour
         }
     }
 
-    /// <summary>A ship's bullet at the point hits the enemy it touches, if any.</summary>
+    /// <summary>A ship's bullet at the point hits the enemy it touches, if any, while that one still has hit points.</summary>
     public static bool HitAt(Vector3 at, int damage)
     {
         Vector3 size = new Vector3(0.1f, 0.1f, 0f);
-        EnemyController enemy = Physics2D.OverlapAreaAll(at - size, at + size).Select(c => c.GetComponent<EnemyController>()).FirstOrDefault(e => e != null);
+        EnemyController enemy = Physics2D.OverlapAreaAll(at - size, at + size).Select(c => c.GetComponent<EnemyController>()).FirstOrDefault(e => e != null && e.hp > 0);
         if (enemy == null)
         {
             return false;

@@ -6,8 +6,8 @@ using UnityEngine;
 
 /// <summary>
 /// Runs the level's waves one after another and keeps the game state; OnGameStateChange is how a
-/// state is set, and every listener hears it. The level's time counts while it is played; once the
-/// last wave is cleared the level is won.
+/// state is set, and every listener hears it. A level starts with no power-ups picked up; its time
+/// counts while it is played; once the last wave is cleared the level is won.
 /// </summary>
 public class LevelManagerCore : SgkSingleton<LevelManagerCore>
 {
@@ -27,6 +27,7 @@ public class LevelManagerCore : SgkSingleton<LevelManagerCore>
     void Start()
     {
         MainScene.Instance.totalEnemyCanDie = waves.Sum(wave => wave.GetComponentsInChildren<EnemyController>(true).Length);
+        GameContext.numItemPowerGet = 0;
     }
 
     void Update()

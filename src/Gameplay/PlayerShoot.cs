@@ -19,15 +19,11 @@ public class PlayerShoot : MonoBehaviour
 
     private Coroutine superWeaponEnd;
     private Coroutine speedShotEnd;
-    private float nextShotTime;
+    private readonly GunTimer gun = new GunTimer();
 
     void Update()
     {
-        if (IsShooting && Time.time >= nextShotTime)
-        {
-            nextShotTime = Time.time + fireRate;
-            MainScene.Instance.Shoot(transform.position, PowerLevel);
-        }
+        gun.Fire(IsShooting, fireRate, PowerLevel, transform.position);
     }
 
     public void StopAllGun()

@@ -1,10 +1,17 @@
 using SkyGameKit;
 
 /// <summary>
-/// The bar at the top of a level: the coins earned in it, which go to the saved total.
+/// The bar at the top of a level: the coins earned in it, which go to the saved total, and the
+/// lives left; both show from the level's start.
 /// </summary>
 public class PanelUITop : Singleton<PanelUITop>
 {
+    void Start()
+    {
+        lCoin.text = curCoin.ToString();
+        lLife.text = curLife.ToString();
+    }
+
     public UILabel lCoin;
     public int curCoin;
 
