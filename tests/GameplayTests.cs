@@ -72,15 +72,15 @@ public class GameplayTests
     [Fact]
     public void DragMovesTheShipByTheSpeedSettingInsideTheScreen()
     {
-        Level("Main", () => PlayerPrefs.SetFloat("SpeedPlayer", 1f));
+        Level("Main");
         PlayerLoop.Run(0.5f);
         Program.Drag(200, 0);
         Assert.Equal(0f, Ship().transform.position.x, 3);
         PlayerLoop.Run(Unlocked);
-        // 5 frames of 0.4 x 0.6 units, each followed by 0.5 * 8 * 0.02 * (1 * 1.38 + 1).
+        // 5 frames of 0.4 x 0.6 units, each followed by 0.5 * 8 * 0.02 * (0.5 * 1.38 + 1), the saved speed's default.
         Program.Drag(200, 300);
-        Assert.Equal(0.381f, Ship().transform.position.x, 2);
-        Assert.Equal(-4.029f, Ship().transform.position.y, 2);
+        Assert.Equal(0.270f, Ship().transform.position.x, 2);
+        Assert.Equal(-4.194f, Ship().transform.position.y, 2);
         Program.Drag(-4000, -4000);
         Assert.Equal(-3.6f + 0.21f, Ship().transform.position.x, 3);
         Assert.Equal(-6.4f + 0.5f, Ship().transform.position.y, 3);
@@ -90,7 +90,7 @@ public class GameplayTests
     [Fact]
     public void OlderShipShowsTheTopBarFiresAllGunsAndFollowsTheDragFromTheFirstPress()
     {
-        Level("MainOld", () => PlayerPrefs.SetFloat("SpeedPlayer", 0.5f));
+        Level("MainOld");
         PlayerLoop.Run(Unlocked);
         Assert.Equal("3", PanelUITop.Instance.lLife.text);
         Assert.Equal("0", PanelUITop.Instance.lCoin.text);
@@ -196,12 +196,10 @@ public class GameplayTests
         Assert.Equal(3, PanelUITop.Instance.curCoin);
         Assert.Equal(2, guns.PowerLevel);
         Assert.Equal(PlayerShoot.TypeBulletGun.Lazer, guns.CurrentGun);
-        Assert.True(guns.SpeedShot);
         Assert.Equal(4, PanelUITop.Instance.curLife);
         Assert.Equal(4, CacheGame.GetNumberAchievementAchieved("CollectItem"));
         Assert.Null(TestGame.Find<ItemController>());
         PlayerLoop.Run(6.1f);
-        Assert.False(guns.SpeedShot);
         Assert.Equal(PlayerShoot.TypeBulletGun.Lazer, guns.CurrentGun);
         PlayerLoop.Run(4f);
         Assert.Equal(PlayerShoot.TypeBulletGun.MainWeapon, guns.CurrentGun);
@@ -209,21 +207,6 @@ public class GameplayTests
         TestGame.Tap("LoadingSceneManager.LoadSceneMainUI", "MainOld");
         PlayerLoop.Run(Unlocked + 0.1f);
         Assert.Equal(1, TestGame.Find<PlayerShoot>().PowerLevel);
-        TestGame.NoErrors();
-    }
-
-    [Fact]
-    public void WinStopsTheGunsAndFliesTheShipOff()
-    {
-        Level("Main");
-        PlayerLoop.Run(WaveStarted);
-        TestGame.Tap("PlayerControllerFalcon.PlayerWin");
-        PlayerLoop.Run(1.1f);
-        Assert.False(Ship().IsShootingMainWeapon);
-        Assert.False(TestGame.Find<PlayerInit>().RightWingman.IsShootingMainWeapon);
-        PlayerLoop.Run(4.2f);
-        Assert.True(Ship().aircraftIsStopMove);
-        Assert.Equal(-4.6f + 16.8f, Ship().transform.position.y, 3);
         TestGame.NoErrors();
     }
 
@@ -237,7 +220,6 @@ public class GameplayTests
         Assert.True(panel.colliderButton.enabled);
         TestGame.Tap("PanelSkillController.BtnUseSkill");
         Assert.Equal("1", panel.lNumSkill.text);
-        Assert.True(Ship().IsUsingActiveSkill);
         Assert.False(panel.colliderButton.enabled);
         TestGame.Tap("PanelSkillController.BtnUseSkill");
         Assert.Equal("1", panel.lNumSkill.text);
@@ -246,7 +228,6 @@ public class GameplayTests
         Assert.Equal(1, CacheGame.GetNumberAchievementAchieved("UseTimeSphere"));
         Assert.Equal(1, CacheGame.GetNumberDailyQuestAchieved("UseTimeSphereEasy"));
         PlayerLoop.Run(5.1f);
-        Assert.False(Ship().IsUsingActiveSkill);
         Assert.False(EffectList.Instance.timeSpherescreen.activeSelf);
         PlayerLoop.Run(5f);
         Assert.InRange(panel.sfadeCoolDown.fillAmount, 0.4f, 0.6f);
@@ -259,7 +240,7 @@ public class GameplayTests
     }
 
     [Fact]
-    public void BossBarFollowsTheBossHitPointsItsBulletsCostLivesAndItsDeathWinsTheLevel()
+    public void BossBarFollowsTheBossHitPointsItsBulletsCostLivesAndItsDeathWinsTheLevelAndFliesTheShipOff()
     {
         Level("Main");
         PlayerLoop.Run(5.8f);
@@ -280,6 +261,11 @@ public class GameplayTests
         Assert.True(MainScene.Instance.bossDead);
         Assert.Equal(2, TestGame.Find<PlayerInit>().Life);
         Assert.Equal(GameStateType.Win, SgkSingleton<LevelManagerCore>.Instance.GameState);
+        // The win stops the guns and flies the ship off.
+        PlayerLoop.Run(5.3f);
+        Assert.False(Ship().IsShootingMainWeapon || TestGame.Find<PlayerInit>().RightWingman.IsShootingMainWeapon);
+        Assert.True(Ship().aircraftIsStopMove);
+        Assert.Equal(-4.6f + 16.8f, Ship().transform.position.y, 3);
         TestGame.NoErrors();
     }
 

@@ -16,7 +16,7 @@ public class GiftCodeTests
     static void Open(GameServer server = null)
     {
         PvpGame.Start(server);
-        CacheFireBase.GetUrlGiftCode = "http://127.0.0.1:" + Scenes.giftCodeServer.Port + "/service";
+        CacheFireBase.GetUrlGiftCode = "http://127.0.0.1:" + TestGame.GiftCodePort + "/service";
         Singleton<PopupManagerDortalor>.Instance.ShowGiftCodePopup();
         PlayerLoop.Step();
     }

@@ -29,12 +29,14 @@ public static class TestGame
         // A game server with no accounts and the shop's defaults: each start opens a new account.
         Scenes.gameServer = new GameServer("{}");
         // The test's own gift-code service, on a free port, so that runs at once don't collide.
-        Scenes.giftCodeServer ??= new GiftCodeServer(FreePort(), new GiftCode[0]);
+        Scenes.giftCodeServer ??= new GiftCodeServer(GiftCodePort, new GiftCode[0]);
         prepare?.Invoke();
         Scenes.Register();
         SceneManager.Load(Scenes.First);
         PlayerLoop.Run(0.1f);
     }
+
+    public static readonly int GiftCodePort = FreePort();
 
     /// <summary>A loopback port no one listens on now.</summary>
     public static int FreePort()

@@ -33,11 +33,9 @@ namespace GiftCodeService
     {
         readonly HttpListener listener = new HttpListener();
         readonly Dictionary<string, GiftCode> codes = new Dictionary<string, GiftCode>();
-        public int Port { get; }
 
         public GiftCodeServer(int port, IEnumerable<GiftCode> giftCodes)
         {
-            Port = port;
             foreach (GiftCode c in giftCodes) codes[c.code] = c;
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
             listener.Start();
