@@ -65,7 +65,7 @@ public static class Scenes
         return (T)owner.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(owner);
     }
 
-    /// <summary>The buttons the scenes wire to handlers: Type.Method to the handler's field that holds its button.</summary>
+    /// <summary>The buttons the scenes wire to handlers: Type.Method to the handler's field that holds its button, or to Type.field of another component.</summary>
     internal static readonly Dictionary<string, string> wiredButtons = new Dictionary<string, string>();
 
     /// <summary>Wires the button that the handler's field holds to the handler: a tap goes through it.</summary>
