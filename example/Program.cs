@@ -78,8 +78,7 @@ public static class Program
         // Type#N picks the N-th of several active components of that type (rows of a list).
         int index = parts[0].Contains('#') ? int.Parse(parts[0].Split('#')[1]) - 1 : 0;
         parts[0] = parts[0].Split('#')[0];
-        Type type = AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(parts[0])).FirstOrDefault(t => t != null)
-            ?? throw new ArgumentException("no type " + parts[0]);
+        Type type = TypeNamed(parts[0]);
         bool wired = Scenes.wiredButtons.TryGetValue(parts[0] + "." + parts[1], out string field);
         // A closed object's handler is reached only through a button on screen wired to it (PopupLuckyWheel.ShowPopupLuckyWheel).
         UnityEngine.Object target = UnityEngine.Object.FindObjectsOfType(type).ElementAtOrDefault(index)
@@ -106,8 +105,14 @@ public static class Program
     {
         int dot = field.IndexOf('.');
         if (dot < 0) return Scenes.GetField<UnityEngine.Object>(target, field);
-        UnityEngine.Object owner = UnityEngine.Object.FindObjectsOfType(Type.GetType(field.Substring(0, dot) + ", Game")).FirstOrDefault();
+        UnityEngine.Object owner = UnityEngine.Object.FindObjectsOfType(TypeNamed(field.Substring(0, dot))).FirstOrDefault();
         return owner == null ? null : Scenes.GetField<UnityEngine.Object>(owner, field.Substring(dot + 1));
+    }
+
+    static Type TypeNamed(string name)
+    {
+        return AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).FirstOrDefault(t => t != null)
+            ?? throw new ArgumentException("no type " + name);
     }
 
     static bool Off(UnityEngine.Object button)

@@ -39,6 +39,7 @@ public class Aircraft : MonoBehaviour
     public int UsingSkillNumber { get { return usingSkillNumber; } }
     public float UsingSkillTime { get { return usingSkillTime; } }
     public float UsingSkillCountdownTime { get { return usingSkillCountdownTime; } }
+    public float FireRate { get { return fireRate; } }
 
     void Update()
     {

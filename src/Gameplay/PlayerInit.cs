@@ -13,6 +13,9 @@ public class PlayerInit : MonoBehaviour
     [SerializeField]
     private int numberLife = 3;
 
+    /// <summary>Where the wingmen fly, beside the ship; the older ship's WingmanController fires from the same places.</summary>
+    public static readonly Vector3 LeftWingmanPlace = new Vector3(-0.8f, -0.3f, 0f), RightWingmanPlace = new Vector3(0.8f, -0.3f, 0f);
+
     public Aircraft Aircraft { get; private set; }
     public Wingman LeftWingman { get; private set; }
     public Wingman RightWingman { get; private set; }
@@ -40,18 +43,18 @@ public class PlayerInit : MonoBehaviour
         Aircraft.AircraftType = type;
         Aircraft.shieldReloadObj = shield;
 
-        LeftWingman = AddWingman(ship.transform, WingmanPosType.Left, -0.8f);
-        RightWingman = AddWingman(ship.transform, WingmanPosType.Right, 0.8f);
+        LeftWingman = AddWingman(ship.transform, WingmanPosType.Left, LeftWingmanPlace);
+        RightWingman = AddWingman(ship.transform, WingmanPosType.Right, RightWingmanPlace);
 
         Life = numberLife;
         initPlayerCompleted = true;
     }
 
-    private Wingman AddWingman(Transform ship, WingmanPosType pos, float x)
+    private Wingman AddWingman(Transform ship, WingmanPosType pos, Vector3 place)
     {
         GameObject wingman = new GameObject("Wingman" + pos);
         wingman.transform.SetParent(ship, false);
-        wingman.transform.localPosition = new Vector3(x, -0.3f, 0f);
+        wingman.transform.localPosition = place;
         return wingman.AddComponent<Wingman>();
     }
 

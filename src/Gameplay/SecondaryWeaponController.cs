@@ -2,18 +2,23 @@ using UnityEngine;
 
 /// <summary>
 /// The older ship's secondary weapon, on its ship: while told to fire, a bullet goes straight up
-/// from the ship every fireRate seconds, the main gun's rate.
+/// from the ship at the rate of the ship's main gun.
 /// </summary>
 public class SecondaryWeaponController : MonoBehaviour
 {
     public bool IsShooting { get; private set; }
 
-    public float fireRate = 0.2f;
+    private PlayerShoot mainGun;
     private readonly GunTimer gun = new GunTimer();
+
+    void Start()
+    {
+        mainGun = GetComponent<PlayerShoot>();
+    }
 
     void Update()
     {
-        gun.Fire(IsShooting, fireRate, 1, transform.position);
+        gun.Fire(IsShooting, mainGun.fireRate, 1, transform.position);
     }
 
     public void SecondaryWeaponStartShoot() { IsShooting = true; }

@@ -2,18 +2,23 @@ using UnityEngine;
 
 /// <summary>
 /// A wingman beside the ship; while told to fire its main weapon, a bullet goes straight up from
-/// its place every fireRate seconds, the main gun's rate.
+/// its place at the rate of its aircraft's main gun.
 /// </summary>
 public class Wingman : MonoBehaviour
 {
     public bool IsShootingMainWeapon { get; private set; }
 
-    [SerializeField] private float fireRate = 0.2f;
+    private Aircraft aircraft;
     private readonly GunTimer gun = new GunTimer();
+
+    void Start()
+    {
+        aircraft = GetComponentInParent<Aircraft>();
+    }
 
     void Update()
     {
-        gun.Fire(IsShootingMainWeapon, fireRate, 1, transform.position);
+        gun.Fire(IsShootingMainWeapon, aircraft.FireRate, 1, transform.position);
     }
 
     public void ShootMainWeapon() { IsShootingMainWeapon = true; }

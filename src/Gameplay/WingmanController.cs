@@ -2,19 +2,24 @@ using UnityEngine;
 
 /// <summary>
 /// The older ship's wingmen, on its ship: while told to fire, a bullet goes straight up from each
-/// of the two places beside the ship (where PlayerInit puts the newer ship's wingmen) every
-/// fireRate seconds, the main gun's rate.
+/// of the two places beside the ship (where PlayerInit puts the newer ship's wingmen) at the rate
+/// of the ship's main gun.
 /// </summary>
 public class WingmanController : MonoBehaviour
 {
     public bool IsShooting { get; private set; }
 
-    public float fireRate = 0.2f;
+    private PlayerShoot mainGun;
     private readonly GunTimer gun = new GunTimer();
+
+    void Start()
+    {
+        mainGun = GetComponent<PlayerShoot>();
+    }
 
     void Update()
     {
-        gun.Fire(IsShooting, fireRate, 1, transform.position + new Vector3(-0.8f, -0.3f, 0f), transform.position + new Vector3(0.8f, -0.3f, 0f));
+        gun.Fire(IsShooting, mainGun.fireRate, 1, transform.position + PlayerInit.LeftWingmanPlace, transform.position + PlayerInit.RightWingmanPlace);
     }
 
     public void WingmanStartShoot() { IsShooting = true; }
