@@ -154,8 +154,8 @@ public static class Scenes
 
     static void BuildMainOld()
     {
-        // One enemy of the second wave drops a coin.
-        MainScene main = BuildLevel("CoinGold");
+        // The first wave's enemies drop a life and a speed shot, one enemy of the second wave a coin.
+        MainScene main = BuildLevel("Life", "SpeedShot", "CoinGold");
         GameObject ship = Root("Player");
         ship.tag = "Player";
         CircleCollider2D collider = ship.AddComponent<CircleCollider2D>();
@@ -182,9 +182,11 @@ public static class Scenes
 
     /// <summary>What both level scenes hold: the loading screen, MainScene with its camera and
     /// anchors, the level and its waves, the bullets' pool, the top bar, the effects and their
-    /// pool, the boss bar and the level-complete popup.</summary>
-    static MainScene BuildLevel(string item = null)
+    /// pool, the boss bar and the level-complete popup; items are what Enemy0, Enemy1 and Enemy3
+    /// drop.</summary>
+    static MainScene BuildLevel(params string[] items)
     {
+        Array.Resize(ref items, 3);
         Add<LoadingSceneManager>(Root("Loading"));
         MainScene main = Add<MainScene>(Root("MainScene"));
         main.posAnchorBottom.localPosition = new Vector3(0f, -HalfHeight, 0f);
@@ -200,10 +202,10 @@ public static class Scenes
         // Three waves in the ship's line of fire: two enemies, two enemies, the boss.
         LevelManager level = Add<LevelManager>(Root("LevelManager"));
         GameObject wave1 = Wave(level, "Wave1"), wave2 = Wave(level, "Wave2");
-        Enemy(wave1, "Enemy0", -0.3f, 3f);
-        Enemy(wave1, "Enemy1", 0.3f, 4f);
+        Enemy(wave1, "Enemy0", -0.3f, 3f).typeItem = items[0];
+        Enemy(wave1, "Enemy1", 0.3f, 4f).typeItem = items[1];
         Enemy(wave2, "Enemy2", 0f, 4f);
-        Enemy(wave2, "Enemy3", 0.6f, 3f).typeItem = item;
+        Enemy(wave2, "Enemy3", 0.6f, 3f).typeItem = items[2];
         EnemyController boss = Enemy(Wave(level, "Wave3"), "Boss", 0f, 4f);
         boss.tag = "Boss1";
         boss.GetComponent<CircleCollider2D>().radius = 0.8f;

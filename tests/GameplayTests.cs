@@ -159,6 +159,7 @@ public class GameplayTests
         Touch("Enemy", ship.transform.position);
         PlayerLoop.Step();
         Assert.Equal(2, player.Life);
+        Assert.Equal("2", PanelUITop.Instance.lLife.text);
         Assert.True(ship.aircraftIsReloading);
         Assert.True(ship.GetComponent<TweenAlpha>().enabled);
         Touch("EnemyBullet", ship.transform.position);
@@ -199,9 +200,13 @@ public class GameplayTests
         Assert.Equal(4, PanelUITop.Instance.curLife);
         Assert.Equal(4, CacheGame.GetNumberAchievementAchieved("CollectItem"));
         Assert.Null(TestGame.Find<ItemController>());
-        PlayerLoop.Run(6.1f);
+        // The speed shot fires all guns every 0.1 s for 6 s: 10 rows in flight, then 6 rows 0.2 s apart.
+        PlayerLoop.Run(1f);
+        Assert.Equal("2.2:10 3:20 3.8:10", Bullets());
+        PlayerLoop.Run(5.1f);
         Assert.Equal(PlayerShoot.TypeBulletGun.Lazer, guns.CurrentGun);
         PlayerLoop.Run(4f);
+        Assert.Equal("2.2:6 3:12 3.8:6", Bullets());
         Assert.Equal(PlayerShoot.TypeBulletGun.MainWeapon, guns.CurrentGun);
         // The next level starts without the power-up.
         TestGame.Tap("LoadingSceneManager.LoadSceneMainUI", "MainOld");

@@ -198,7 +198,8 @@ public class LevelsTests
             Program.Drag(-200, 0);
         });
         PlayerLoop.Run(2f);
-        Assert.Equal(2, PanelUITop.Instance.curLife);
+        // One life lost under the boss's bullets, one taken from the first wave's drop.
+        Assert.Equal(3, PanelUITop.Instance.curLife);
         Assert.False(win.panelFirstRewardsLevel.activeSelf);
         Assert.Equal(3, CacheGame.GetMaxLevel("Normal"));
         Assert.Equal(0, CacheGame.GetTotalCoin());

@@ -1,9 +1,10 @@
+using SkyGameKit;
 using UnityEngine;
 
 /// <summary>
 /// Builds the player's ship under this object when the level starts: the selected aircraft with
 /// its trigger collider, sprite, blink tween and reload shield, a wingman on each side, and the
-/// lives. initPlayerCompleted tells the other scripts the ship is there.
+/// lives, which the top bar shows. initPlayerCompleted tells the other scripts the ship is there.
 /// </summary>
 public class PlayerInit : MonoBehaviour
 {
@@ -61,5 +62,6 @@ public class PlayerInit : MonoBehaviour
     public void ChangeNumberLife(int change)
     {
         Life += change;
+        Singleton<PanelUITop>.Instance.SetTextLife(change);
     }
 }

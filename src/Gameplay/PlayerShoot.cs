@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// The older ship's guns: which gun fires, whether it fires, its power (raised by power-up items)
 /// and the speed-shot boost. A super weapon fires for its duration, then the main weapon again.
-/// While it fires, a bullet goes straight up every fireRate seconds with the power as its damage.
+/// While it fires, a bullet goes straight up every FireRate seconds with the power as its damage.
 /// </summary>
 public class PlayerShoot : MonoBehaviour
 {
@@ -17,13 +17,16 @@ public class PlayerShoot : MonoBehaviour
 
     public float fireRate = 0.2f;
 
+    /// <summary>The time between shots of all the ship's guns: half of fireRate while the speed shot lasts.</summary>
+    public float FireRate { get { return SpeedShot ? fireRate / 2f : fireRate; } }
+
     private Coroutine superWeaponEnd;
     private Coroutine speedShotEnd;
     private readonly GunTimer gun = new GunTimer();
 
     void Update()
     {
-        gun.Fire(IsShooting, fireRate, PowerLevel, transform.position);
+        gun.Fire(IsShooting, FireRate, PowerLevel, transform.position);
     }
 
     public void StopAllGun()

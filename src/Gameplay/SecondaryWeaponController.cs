@@ -18,7 +18,7 @@ public class SecondaryWeaponController : MonoBehaviour
 
     void Update()
     {
-        gun.Fire(IsShooting, mainGun.fireRate, 1, transform.position);
+        gun.Fire(IsShooting, mainGun.FireRate, 1, transform.position);
     }
 
     public void SecondaryWeaponStartShoot() { IsShooting = true; }

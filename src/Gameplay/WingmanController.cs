@@ -19,7 +19,7 @@ public class WingmanController : MonoBehaviour
 
     void Update()
     {
-        gun.Fire(IsShooting, mainGun.fireRate, 1, transform.position + PlayerInit.LeftWingmanPlace, transform.position + PlayerInit.RightWingmanPlace);
+        gun.Fire(IsShooting, mainGun.FireRate, 1, transform.position + PlayerInit.LeftWingmanPlace, transform.position + PlayerInit.RightWingmanPlace);
     }
 
     public void WingmanStartShoot() { IsShooting = true; }
