@@ -3,16 +3,13 @@ using UnityEngine;
 
 /// <summary>
 /// Builds the player's ship under this object when the level starts: the selected aircraft with
-/// its trigger collider, sprite, blink tween and reload shield, a wingman on each side, and the
-/// lives, which the top bar shows. initPlayerCompleted tells the other scripts the ship is there.
+/// its trigger collider, sprite, blink tween and reload shield, and a wingman on each side.
+/// initPlayerCompleted tells the other scripts the ship is there.
 /// </summary>
 public class PlayerInit : MonoBehaviour
 {
     [HideInInspector]
     public bool initPlayerCompleted;
-
-    [SerializeField]
-    private int numberLife = 3;
 
     /// <summary>Where the wingmen fly, beside the ship; the older ship's WingmanController fires from the same places.</summary>
     public static readonly Vector3 LeftWingmanPlace = new Vector3(-0.8f, -0.3f, 0f), RightWingmanPlace = new Vector3(0.8f, -0.3f, 0f);
@@ -20,7 +17,8 @@ public class PlayerInit : MonoBehaviour
     public Aircraft Aircraft { get; private set; }
     public Wingman LeftWingman { get; private set; }
     public Wingman RightWingman { get; private set; }
-    public int Life { get; private set; }
+    /// <summary>The lives left: the top bar keeps and shows them, as it does for the older ship.</summary>
+    public int Life { get { return Singleton<PanelUITop>.Instance.curLife; } }
 
     void Start()
     {
@@ -47,7 +45,6 @@ public class PlayerInit : MonoBehaviour
         LeftWingman = AddWingman(ship.transform, WingmanPosType.Left, LeftWingmanPlace);
         RightWingman = AddWingman(ship.transform, WingmanPosType.Right, RightWingmanPlace);
 
-        Life = numberLife;
         initPlayerCompleted = true;
     }
 
@@ -61,7 +58,6 @@ public class PlayerInit : MonoBehaviour
 
     public void ChangeNumberLife(int change)
     {
-        Life += change;
         Singleton<PanelUITop>.Instance.SetTextLife(change);
     }
 }

@@ -17,7 +17,8 @@ public class PlayerShoot : MonoBehaviour
 
     public float fireRate = 0.2f;
 
-    /// <summary>The time between shots of all the ship's guns: half of fireRate while the speed shot lasts.</summary>
+    /// <summary>The time between shots of all the ship's guns: half of fireRate while the speed
+    /// shot lasts.</summary>
     public float FireRate { get { return SpeedShot ? fireRate / 2f : fireRate; } }
 
     private Coroutine superWeaponEnd;
