@@ -145,7 +145,7 @@ public class AircraftItem : BaseSelectItem
 
         // MakePixelPerfect resizes to the sprite's native size, so the previous scale is restored
         // afterwards to keep the icon sized to its frame.
-        Vector2 originScale = sIcon.transform.localScale;
+        Vector3 originScale = sIcon.transform.localScale;
         sIcon.MakePixelPerfect(); // sua lai kich co tam cho nam gon trong khung
         sIcon.transform.localScale = originScale;// set lai kich co tam => phong to icon
         sRank.MakePixelPerfect();

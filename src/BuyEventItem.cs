@@ -66,7 +66,7 @@ public class BuyEventItem : MonoBehaviour {
                     // events.
                     MessageDispatcher.SendMessage(this, "OnChangeResourceAmount", eventName, 0);
 
-					PopupManagerDortalor.Instance.ShowTextNotifiToast(I2.Loc.ScriptLocalization.Notifi_HaveReceived_ChangeKey.Replace("%{reward}", " +Candy"), true, 1.8f, 0.1f);
+					PopupManagerDortalor.Instance.ShowTextNotifiToast(I2.Loc.ScriptLocalization.Notifi_HaveReceived_ChangeKey.Replace("%{reward}", " +" + targetItemAmount + " Candy"), true, 1.8f, 0.1f);
 				}
                 else
                 {

@@ -54,10 +54,10 @@ public class HomeScene : MonoBehaviour {
 
     private void CheckToShowButtonHalloween()
     {
-        // The event ends at midnight on the day after the configured day in November 2018. If the
-        // configured day is the last day of the month, the constructor throws. Both server time
-        // and device time must be earlier than this for the halloween button to show.
-        DateTime dateTimeFinishEventHalloween = new DateTime(2018, 11, CacheFireBase.GetDayFinishEvent + 1, 0, 0, 0);
+        // The event ends at midnight on the day after the configured day in November 2018 (the
+        // last day of the month ends it on December 1). Both server time and device time must be
+        // earlier than this for the halloween button to show.
+        DateTime dateTimeFinishEventHalloween = new DateTime(2018, 11, 1, 0, 0, 0).AddDays(CacheFireBase.GetDayFinishEvent);
         if (CachePvp.dateTime < dateTimeFinishEventHalloween && DateTime.Now < dateTimeFinishEventHalloween)
         {
             btnHalloweenExtra.SetActive(true);
@@ -108,9 +108,9 @@ public class HomeScene : MonoBehaviour {
 
     void Update()
     {
-        // GetKey is true on every frame the key is held. The 0.38 s gate in ReadyClickBack turns a
-        // held key into one step per interval.
-        if (Input.GetKey(KeyCode.Escape) && readyClickBack && GameContext.readyClickShowPopup)
+        // GetKeyDown is true only on the frame the key goes down, so a held key is one step. The
+        // 0.38 s gate in ReadyClickBack keeps quick presses apart.
+        if (Input.GetKeyDown(KeyCode.Escape) && readyClickBack && GameContext.readyClickShowPopup)
         {
             // The gate starts even when a blocking popup below returns early.
             StartCoroutine("ReadyClickBack");

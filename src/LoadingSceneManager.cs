@@ -60,9 +60,9 @@ public class LoadingSceneManager : MonoBehaviour
 		{
 			// Rescales 0..0.9 to 0..100, e.g. progress 0.45 gives 50%.
 			int percentNumber = (int)(progress.progress * 100f / 0.9f);
-			percentText.text = percentNumber.ToString() + "%";
 			if (percentText != null)
-				yield return null;
+				percentText.text = percentNumber.ToString() + "%";
+			yield return null;
 		}
 
 		if (percentText != null)

@@ -98,6 +98,10 @@ public class MissionInClientsController : MonoBehaviour
         {
             PlayerPrefs.DeleteKey(key_complete_when_no_internet);
         }
+        else
+        {
+            PlayerPrefs.SetString(key_complete_when_no_internet, caching);
+        }
         PlayerPrefs.SetInt(key, 1);
     }
 
@@ -116,7 +120,7 @@ public class MissionInClientsController : MonoBehaviour
             {
                 PlayerPrefs.SetString(key_complete_when_no_internet, missionCode);
             }
-            else if (!PlayerPrefs.GetString(key_complete_when_no_internet).Contains(missionCode))
+            else if (!("," + PlayerPrefs.GetString(key_complete_when_no_internet) + ",").Contains("," + missionCode + ","))
             {
                 string caching = PlayerPrefs.GetString(key_complete_when_no_internet);
                 string missioncode = string.Format("{0},{1}", caching, missionCode);
@@ -129,12 +133,12 @@ public class MissionInClientsController : MonoBehaviour
     string RemoveStringFromString(string parent, string child)
     {
         string result = parent;
-        if (!parent.Contains(child))
+        if (!("," + parent + ",").Contains("," + child + ","))
         {
             return parent;
         }
 
-        int indexOfChild = parent.IndexOf(child, 0);
+        int indexOfChild = ("," + parent + ",").IndexOf("," + child + ",", 0);
         int lengthOfChild = child.Length;
 
         if (indexOfChild == 0)

@@ -74,10 +74,9 @@ public class OfferWallController : MonoBehaviour
 
     void Start()
     {  
-        // Only LandscapeLeft selects the horizontal panel; every other orientation, including
-        // LandscapeRight, gets the vertical one. This is read only once, so a later rotation
-        // doesn't change it.
-        if (Screen.orientation == ScreenOrientation.LandscapeLeft)
+        // Either landscape orientation selects the horizontal panel; portrait gets the vertical
+        // one. This is read only once, so a later rotation doesn't change it.
+        if (Screen.orientation == ScreenOrientation.LandscapeLeft || Screen.orientation == ScreenOrientation.LandscapeRight)
         {
             prefab = panelHorizontal;
         }

@@ -26,8 +26,9 @@ public class PanelCongratulations : MonoBehaviour {
         // RankSpriteName must contain every rank that can be passed in, or the lookup throws.
         sRank.spriteName = HangarValue.RankSpriteName[rank];
         
-        // Ranks numbered 1 or lower fall back to the "Glow_B" sprite, and the glow stays visible
-        // here.
+        // Ranks numbered 1 or lower fall back to the "Glow_B" sprite, and the glow is shown here
+        // even if the drone version hid it.
+        sGlowRank.gameObject.SetActive(true);
         if ((int)rank > 1)
         {
             sGlowRank.spriteName = "Glow_" + rank.ToString();
@@ -55,8 +56,8 @@ public class PanelCongratulations : MonoBehaviour {
         lName.text = WingmanSheet.Get((int)wingmanType).name;
         sRank.spriteName = HangarValue.RankSpriteName[rank];
 
-        // Unlike the aircraft version, the glow is hidden for low ranks, so the aircraft path
-        // relies on it never having been deactivated here.
+        // Unlike the aircraft version, the glow is hidden for low ranks; the aircraft version shows
+        // it again.
         if ((int)rank > 1)
         {
             sGlowRank.gameObject.SetActive(true);

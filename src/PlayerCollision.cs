@@ -47,7 +47,7 @@ public class PlayerCollision : MonoBehaviour
                     playerControllerIns.PlayerDie();
                     // The bullet component sits on the collider's parent, so a bullet whose
                     // collider is the root object is not released.
-                    UbhBullet bullet = col.transform.parent.GetComponent<UbhBullet>();
+                    UbhBullet bullet = col.transform.parent != null ? col.transform.parent.GetComponent<UbhBullet>() : null;
                     if (bullet != null)
                     {
                         UbhObjectPool.instance.ReleaseBullet(bullet, false);

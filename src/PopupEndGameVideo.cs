@@ -86,6 +86,8 @@ public class PopupEndGameVideo : MonoBehaviour
 
     public void ButtonClose()
     {
+        // The countdown is killed so that its OnComplete cannot hide a popup shown later.
+        tweenlTimeID.Kill();
         Singleton<PopupManagerDortalor>.Instance.HideVideoEndgamePopup();
     }
 

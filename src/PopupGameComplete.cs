@@ -376,15 +376,15 @@ public class PopupGameComplete : MonoBehaviour
         btnVideoAdsBox.enabled = false;
         fxVideoAds.SetActive(false);
 
-        // Animates the label from the base coins up to the multiplied total.
+        // Animates the label from the base coins up to the multiplied total. The bonus is worked
+        // out here too, as the claim can come before the coin count-up has finished.
+        numCoinAddVideoAds = Singleton<PanelUITop>.Instance.curCoin * valueNhanCoin - Singleton<PanelUITop>.Instance.curCoin;
         lNumCoin.DOUILabelInt(Singleton<PanelUITop>.Instance.curCoin, Singleton<PanelUITop>.Instance.curCoin * valueNhanCoin, 2f).SetDelay(0.2f);
 
         if (Singleton<PanelCoinGem>.Instance != null)
         {
             if(valueNhanCoin > 2)
             {
-                // numCoinAddVideoAds is set only when the coin count-up finishes, so a claim
-                // before then adds nothing.
                 Singleton<PanelCoinGem>.Instance.AddCoinTop(numCoinAddVideoAds, "X4VideoMission", "level"+CacheGame.GetCurrentLevel());
             }
             else

@@ -72,6 +72,9 @@ public class PopupGiftCode : MonoBehaviour
 
     private IEnumerator GetDataServer(string textGet)
     {
+        // The success link of this code, kept while the lookup runs, as a second submit changes
+        // the field.
+        string textUpSuccess = this.textUpSuccess;
         using (UnityWebRequest www = UnityWebRequest.Get(textGet))
         {
             yield return www.SendWebRequest();
@@ -84,6 +87,7 @@ public class PopupGiftCode : MonoBehaviour
             {
                 Debug.Log(www.downloadHandler.text);
                 this.giftCodeData = JsonReader.Deserialize<PopupGiftCode.GiftCodeData>(www.downloadHandler.text);
+                this.textUpSuccess = textUpSuccess;
                 this.CallBackGiftCode(this.giftCodeData);
                 byte[] array = www.downloadHandler.data;
             }

@@ -234,7 +234,10 @@ public class PopupIAPGem : MonoBehaviour
                 ShowNotifiComplete(listGemGetUse[0], " gem");
                 break;
             case "inapp_gem_5usd":
-                PanelCoinGem.Instance.AddGemTop(listGemGetUse[1], "IAP", "inapp_gem_5usd");
+                if (PanelCoinGem.Instance != null)
+                {
+                    PanelCoinGem.Instance.AddGemTop(listGemGetUse[1], "IAP", "inapp_gem_5usd");
+                }
                 ShowNotifiComplete(listGemGetUse[1], " gem");
                 break;
             case "inapp_gem_10usd":

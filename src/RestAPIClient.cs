@@ -136,7 +136,12 @@ public class RestAPIClient : MonoBehaviour
             Application.RequestAdvertisingIdentifierAsync(
             (string advertisingId, bool trackingEnabled, string error) =>
             {
-                PlayerPrefs.SetString(key_GAID, advertisingId);
+                // An empty id (tracking limited or the request failed) is not kept, so a later
+                // start asks again.
+                if (!string.IsNullOrEmpty(advertisingId))
+                {
+                    PlayerPrefs.SetString(key_GAID, advertisingId);
+                }
 
                 deviceID = advertisingId;
                 WhenHasDeviceID(deviceID);
@@ -244,7 +249,7 @@ public class RestAPIClient : MonoBehaviour
         {
             if(lstAvatarURL[i] == null || lstAvatarURL[i].Equals(string.Empty))
             {
-                break;
+                continue;
             }
             WWW www = new WWW(lstAvatarURL[i]);
             yield return www;
@@ -357,11 +362,13 @@ public class RestAPIClient : MonoBehaviour
         if (www.error != null)
         {
             Debug.Log(www.error);
+            WhenHasOfferWall(false);
         }
         else
         {
             if (www.text.Equals(string.Empty))
             {
+                WhenHasOfferWall(false);
                 yield break;
             }
             RequesterInfo result = JsonFx.Json.JsonReader.Deserialize<RequesterInfo>(www.text);
@@ -371,11 +378,12 @@ public class RestAPIClient : MonoBehaviour
             }
             else if (result.code == 103)
             {
-                StartCoroutine(CreateOfferWall(deviceid, packageName, sourcePackage,false));
+                StartCoroutine(CreateOfferWall(deviceid, packageName, sourcePackage, isInBackground));
             }
             else
             {
                 Debug.Log(result.message);
+                WhenHasOfferWall(false);
             }
         }
     }
@@ -396,7 +404,7 @@ public class RestAPIClient : MonoBehaviour
         WWWForm form = new WWWForm();
         form.AddField(mission_name_key, nameOfMission);
 
-        var put_request = UnityWebRequest.Put(url, form.data);
+        using var put_request = UnityWebRequest.Put(url, form.data);
         put_request.SetRequestHeader(content_type_key, content_type_value);
         yield return put_request.SendWebRequest();
         if (put_request.isNetworkError || put_request.isHttpError)
@@ -431,7 +439,7 @@ public class RestAPIClient : MonoBehaviour
         }
         form.AddField(game_mission_key, gameMission);
 
-        var put_request = UnityWebRequest.Put(url, form.data);
+        using var put_request = UnityWebRequest.Put(url, form.data);
         put_request.SetRequestHeader(content_type_key, content_type_value);
         yield return put_request.SendWebRequest();
         if (put_request.isNetworkError || put_request.isHttpError)

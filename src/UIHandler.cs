@@ -144,7 +144,7 @@ public class UIHandler : MonoBehaviour
             lstApps.Add(app.GetComponent<RectTransform>());
         }
 
-        float containerWidth = Mathf.Abs(width - offset_between_app * (numberOfApp - 1));
+        float containerWidth = Mathf.Abs(width + offset_between_app * (numberOfApp - 1));
         container.sizeDelta = new Vector2(containerWidth, container.sizeDelta.y);
     }
 

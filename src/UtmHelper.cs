@@ -22,8 +22,8 @@ public class UtmHelper : MonoBehaviour
     {
         using (AndroidJavaClass JavaStatic = new AndroidJavaClass("dev.dorleno.utmparser.StaticJavaFunction"))
         {
-            AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-            AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
+            using AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+            using AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
             if (JavaStatic.CallStatic<string>("getUTMSource", jo) == null)
             {
                 Debug.Log("UTM NULL");

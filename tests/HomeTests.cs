@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using DorleNoGame.Tools;
 using GameServerStandIn;
 using SkyGameKit;
@@ -20,6 +21,14 @@ public class HomeTests
         Assert.False(home.dailyLoginBtn.GetComponent<ButtonTopRightHome>().canShow);
         PlayerLoop.Run(0.7f);
         Assert.True(GameContext.readyClickShowPopup);
+        TestGame.NoErrors();
+
+        // An event that ends on the last day of November.
+        CacheFireBase.GetDayFinishEvent = 30;
+        SceneManager.LoadScene("Home");
+        PlayerLoop.Run(0.1f);
+        CacheFireBase.GetDayFinishEvent = 4;
+        Assert.True(TestGame.Find<HomeScene>().btnNormalExtra.activeSelf);
         TestGame.NoErrors();
     }
 
@@ -127,6 +136,12 @@ public class HomeTests
         Assert.Equal("100%", loading.GetComponentInChildren<UILabel>(false).text);
         PlayerLoop.Run(0.1f);
         Assert.Equal("SelectLevel", SceneManager.GetActiveScene().name);
+
+        // Without its percent label the loading still ends in the scene.
+        typeof(LoadingSceneManager).GetField("percentText", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(LoadingSceneManager.Instance, null);
+        TestGame.Tap("LoadingSceneManager.LoadSceneMainUI", "Home");
+        PlayerLoop.Run(0.5f);
+        Assert.Equal("Home", SceneManager.GetActiveScene().name);
     }
 
     [Fact]

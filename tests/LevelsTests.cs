@@ -187,6 +187,20 @@ public class LevelsTests
     }
 
     [Fact]
+    public void TheVideoBonusTappedBeforeTheCoinCountUpStillPaysIt()
+    {
+        PopupGameComplete win = Win(steer: () =>
+        {
+            PlayerLoop.Run(6f);
+            Program.Drag(40, 0);
+        });
+        TestGame.Tap("PopupGameComplete.ButtonVideoAds");
+        // The level's 3 coins, the first clear's 250 and the bonus of 3.
+        Assert.Equal(256, CacheGame.GetTotalCoin());
+        TestGame.NoErrors();
+    }
+
+    [Fact]
     public void AReplayGivesNoGiftsAndALostLifeCostsTheSecondStar()
     {
         // Off the boss's line while it fires, then back under its bullets.

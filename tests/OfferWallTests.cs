@@ -10,6 +10,7 @@ using Xunit;
 public class OfferWallTests : IDisposable
 {
     const string Patrol = "com.example.starpatrol", Raiders = "com.example.skyraiders";
+    static readonly string Id = Application.advertisingId;
     readonly int port;
     readonly string remoteConfig = Path.GetTempFileName(), saved = Path.GetTempFileName();
     OfferWallBackend server;
@@ -28,6 +29,8 @@ public class OfferWallTests : IDisposable
         FirebaseRemoteConfig.SettingsFile = null;
         AndroidJavaObject.installedPackages.Clear();
         AndroidJavaObject.installReferrer = null;
+        Application.advertisingId = Id;
+        Screen.orientation = ScreenOrientation.Portrait;
         CacheFireBase.GetLevelUnlockOfferWall = CacheFireBase.GetVersionUnlockOfferWall = 100;
         CachePvp.RequireLevelPlayPvp = 6;
         File.Delete(remoteConfig);
@@ -94,6 +97,12 @@ public class OfferWallTests : IDisposable
     public void UnknownDeviceIsRegisteredAndTheHomeButtonShows()
     {
         Serve().data.devices.RemoveAll(d => d.gamePackage == Application.identifier);
+        // With tracking limited the phone gives no id: nothing is kept, and the next start asks again.
+        Application.advertisingId = string.Empty;
+        Start();
+        Assert.False(PlayerPrefs.HasKey("GAID"));
+        Application.Quit();
+        Application.advertisingId = Id;
         Start();
         Assert.Equal(Application.advertisingId, PlayerPrefs.GetString("GAID"));
         Assert.NotNull(server.FindDevice(Application.advertisingId, Application.identifier));
@@ -124,6 +133,15 @@ public class OfferWallTests : IDisposable
         Assert.Equal("http://127.0.0.1:" + port + "/icons/star_patrol.png", bars[0].transform.Find("icon").GetComponent<Image>().sprite.name);
         Assert.Equal(new[] { "CLAIM", "GO", "INSTALL" }, UnityEngine.Object.FindObjectsOfType<MissionHandler>().Select(m => Label(m, "textInButton").text));
         TestGame.NoErrors();
+
+        // In landscape (either side) the bars stand side by side, in a container as wide as they are.
+        Screen.orientation = ScreenOrientation.LandscapeRight;
+        Start();
+        TestGame.Tap("OfferWallController.ShowOfferWall");
+        PlayerLoop.Run(0.2f);
+        RectTransform[] wide = UnityEngine.Object.FindObjectsOfType<AppHandler>().Select(b => b.GetComponent<RectTransform>()).ToArray();
+        Assert.Equal(new[] { 216f, 666f }, wide.Select(b => b.anchoredPosition.x));
+        Assert.Equal(640 + 450, wide[0].parent.GetComponent<RectTransform>().sizeDelta.x);
     }
 
     [Fact]

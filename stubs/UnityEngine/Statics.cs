@@ -54,7 +54,8 @@ namespace UnityEngine
         public static Touch[] touches { get { return touchList.ToArray(); } }
         public static int touchCount { get { return touchList.Length; } }
         public static Touch GetTouch(int index) { return touchList[index]; }
-        public static bool GetKey(KeyCode key) { return keys.Contains(key); }
+        /// <summary>A press lasts one frame, so the key goes down on that frame.</summary>
+        public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
         public static bool GetMouseButton(int button) { return button == 0 && mouseHeld; }
         public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
         public static bool GetMouseButtonUp(int button) { return button == 0 && mouseUp; }
@@ -77,7 +78,7 @@ namespace UnityEngine
         }
     }
 
-    public enum ScreenOrientation { Portrait, LandscapeLeft }
+    public enum ScreenOrientation { Portrait, LandscapeLeft, LandscapeRight }
 
     public static class Screen
     {
