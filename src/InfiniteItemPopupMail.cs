@@ -80,7 +80,7 @@ public class InfiniteItemPopupMail : MonoBehaviour
     private const string ITEM_PREMIUM_PACK = "item_premium_pack";
 
     private bool isVisible = true;
-    private FalconMail m_FalcomMail;
+    private FalconMail m_FalconMail;
     private int maxHeight;
 
     private void Awake()
@@ -170,7 +170,7 @@ public class InfiniteItemPopupMail : MonoBehaviour
             this.sVipIcon.spriteName = "Icon__VIP_" + (CachePvp.GetVipFromVipPoint(fm.player.vip) - 1);
         }
 
-        this.m_FalcomMail = fm;
+        this.m_FalconMail = fm;
         this.sAvatar.sprite2D = CacheAvatarManager.Instance.defaultAvatar;
         // The default avatar is assigned before the lookup. A pooled row reused for another mail
         // therefore never keeps the previous sender's picture while the new one downloads.
@@ -740,7 +740,7 @@ public class InfiniteItemPopupMail : MonoBehaviour
     {
         // isDeleted is set after the list call so that the next SetData on this row deactivates
         // it.
-        this.listPopulator.DeleteFalconMailWithId(this.m_FalcomMail.id, this.itemDataIndex);
+        this.listPopulator.DeleteFalconMailWithId(this.m_FalconMail.id, this.itemDataIndex);
         this.isDeleted = true;
         // The mailbox reload is sent from a coroutine one frame later, after the list has
         // processed the deletion.
@@ -751,8 +751,8 @@ public class InfiniteItemPopupMail : MonoBehaviour
     {
         // This clears the confirm flag on the mail and restores the buttons for its action. An
         // action value outside -1 to 4 leaves every action button and the delete button hidden.
-        this.m_FalcomMail.hasConfirm = 0;
-        if (this.m_FalcomMail.action == -1 || this.m_FalcomMail.action == 1 || this.m_FalcomMail.action == 2)
+        this.m_FalconMail.hasConfirm = 0;
+        if (this.m_FalconMail.action == -1 || this.m_FalconMail.action == 1 || this.m_FalconMail.action == 2)
         {
             this.buttonClaim.SetActive(false);
             this.buttonGoUrl.SetActive(false);
@@ -763,20 +763,20 @@ public class InfiniteItemPopupMail : MonoBehaviour
             this.buttonNoConfirm.SetActive(false);
 
             this.buttonDelete.SetActive(true);
-            if (this.m_FalcomMail.action == -1)
+            if (this.m_FalconMail.action == -1)
             {
                 this.buttonDoNoThing.SetActive(true);
             }
-            else if (this.m_FalcomMail.action == 1)
+            else if (this.m_FalconMail.action == 1)
             {
                 this.buttonGoUrl.SetActive(true);
             }
-            else if (this.m_FalcomMail.action == 2)
+            else if (this.m_FalconMail.action == 2)
             {
                 this.buttonGoShop.SetActive(true);
             }
         }
-        else if (this.m_FalcomMail.action == 3 || this.m_FalcomMail.action == 4)
+        else if (this.m_FalconMail.action == 3 || this.m_FalconMail.action == 4)
         {
             this.buttonClaim.SetActive(false);
             this.buttonGoUrl.SetActive(false);
@@ -787,11 +787,11 @@ public class InfiniteItemPopupMail : MonoBehaviour
             this.buttonNoConfirm.SetActive(false);
 
             this.buttonDelete.SetActive(true);
-            if (this.m_FalcomMail.action == 3)
+            if (this.m_FalconMail.action == 3)
             {
                 this.buttonClaim.SetActive(true);
             }
-            else if (this.m_FalcomMail.action == 4)
+            else if (this.m_FalconMail.action == 4)
             {
                 this.buttonClaimed.SetActive(true);
             }
@@ -803,7 +803,7 @@ public class InfiniteItemPopupMail : MonoBehaviour
     {
         // hasConfirm is stored on the mail itself, so a rebind during confirmation restores the
         // Yes/No buttons.
-        this.m_FalcomMail.hasConfirm = 1;
+        this.m_FalconMail.hasConfirm = 1;
         this.buttonClaim.SetActive(false);
         this.buttonGoUrl.SetActive(false);
         this.buttonGoShop.SetActive(false);
@@ -826,7 +826,7 @@ public class InfiniteItemPopupMail : MonoBehaviour
     {
         // The list marks the mail claimed before the popup opens. The local hasClaimed is not
         // changed here.
-        this.listPopulator.SetClaimedFalconMailWithId(this.m_FalcomMail.id);
+        this.listPopulator.SetClaimedFalconMailWithId(this.m_FalconMail.id);
         for (int i = 0; i < this.sAwardsFade.Length; i++)
         {
             this.sAwardsFade[i].SetActive(true);
@@ -834,17 +834,17 @@ public class InfiniteItemPopupMail : MonoBehaviour
 
         this.buttonClaim.SetActive(false);
         this.buttonClaimed.SetActive(true);
-        PopupManager.Instance.ShowClaimPopup(m_FalcomMail.items);
+        PopupManager.Instance.ShowClaimPopup(m_FalconMail.items);
     }
 
     public void ButtonGoUrl()
     {
         // Only action 1 opens a link. The mail id is kept in CachePvp so the row can grant its
         // rewards when the app resumes.
-        if (this.m_FalcomMail.action == 1)
+        if (this.m_FalconMail.action == 1)
         {
-            CachePvp.falconMailId = this.m_FalcomMail.id;
-            Application.OpenURL(m_FalcomMail.url);
+            CachePvp.falconMailId = this.m_FalconMail.id;
+            Application.OpenURL(m_FalconMail.url);
         }
     }
 
@@ -853,20 +853,20 @@ public class InfiniteItemPopupMail : MonoBehaviour
         // On resume, only the row whose mail id matches the stored id reacts. The id is cleared
         // first, so a second resume does nothing. Rewards are granted only once, because
         // hasClaimed is set to 1 here.
-        if (!pause && CachePvp.falconMailId.Equals(this.m_FalcomMail.id))
+        if (!pause && CachePvp.falconMailId.Equals(this.m_FalconMail.id))
         {
             CachePvp.falconMailId = string.Empty;
-            if (this.m_FalcomMail.items != null && this.m_FalcomMail.items.Count > 0 && this.m_FalcomMail.hasClaimed == 0)
+            if (this.m_FalconMail.items != null && this.m_FalconMail.items.Count > 0 && this.m_FalconMail.hasClaimed == 0)
             {
-                this.listPopulator.SetReceivedFalconMailWithId(this.m_FalcomMail.id);
+                this.listPopulator.SetReceivedFalconMailWithId(this.m_FalconMail.id);
                 for (int i = 0; i < this.sAwardsFade.Length; i++)
                 {
                     // Any mail with no player, or with a player whose code is empty, is shown as a
                     // system mail with the star badge and no avatar lookup.
                     this.sAwardsFade[i].SetActive(true);
                 }
-                this.m_FalcomMail.hasClaimed = 1;
-                PopupManager.Instance.ShowClaimPopup(m_FalcomMail.items);
+                this.m_FalconMail.hasClaimed = 1;
+                PopupManager.Instance.ShowClaimPopup(m_FalconMail.items);
             }
         }
     }
@@ -885,15 +885,15 @@ public class InfiniteItemPopupMail : MonoBehaviour
         // next resume. Unclaimed rewards are granted on the shop visit, and hasClaimed is set so
         // they are not granted twice.
         CachePvp.falconMailId = string.Empty;
-        if (this.m_FalcomMail.items != null && this.m_FalcomMail.items.Count > 0 && this.m_FalcomMail.hasClaimed == 0)
+        if (this.m_FalconMail.items != null && this.m_FalconMail.items.Count > 0 && this.m_FalconMail.hasClaimed == 0)
         {
-            this.listPopulator.SetReceivedFalconMailWithId(this.m_FalcomMail.id);
+            this.listPopulator.SetReceivedFalconMailWithId(this.m_FalconMail.id);
             for (int i = 0; i < this.sAwardsFade.Length; i++)
             {
                 this.sAwardsFade[i].SetActive(true);
             }
-            this.m_FalcomMail.hasClaimed = 1;
-            PopupManager.Instance.ShowClaimPopup(m_FalcomMail.items);
+            this.m_FalconMail.hasClaimed = 1;
+            PopupManager.Instance.ShowClaimPopup(m_FalconMail.items);
         }
     }
 }
