@@ -72,9 +72,9 @@ public class MissionHandler : MonoBehaviour
         SwitchButtonState(ButtonState.Done);
     }
 
-    private void CheckingMission(string obj)
+    private void CheckingMission(string packageName)
     {
-        if(obj.Contains(missionInfo.packageName))
+        if(packageName.Contains(missionInfo.packageName))
         {
             SwitchButtonState(ButtonState.Check);
         }
@@ -176,7 +176,7 @@ public class MissionHandler : MonoBehaviour
 
     void OpenApp(string packageName)
     {
-        bool flag = false;
+        bool lookupFailed = false;
         string bundle_id = packageName;
         AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
@@ -190,10 +190,10 @@ public class MissionHandler : MonoBehaviour
         }
         catch (System.Exception)
         {
-            flag = true;
+            lookupFailed = true;
         }
 
-        if(flag)
+        if(lookupFailed)
         {
             Application.OpenURL(urlOnGooglePlay);
         }

@@ -162,11 +162,11 @@ public class PopupVipPack : Singleton<PopupVipPack>
 
     private void ShowNotifiComplete(string text)
     {
-        float ftest = 0;
+        float dummyValue = 0;
         // Dummy tween from 0 to 1, used only as a 0.56 second delay; SetUpdate(true) runs it in
         // real time.
-        DOTween.To(() => ftest
-        , x => ftest = x, 1, 0.56f).SetUpdate(true).OnComplete(() =>
+        DOTween.To(() => dummyValue
+        , x => dummyValue = x, 1, 0.56f).SetUpdate(true).OnComplete(() =>
         {
             PopupManagerDortalor.Instance.ShowTextNotifiToast(text, true);
         });
