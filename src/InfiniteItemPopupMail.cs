@@ -206,8 +206,7 @@ public class InfiniteItemPopupMail : MonoBehaviour
         // 02/01/1970. The parsed DateTime has an unspecified kind, so no time-zone conversion is
         // applied before formatting.
         DateTime sDate = DateTime.ParseExact("1970-01-01", "yyyy-MM-dd", CultureInfo.InvariantCulture);
-        double timestamp = fm.eventTime;
-        DateTime mailDate = sDate.AddMilliseconds(timestamp);
+        DateTime mailDate = sDate.AddMilliseconds(fm.eventTime);
         this.lDate.text = mailDate.ToString("dd/MM/yyyy");
 
         // Gifts

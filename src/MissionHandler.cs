@@ -93,9 +93,7 @@ public class MissionHandler : MonoBehaviour
 
             if (!info.isFinish)
             {
-                ButtonState cur = (ButtonState)System.Enum.Parse(typeof(ButtonState), info.command);
-
-                SwitchButtonState(cur);
+                SwitchButtonState((ButtonState)System.Enum.Parse(typeof(ButtonState), info.command));
             }
             else if (!info.isClaimed)
             {
@@ -177,7 +175,6 @@ public class MissionHandler : MonoBehaviour
     void OpenApp(string packageName)
     {
         bool lookupFailed = false;
-        string bundle_id = packageName;
         AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
         AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
         AndroidJavaObject packageManager = ca.Call<AndroidJavaObject>("getPackageManager");
@@ -186,7 +183,7 @@ public class MissionHandler : MonoBehaviour
         //if the app is installed, no errors. Else, doesn't get past next line
         try
         {
-            launchIntent = packageManager.Call<AndroidJavaObject>("getLaunchIntentForPackage", bundle_id);
+            launchIntent = packageManager.Call<AndroidJavaObject>("getLaunchIntentForPackage", packageName);
         }
         catch (System.Exception)
         {

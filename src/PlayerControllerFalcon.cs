@@ -353,8 +353,7 @@ public class PlayerControllerFalcon : MonoBehaviour
 	{
 		if (EffectList.Instance.playerDie != null)
 		{
-			ParticleSystem component = PoolManager.Pools["ExplosionPool"].Spawn(EffectList.Instance.playerDie, this.aircraftTrans.position, Quaternion.identity).GetComponent<ParticleSystem>();
-			component.Play(true);
+			PoolManager.Pools["ExplosionPool"].Spawn(EffectList.Instance.playerDie, this.aircraftTrans.position, Quaternion.identity).GetComponent<ParticleSystem>().Play(true);
 		}
 	}
 
@@ -362,8 +361,7 @@ public class PlayerControllerFalcon : MonoBehaviour
 	{
 		if (EffectList.Instance.playerDieAllLife != null)
 		{
-			ParticleSystem component = PoolManager.Pools["ExplosionPool"].Spawn(EffectList.Instance.playerDieAllLife, this.aircraftTrans.position, Quaternion.identity).GetComponent<ParticleSystem>();
-			component.Play(true);
+			PoolManager.Pools["ExplosionPool"].Spawn(EffectList.Instance.playerDieAllLife, this.aircraftTrans.position, Quaternion.identity).GetComponent<ParticleSystem>().Play(true);
 		}
 	}
 
@@ -372,8 +370,7 @@ public class PlayerControllerFalcon : MonoBehaviour
 		if (EffectList.Instance.fxStartLevel != null)
 		{
 			// Start and victory effects spawn at a fixed world point, not at the ship.
-			ParticleSystem component = PoolManager.Pools["ExplosionPool"].Spawn(EffectList.Instance.fxStartLevel, this.posFxVic, Quaternion.identity).GetComponent<ParticleSystem>();
-			component.Play(true);
+			PoolManager.Pools["ExplosionPool"].Spawn(EffectList.Instance.fxStartLevel, this.posFxVic, Quaternion.identity).GetComponent<ParticleSystem>().Play(true);
 		}
 	}
 
@@ -381,8 +378,7 @@ public class PlayerControllerFalcon : MonoBehaviour
 	{
 		if (EffectList.Instance.fxVictory != null)
 		{
-			ParticleSystem component = PoolManager.Pools["ExplosionPool"].Spawn(EffectList.Instance.fxVictory, this.posFxVic, Quaternion.identity).GetComponent<ParticleSystem>();
-			component.Play(true);
+			PoolManager.Pools["ExplosionPool"].Spawn(EffectList.Instance.fxVictory, this.posFxVic, Quaternion.identity).GetComponent<ParticleSystem>().Play(true);
 		}
 	}
 
