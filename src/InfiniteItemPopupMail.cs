@@ -692,7 +692,7 @@ public class InfiniteItemPopupMail : MonoBehaviour
         // background 334 and the stored height 354. Clamping at 43 stops a short message from
         // shrinking the row below its collapsed size.
         this.maxHeight = Mathf.Max(43, this.lMessage.height);
-        this.boxCollider.size = new Vector3(this.boxCollider.size.x, (float)(this.maxHeight - 43 + 254), this.boxCollider.size.z);
+        this.boxCollider.size = new Vector3(this.boxCollider.size.x, this.maxHeight - 43 + 254, this.boxCollider.size.z);
         this.sBackground.height = 234 + this.maxHeight - 43;
         // The stored height must be written before Reposition, because Reposition reads it to
         // place every following row.
