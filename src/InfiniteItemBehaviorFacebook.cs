@@ -350,11 +350,11 @@ public class InfiniteItemBehaviorFacebook : MonoBehaviour
             //PvP-0
             this.facebookID = player.facebookId;
         }
-        int[] array = PvpUtil.LevelValueDecode(player.levelValue);
+        int[] levelValues = PvpUtil.LevelValueDecode(player.levelValue);
         // Pairs at 0–5 are level and stars. Levels are shown minus one and held to 0..63, so a raw
         // 1 shows 0.
-        this.lLevel.text = I2.Loc.ScriptLocalization.level + ": " + Mathf.Max(0, Mathf.Min(array[0] - 1, 63)) + ", " + Mathf.Max(0, Mathf.Min(array[2] - 1, 63)) + ", " + Mathf.Max(0, Mathf.Min(array[4] - 1, 63));
-        this.lStars.text = I2.Loc.ScriptLocalization.star + ": " + array[1] + ", " + array[3] + ", " + array[5];
+        this.lLevel.text = I2.Loc.ScriptLocalization.level + ": " + Mathf.Max(0, Mathf.Min(levelValues[0] - 1, 63)) + ", " + Mathf.Max(0, Mathf.Min(levelValues[2] - 1, 63)) + ", " + Mathf.Max(0, Mathf.Min(levelValues[4] - 1, 63));
+        this.lStars.text = I2.Loc.ScriptLocalization.star + ": " + levelValues[1] + ", " + levelValues[3] + ", " + levelValues[5];
         this.sFlag.spriteName = player.country.ToLower();
         sFlagPVP.spriteName = player.country.ToLower();
     }
@@ -392,9 +392,9 @@ public class InfiniteItemBehaviorFacebook : MonoBehaviour
         {
             sMedals[j].color = hideColor;
         }
-        LeanTween.value(base.gameObject, -150f, 0f, 0.3f).setDelay(i / 10f).setEase(LeanTweenType.easeOutBack).setOnUpdate(delegate (float obj)
+        LeanTween.value(base.gameObject, -150f, 0f, 0.3f).setDelay(i / 10f).setEase(LeanTweenType.easeOutBack).setOnUpdate(delegate (float x)
         {
-            this.tempVector3.x = obj;
+            this.tempVector3.x = x;
             this.tempVector3.y = vt3.y;
             this.tempVector3.z = vt3.z;
             base.transform.localPosition = this.tempVector3;
@@ -404,11 +404,11 @@ public class InfiniteItemBehaviorFacebook : MonoBehaviour
             this.tempVector3Table.z = table.transform.localPosition.z;
             table.transform.localPosition = this.tempVector3Table;
         }).setIgnoreTimeScale(true);
-        LeanTween.value(base.gameObject, 0f, 1f, 0.5f).setDelay(i / 10f).setEase(LeanTweenType.easeOutBack).setOnUpdate(delegate (float obj)
+        LeanTween.value(base.gameObject, 0f, 1f, 0.5f).setDelay(i / 10f).setEase(LeanTweenType.easeOutBack).setOnUpdate(delegate (float alpha)
         {
             // Writes into the shared tempColor. The easeOutBack overshoot can push alpha past 1
             // for a moment.
-            this.tempColor.a = obj;
+            this.tempColor.a = alpha;
             this.lNumber.color = this.tempColor;
             this.sBigFrame.color = this.tempColor;
             this.sSmallFrame.color = this.tempColor;
@@ -440,11 +440,11 @@ public class InfiniteItemBehaviorFacebook : MonoBehaviour
 
     private void CheckVisibilty()
     {
-        bool flag = this.panel.IsVisible(this.backgroundSprite);
+        bool visible = this.panel.IsVisible(this.backgroundSprite);
         // Tells the populator only once, on the change to not visible.
-        if (flag != this.isVisible)
+        if (visible != this.isVisible)
         {
-            this.isVisible = flag;
+            this.isVisible = visible;
             if (!this.isVisible)
             {
                 base.StartCoroutine(this.listPopulator.ItemIsInvisible(this.itemNumber));
