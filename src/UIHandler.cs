@@ -56,14 +56,14 @@ public class UIHandler : MonoBehaviour
     /// <summary>
     /// The claim notice is sized 720x90 under this object, then the data is refetched with true.
     /// </summary>
-    private void OnRewardClaimed(string obj)
+    private void OnRewardClaimed(string reward)
     {
         GameObject prefabCanvas = Instantiate(dialog);
         prefabCanvas.GetComponent<RectTransform>().parent = gameObject.GetComponent<RectTransform>();
         prefabCanvas.GetComponent<RectTransform>().anchoredPosition3D = Vector3.zero;
         prefabCanvas.GetComponent<RectTransform>().sizeDelta = new Vector2(720, 90);
         prefabCanvas.transform.localScale = Vector3.one;
-        prefabCanvas.GetComponent<DialogController>().SetText(obj);
+        prefabCanvas.GetComponent<DialogController>().SetText(reward);
 
         RestAPIClient.Instance.GetOfferWallInfo(true);
     }
@@ -178,8 +178,8 @@ public class UIHandler : MonoBehaviour
             {
                 // This reads the previous bar's size after CreateMission has resized it.
                 float height = lstApps[i - 1].sizeDelta.y;
-                float tempPosY = lstApps[i - 1].anchoredPosition.y;
-                app.GetComponent<RectTransform>().anchoredPosition = new Vector2(firstPosX, firstPosY + tempPosY - height - offset_between_app);
+                float previousPosY = lstApps[i - 1].anchoredPosition.y;
+                app.GetComponent<RectTransform>().anchoredPosition = new Vector2(firstPosX, firstPosY + previousPosY - height - offset_between_app);
             }
 
             lstApps.Add(app.GetComponent<RectTransform>());
