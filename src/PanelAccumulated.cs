@@ -26,9 +26,9 @@ public class PanelAccumulated : MonoBehaviour {
         // 46, -81, -208 and so on.
         for (int i = 0; i < HalloweenAccumulatedSheet.GetDictionary().Count; i++)
         {
-            ElementAccumulated temp = Instantiate(elementPrefab, listElementsTrans);
-            temp.transform.localPosition = new Vector3(0, 46 - i * 127, 0);
-            temp.CreateItem(HalloweenAccumulatedSheet.Get(i + 1).name, HalloweenAccumulatedSheet.Get(i + 1).amount, HalloweenAccumulatedSheet.Get(i + 1).requirement, eventName, i + 1);
+            ElementAccumulated element = Instantiate(elementPrefab, listElementsTrans);
+            element.transform.localPosition = new Vector3(0, 46 - i * 127, 0);
+            element.CreateItem(HalloweenAccumulatedSheet.Get(i + 1).name, HalloweenAccumulatedSheet.Get(i + 1).amount, HalloweenAccumulatedSheet.Get(i + 1).requirement, eventName, i + 1);
         }
     }
 

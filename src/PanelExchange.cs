@@ -26,9 +26,9 @@ public class PanelExchange : MonoBehaviour {
         // at y = 46.
         for(int i = 0; i < HalloweenExchangeSheet.GetDictionary().Count; i++)
         {
-            ElementExchange temp = Instantiate(elementPrefab, listElementsTrans);
-            temp.transform.localPosition = new Vector3(0, 46 - i * 127, 0);
-            temp.CreateItem(HalloweenExchangeSheet.Get(i + 1).name, HalloweenExchangeSheet.Get(i + 1).amount, HalloweenExchangeSheet.Get(i + 1).quantity, HalloweenExchangeSheet.Get(i + 1).requirement, eventName, i + 1);
+            ElementExchange element = Instantiate(elementPrefab, listElementsTrans);
+            element.transform.localPosition = new Vector3(0, 46 - i * 127, 0);
+            element.CreateItem(HalloweenExchangeSheet.Get(i + 1).name, HalloweenExchangeSheet.Get(i + 1).amount, HalloweenExchangeSheet.Get(i + 1).quantity, HalloweenExchangeSheet.Get(i + 1).requirement, eventName, i + 1);
         }
     }
 
