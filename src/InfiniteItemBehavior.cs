@@ -406,7 +406,7 @@ public class InfiniteItemBehavior : MonoBehaviour
         {
             sMedals[j].color = hideColor;
         }
-        LeanTween.value(base.gameObject, -150f, 0f, 0.3f).setDelay((float)i / 10f).setEase(LeanTweenType.easeOutBack).setOnUpdate(delegate (float obj)
+        LeanTween.value(base.gameObject, -150f, 0f, 0.3f).setDelay(i / 10f).setEase(LeanTweenType.easeOutBack).setOnUpdate(delegate (float obj)
         {
             this.tempVector3.x = obj;
             this.tempVector3.y = vt3.y;
@@ -418,7 +418,7 @@ public class InfiniteItemBehavior : MonoBehaviour
             this.tempVector3Table.z = table.transform.localPosition.z;
             table.transform.localPosition = this.tempVector3Table;
         }).setIgnoreTimeScale(true);
-        LeanTween.value(base.gameObject, 0f, 1f, 0.5f).setDelay((float)i / 10f).setEase(LeanTweenType.easeOutBack).setOnUpdate(delegate (float obj)
+        LeanTween.value(base.gameObject, 0f, 1f, 0.5f).setDelay(i / 10f).setEase(LeanTweenType.easeOutBack).setOnUpdate(delegate (float obj)
         {
             // Writes into the shared tempColor, so SetData must reset its alpha. easeOutBack can
             // push alpha past 1 for a moment.
