@@ -73,8 +73,7 @@ public class PanelSkillController : MonoBehaviour
         // it.
         yield return new WaitUntil(() =>
         {
-            bool x = true;
-            return Singleton<PlayerManager>.Instance.playerCampaign.initPlayerCompleted == x;
+            return Singleton<PlayerManager>.Instance.playerCampaign.initPlayerCompleted == true;
         });
         aircraftIns = Singleton<PlayerManager>.Instance.playerCampaign.Aircraft;
         SetDataStart();
