@@ -93,7 +93,7 @@ public class PanelSkillController : MonoBehaviour
         isCoolDownButtonRunning = true;
         sBG.spriteName = NAME_SPRITE_BG_DEACTIVE;
         sfadeCoolDown.fillAmount = 1;
-        colliderButton.enabled = BoxCollierStatus();
+        colliderButton.enabled = BoxColliderStatus();
         // First unlock waits 3.5 s, then drains the fill over 2 s; SetUpdate(true) runs it on
         // unscaled time, so a paused or slowed timeScale still lets it finish.
         DOTween.To(() => sfadeCoolDown.fillAmount, x => sfadeCoolDown.fillAmount = x, 0, 2).SetDelay(3.5f).SetUpdate(true)
@@ -102,7 +102,7 @@ public class PanelSkillController : MonoBehaviour
                 isCoolDownButtonRunning = false;
                 sBG.spriteName = NAME_SPRITE_BG_ACTIVE;
                 RunGlowReadyButton();
-                colliderButton.enabled = BoxCollierStatus();
+                colliderButton.enabled = BoxColliderStatus();
             });
     }
 
@@ -127,7 +127,7 @@ public class PanelSkillController : MonoBehaviour
         });
     }
 
-    bool BoxCollierStatus()
+    bool BoxColliderStatus()
     {
         // The button is pressable only with a charge left, no cooldown running and no active skill
         // playing.
@@ -151,7 +151,7 @@ public class PanelSkillController : MonoBehaviour
     {
         CacheGame.SetNumberAchievementAchieved(GameContext.TypeItemAchievements.UseTimeSphere.ToString(), CacheGame.GetNumberAchievementAchieved(GameContext.TypeItemAchievements.UseTimeSphere.ToString()) + 1);
         CacheGame.SetNumberDailyQuestAchieved(GameContext.TypeItemDailyQuest.UseTimeSphereEasy.ToString(), CacheGame.GetNumberDailyQuestAchieved(GameContext.TypeItemDailyQuest.UseTimeSphereEasy.ToString()) + 1);
-        // Set before BoxCollierStatus below, so the collider stays off for the whole active skill.
+        // Set before BoxColliderStatus below, so the collider stays off for the whole active skill.
         Singleton<MainScene>.Instance.activeSkillIsPlaying = true;
         Singleton<EffectList>.Instance.timeSpherescreen.SetActive(true);
 
@@ -159,7 +159,7 @@ public class PanelSkillController : MonoBehaviour
         sfadeCoolDown.fillAmount = 1;
         aircraftIns.ChangeUsingSkillNumber(-1);
         // With the flag just set, this always disables the button.
-        colliderButton.enabled = BoxCollierStatus();
+        colliderButton.enabled = BoxColliderStatus();
 
         // The skill lasts UsingSkillTime; the next cooldown starts only after it ends and only
         // while charges remain, otherwise the button stays off until OnUsingSkillNumberChange sees
@@ -186,7 +186,7 @@ public class PanelSkillController : MonoBehaviour
             {
                 sBG.spriteName = NAME_SPRITE_BG_ACTIVE;
                 isCoolDownButtonRunning = false;
-                colliderButton.enabled = BoxCollierStatus();
+                colliderButton.enabled = BoxColliderStatus();
                 RunGlowReadyButton();
             });
     }
