@@ -12,7 +12,7 @@ public class PlayerController : MonoBehaviour
     public GameObject shieldObj;
     private ParticleSystem shieldParticleSystem;
 
-    private Vector3 posRealoadInstance;
+    private Vector3 posReloadInstance;
     private Vector3 posStartTarget;
     private Transform transform_Cache;
     private SpriteRenderer spritePlayer;
@@ -53,11 +53,11 @@ public class PlayerController : MonoBehaviour
             Singleton<MainScene>.Instance.posAnchorBottom.localPosition.x,
             Singleton<MainScene>.Instance.posAnchorBottom.localPosition.y + 1.8f,
             0);
-        posRealoadInstance = new Vector3(
+        posReloadInstance = new Vector3(
             Singleton<MainScene>.Instance.posAnchorBottom.localPosition.x,
             Singleton<MainScene>.Instance.posAnchorBottom.localPosition.y - 1.8f,
             0);
-        transform_Cache.localPosition = posRealoadInstance;
+        transform_Cache.localPosition = posReloadInstance;
         Singleton<MainScene>.Instance.playerStopMove = true;
         Singleton<MainScene>.Instance.playerReloading = true;
         playerShootIns.StopAllGun();
