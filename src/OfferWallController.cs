@@ -110,14 +110,14 @@ public class OfferWallController : MonoBehaviour
         Scene currentScene = SceneManager.GetActiveScene();
         GameObject[] rootObjects = currentScene.GetRootGameObjects();
 
-        List<Canvas> lstCharacterControllers = new List<Canvas>();
+        List<Canvas> lstCanvas = new List<Canvas>();
         List<EventSystem> lstEventSystem = new List<EventSystem>();
 
         for (int i = 0; i < rootObjects.Length; ++i)
         {
             if (rootObjects[i].GetComponent<Canvas>() != null)
             {
-                lstCharacterControllers.Add(rootObjects[i].GetComponent<Canvas>());
+                lstCanvas.Add(rootObjects[i].GetComponent<Canvas>());
             }
 
             if (rootObjects[i].GetComponent<EventSystem>() != null)
