@@ -360,11 +360,11 @@ public class InfiniteItemBehavior : MonoBehaviour
             //PvP-0
             this.facebookID = player.facebookId;
         }
-        int[] array = PvpUtil.LevelValueDecode(player.levelValue);
+        int[] levelStars = PvpUtil.LevelValueDecode(player.levelValue);
         // The decoded array is read as three level/star pairs at 0–5. Levels are shown minus one
         // and held to 0..63. For example, a raw 1 shows 0 and a raw 70 shows 63.
-        this.lLevel.text = I2.Loc.ScriptLocalization.level + ": " + Mathf.Max(0, Mathf.Min(array[0] - 1, 63)) + ", " + Mathf.Max(0, Mathf.Min(array[2] - 1, 63)) + ", " + Mathf.Max(0, Mathf.Min(array[4] - 1, 63));
-        this.lStars.text = I2.Loc.ScriptLocalization.star + ": " + array[1] + ", " + array[3] + ", " + array[5];
+        this.lLevel.text = I2.Loc.ScriptLocalization.level + ": " + Mathf.Max(0, Mathf.Min(levelStars[0] - 1, 63)) + ", " + Mathf.Max(0, Mathf.Min(levelStars[2] - 1, 63)) + ", " + Mathf.Max(0, Mathf.Min(levelStars[4] - 1, 63));
+        this.lStars.text = I2.Loc.ScriptLocalization.star + ": " + levelStars[1] + ", " + levelStars[3] + ", " + levelStars[5];
         // Flag sprite names are lower-case country codes.
         this.sFlag.spriteName = player.country.ToLower();
         sFlagPVP.spriteName = player.country.ToLower();
@@ -406,9 +406,9 @@ public class InfiniteItemBehavior : MonoBehaviour
         {
             sMedals[j].color = hideColor;
         }
-        LeanTween.value(base.gameObject, -150f, 0f, 0.3f).setDelay(i / 10f).setEase(LeanTweenType.easeOutBack).setOnUpdate(delegate (float obj)
+        LeanTween.value(base.gameObject, -150f, 0f, 0.3f).setDelay(i / 10f).setEase(LeanTweenType.easeOutBack).setOnUpdate(delegate (float x)
         {
-            this.tempVector3.x = obj;
+            this.tempVector3.x = x;
             this.tempVector3.y = vt3.y;
             this.tempVector3.z = vt3.z;
             base.transform.localPosition = this.tempVector3;
@@ -418,11 +418,11 @@ public class InfiniteItemBehavior : MonoBehaviour
             this.tempVector3Table.z = table.transform.localPosition.z;
             table.transform.localPosition = this.tempVector3Table;
         }).setIgnoreTimeScale(true);
-        LeanTween.value(base.gameObject, 0f, 1f, 0.5f).setDelay(i / 10f).setEase(LeanTweenType.easeOutBack).setOnUpdate(delegate (float obj)
+        LeanTween.value(base.gameObject, 0f, 1f, 0.5f).setDelay(i / 10f).setEase(LeanTweenType.easeOutBack).setOnUpdate(delegate (float alpha)
         {
             // Writes into the shared tempColor, so SetData must reset its alpha. easeOutBack can
             // push alpha past 1 for a moment.
-            this.tempColor.a = obj;
+            this.tempColor.a = alpha;
             this.lNumber.color = this.tempColor;
             this.sBigFrame.color = this.tempColor;
             this.sSmallFrame.color = this.tempColor;
@@ -455,12 +455,12 @@ public class InfiniteItemBehavior : MonoBehaviour
 
     private void CheckVisibilty()
     {
-        bool flag = this.panel.IsVisible(this.backgroundSprite);
+        bool visible = this.panel.IsVisible(this.backgroundSprite);
         // Acts only when visibility changes, so the populator is told once each time the row
         // leaves view, not on every frame.
-        if (flag != this.isVisible)
+        if (visible != this.isVisible)
         {
-            this.isVisible = flag;
+            this.isVisible = visible;
             if (!this.isVisible)
             {
                 base.StartCoroutine(this.listPopulator.ItemIsInvisible(this.itemNumber));

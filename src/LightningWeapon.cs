@@ -26,8 +26,8 @@ public class LightningWeapon : MonoBehaviour
 	{
 		this.listEnemy.Clear();
 		// Every collider in the box counts, with no check that it is an enemy.
-		Collider2D[] array = Physics2D.OverlapAreaAll(this.topLeft.transform.position, this.bottomRight.transform.position);
-		for (int i = 0; i < array.Length; i++)
+		Collider2D[] colliders = Physics2D.OverlapAreaAll(this.topLeft.transform.position, this.bottomRight.transform.position);
+		for (int i = 0; i < colliders.Length; i++)
 		{
 			// Caps the list at three, so lightningBoltPrefab and tracker need at least three
 			// entries each.
@@ -35,7 +35,7 @@ public class LightningWeapon : MonoBehaviour
 			{
 				break;
 			}
-			this.listEnemy.Add(array[i].gameObject);
+			this.listEnemy.Add(colliders[i].gameObject);
 		}
 	}
 

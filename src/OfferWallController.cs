@@ -92,9 +92,9 @@ public class OfferWallController : MonoBehaviour
         RestAPIClient.Instance.FirstRequestToServer();  
     }
 
-    private void WhenHasOfferWall(bool obj)
+    private void WhenHasOfferWall(bool hasOfferWall)
     {
-        isHasOfferWall = obj;
+        isHasOfferWall = hasOfferWall;
     }
 
 

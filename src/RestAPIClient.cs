@@ -209,7 +209,7 @@ public class RestAPIClient : MonoBehaviour
 
     private void HandleOfferWallInfoInBackground(ClientDataOfferWall data)
     {
-        bool flag  = false;
+        bool hasOfferWall  = false;
 
          for (int i = 0; i < data.offerWalls.Length; i++)
             {
@@ -226,7 +226,7 @@ public class RestAPIClient : MonoBehaviour
                     // complete but not claim yet
                     if (data.offerWalls[i].finished)
                     {
-                        flag = true;
+                        hasOfferWall = true;
                         break;
                     }
 
@@ -234,13 +234,13 @@ public class RestAPIClient : MonoBehaviour
                     // game not install yet, or install by this player !
                     if( ( !  CheckInstallingGameController.IsAppInstalled(data.offerWalls[i].game.package ) || PlayerPrefs.HasKey(keyInstallGame) ) )
                     {
-                        flag = true;
+                        hasOfferWall = true;
                         break;
                     }
                 }
             }
 
-        WhenHasOfferWall(flag);
+        WhenHasOfferWall(hasOfferWall);
     }
 
     IEnumerator GetIconGame(List< string > lstAvatarURL)
