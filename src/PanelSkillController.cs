@@ -73,8 +73,7 @@ public class PanelSkillController : MonoBehaviour
         // it.
         yield return new WaitUntil(() =>
         {
-            bool x = true;
-            return Singleton<PlayerManager>.Instance.playerCampaign.initPlayerCompleted == x;
+            return Singleton<PlayerManager>.Instance.playerCampaign.initPlayerCompleted == true;
         });
         aircraftIns = Singleton<PlayerManager>.Instance.playerCampaign.Aircraft;
         SetDataStart();
@@ -94,7 +93,7 @@ public class PanelSkillController : MonoBehaviour
         isCoolDownButtonRunning = true;
         sBG.spriteName = NAME_SPRITE_BG_DEACTIVE;
         sfadeCoolDown.fillAmount = 1;
-        colliderButton.enabled = BoxCollierStatus();
+        colliderButton.enabled = BoxColliderStatus();
         // First unlock waits 3.5 s, then drains the fill over 2 s; SetUpdate(true) runs it on
         // unscaled time, so a paused or slowed timeScale still lets it finish.
         DOTween.To(() => sfadeCoolDown.fillAmount, x => sfadeCoolDown.fillAmount = x, 0, 2).SetDelay(3.5f).SetUpdate(true)
@@ -103,7 +102,7 @@ public class PanelSkillController : MonoBehaviour
                 isCoolDownButtonRunning = false;
                 sBG.spriteName = NAME_SPRITE_BG_ACTIVE;
                 RunGlowReadyButton();
-                colliderButton.enabled = BoxCollierStatus();
+                colliderButton.enabled = BoxColliderStatus();
             });
     }
 
@@ -128,7 +127,7 @@ public class PanelSkillController : MonoBehaviour
         });
     }
 
-    bool BoxCollierStatus()
+    bool BoxColliderStatus()
     {
         // The button is pressable only with a charge left, no cooldown running and no active skill
         // playing.
@@ -152,7 +151,7 @@ public class PanelSkillController : MonoBehaviour
     {
         CacheGame.SetNumberAchievementAchieved(GameContext.TypeItemAchievements.UseTimeSphere.ToString(), CacheGame.GetNumberAchievementAchieved(GameContext.TypeItemAchievements.UseTimeSphere.ToString()) + 1);
         CacheGame.SetNumberDailyQuestAchieved(GameContext.TypeItemDailyQuest.UseTimeSphereEasy.ToString(), CacheGame.GetNumberDailyQuestAchieved(GameContext.TypeItemDailyQuest.UseTimeSphereEasy.ToString()) + 1);
-        // Set before BoxCollierStatus below, so the collider stays off for the whole active skill.
+        // Set before BoxColliderStatus below, so the collider stays off for the whole active skill.
         Singleton<MainScene>.Instance.activeSkillIsPlaying = true;
         Singleton<EffectList>.Instance.timeSpherescreen.SetActive(true);
 
@@ -160,7 +159,7 @@ public class PanelSkillController : MonoBehaviour
         sfadeCoolDown.fillAmount = 1;
         aircraftIns.ChangeUsingSkillNumber(-1);
         // With the flag just set, this always disables the button.
-        colliderButton.enabled = BoxCollierStatus();
+        colliderButton.enabled = BoxColliderStatus();
 
         // The skill lasts UsingSkillTime; the next cooldown starts only after it ends and only
         // while charges remain, otherwise the button stays off until OnUsingSkillNumberChange sees
@@ -187,7 +186,7 @@ public class PanelSkillController : MonoBehaviour
             {
                 sBG.spriteName = NAME_SPRITE_BG_ACTIVE;
                 isCoolDownButtonRunning = false;
-                colliderButton.enabled = BoxCollierStatus();
+                colliderButton.enabled = BoxColliderStatus();
                 RunGlowReadyButton();
             });
     }
