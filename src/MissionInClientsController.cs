@@ -123,8 +123,7 @@ public class MissionInClientsController : MonoBehaviour
             else if (!("," + PlayerPrefs.GetString(key_complete_when_no_internet) + ",").Contains("," + missionCode + ","))
             {
                 string caching = PlayerPrefs.GetString(key_complete_when_no_internet);
-                string missioncode = string.Format("{0},{1}", caching, missionCode);
-                PlayerPrefs.SetString(key_complete_when_no_internet, missioncode);
+                PlayerPrefs.SetString(key_complete_when_no_internet, string.Format("{0},{1}", caching, missionCode));
             }
             RestAPIClient.Instance.PutMissionComplete(missionCode);
         }

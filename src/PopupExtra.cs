@@ -155,8 +155,7 @@ public class PopupExtra : MonoBehaviour
                 // Blocks repeat requests until OnGoToPVP or DisablePopupExtra arrives, or the
                 // popup is disabled.
                 waitFromServer = true;
-                CSCanPlayPVP request = new CSCanPlayPVP();
-                request.Send(false);
+                new CSCanPlayPVP().Send(false);
             }
         }
         else

@@ -89,7 +89,6 @@ public class PopupGiftCode : MonoBehaviour
                 this.giftCodeData = JsonReader.Deserialize<PopupGiftCode.GiftCodeData>(www.downloadHandler.text);
                 this.textUpSuccess = textUpSuccess;
                 this.CallBackGiftCode(this.giftCodeData);
-                byte[] array = www.downloadHandler.data;
             }
         }
     }
@@ -146,8 +145,7 @@ public class PopupGiftCode : MonoBehaviour
     private void AddGiftToPlayer(string giftType, int numGift)
     {
         this.notifiGetOneTypeGift = string.Empty;
-        string text = giftType;
-        switch (text)
+        switch (giftType)
         {
             case "RemoveAds":
                 CacheGame.SetUsedInapp(1);
