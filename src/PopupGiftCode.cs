@@ -126,7 +126,7 @@ public class PopupGiftCode : MonoBehaviour
                         this.AddGiftToPlayer(giftCodeData.data[i].giftName, giftCodeData.data[i].giftNumber);
                         text += this.notifiGetOneTypeGift;
                     }
-                    PopupManagerDortalor.Instance.ShowTextNotifiToast(text, true, 1.31f + (float)giftCodeData.data.Length * 0.5f, 0.1f);
+                    PopupManagerDortalor.Instance.ShowTextNotifiToast(text, true, 1.31f + giftCodeData.data.Length * 0.5f, 0.1f);
                 }
                 base.StartCoroutine("UpSuccessToServer", this.textUpSuccess);
                 break;
