@@ -84,21 +84,21 @@ public class HomeScene : MonoBehaviour {
         // The daily reset runs before the data load and auto-popups, so they see today's counters.
         ChangeDataByDate();
         LoadDataStart();
-        AutoShowPoupStart();
+        AutoShowPopupStart();
         GameContext.typeShowBarFromScene = GameContext.TypeShowBarFromScene.Home;
         // This subscription to a static event must be removed in OnDestroy, or it keeps calling
         // into a destroyed scene.
         RestAPIClient.WhenHasOfferWall += WhenHasOfferWall;
         new Mp.Pvp.CSSceneLoaded(0).Send(false);
     }
-    private void WhenHasOfferWall(bool obj)
+    private void WhenHasOfferWall(bool hasOfferWall)
     {
         // Same unlock rule as SetActiveBtnOfferWall: the max level must be above the configured
         // level and the configured version must be at most 2.
         if (CacheGame.GetMaxLevel3Difficult() > CacheFireBase.GetLevelUnlockOfferWall && CacheFireBase.GetVersionUnlockOfferWall <= 2)
         {
-            btnOfferWallObj.SetActive(obj);
-            btnOfferWallObj.GetComponent<ButtonTopRightHome>().canShow = obj;
+            btnOfferWallObj.SetActive(hasOfferWall);
+            btnOfferWallObj.GetComponent<ButtonTopRightHome>().canShow = hasOfferWall;
         }
     }
     private void OnDestroy()
@@ -351,7 +351,7 @@ public class HomeScene : MonoBehaviour {
     /// Only one startup route runs. A pending endless or event selection returns early, before the
     /// try-mode and daily-login checks.
     /// </summary>
-    void AutoShowPoupStart()
+    void AutoShowPopupStart()
     {
         switch (GameContext.typeLoadPopupSelectEndless)
         {
