@@ -4,10 +4,10 @@ public class CheckInstallingGameController : MonoBehaviour {
 
     public static bool IsAppInstalled(string bundleID)
     {
-        bool flag = false;
-        AndroidJavaClass up = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject ca = up.GetStatic<AndroidJavaObject>("currentActivity");
-        AndroidJavaObject packageManager = ca.Call<AndroidJavaObject>("getPackageManager");
+        bool isInstalled = false;
+        AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject currentActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaObject packageManager = currentActivity.Call<AndroidJavaObject>("getPackageManager");
         AndroidJavaObject launchIntent = null;
 
         //if the app is installed, no errors. Else, doesn't get past next line
@@ -22,15 +22,15 @@ public class CheckInstallingGameController : MonoBehaviour {
 
         if(launchIntent != null)
         {
-            flag = true;
+            isInstalled = true;
         }
-        up.Dispose();
-        ca.Dispose();
+        unityPlayer.Dispose();
+        currentActivity.Dispose();
         packageManager.Dispose();
         if(launchIntent != null)
         {
             launchIntent.Dispose();
         }
-        return flag;
+        return isInstalled;
     }
 }

@@ -67,7 +67,7 @@ public class MissionInClientsController : MonoBehaviour
             {
                 return;
             }
-            string temp = missionCode;
+            string remainingCodes = missionCode;
             int numberOfMission = 0;
             for (int i = 0; i < missionCode.Length; i++)
             {
@@ -79,11 +79,11 @@ public class MissionInClientsController : MonoBehaviour
             string[] arrayMissionCode = new string[numberOfMission + 1];
             for (int i = 0; i < numberOfMission; i++)
             {
-                arrayMissionCode[i] = temp.Substring(0, temp.IndexOf(','));
-                temp = temp.Remove(0, temp.IndexOf(',') + 1);
+                arrayMissionCode[i] = remainingCodes.Substring(0, remainingCodes.IndexOf(','));
+                remainingCodes = remainingCodes.Remove(0, remainingCodes.IndexOf(',') + 1);
                 CompleteMission(arrayMissionCode[i]);
             }
-            arrayMissionCode[numberOfMission] = temp;
+            arrayMissionCode[numberOfMission] = remainingCodes;
             CompleteMission(arrayMissionCode[numberOfMission]);
         }
     }

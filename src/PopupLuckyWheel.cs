@@ -370,8 +370,8 @@ public class PopupLuckyWheel : MonoBehaviour
         highLightReward.SetActive(true);
         // index is the wheel slot that was landed on; the gift comes from that slot's
         // LuckyWheelElement, not from rewardInfos.
-        MiniGame_Reward r = prizeWheel.mRewards[index];
-        AddGiftToPlayer(r.GetComponent<LuckyWheelElement>().ElementType, r.GetComponent<LuckyWheelElement>().ElementNumber);
+        MiniGame_Reward reward = prizeWheel.mRewards[index];
+        AddGiftToPlayer(reward.GetComponent<LuckyWheelElement>().ElementType, reward.GetComponent<LuckyWheelElement>().ElementNumber);
     }
 
     /// <summary>
