@@ -67,7 +67,7 @@ public class MissionInClientsController : MonoBehaviour
             {
                 return;
             }
-            string temp = missionCode;
+            string remainingCodes = missionCode;
             int numberOfMission = 0;
             for (int i = 0; i < missionCode.Length; i++)
             {
@@ -79,11 +79,11 @@ public class MissionInClientsController : MonoBehaviour
             string[] arrayMissionCode = new string[numberOfMission + 1];
             for (int i = 0; i < numberOfMission; i++)
             {
-                arrayMissionCode[i] = temp.Substring(0, temp.IndexOf(','));
-                temp = temp.Remove(0, temp.IndexOf(',') + 1);
+                arrayMissionCode[i] = remainingCodes.Substring(0, remainingCodes.IndexOf(','));
+                remainingCodes = remainingCodes.Remove(0, remainingCodes.IndexOf(',') + 1);
                 CompleteMission(arrayMissionCode[i]);
             }
-            arrayMissionCode[numberOfMission] = temp;
+            arrayMissionCode[numberOfMission] = remainingCodes;
             CompleteMission(arrayMissionCode[numberOfMission]);
         }
     }
@@ -123,8 +123,7 @@ public class MissionInClientsController : MonoBehaviour
             else if (!("," + PlayerPrefs.GetString(key_complete_when_no_internet) + ",").Contains("," + missionCode + ","))
             {
                 string caching = PlayerPrefs.GetString(key_complete_when_no_internet);
-                string missioncode = string.Format("{0},{1}", caching, missionCode);
-                PlayerPrefs.SetString(key_complete_when_no_internet, missioncode);
+                PlayerPrefs.SetString(key_complete_when_no_internet, string.Format("{0},{1}", caching, missionCode));
             }
             RestAPIClient.Instance.PutMissionComplete(missionCode);
         }

@@ -89,7 +89,6 @@ public class PopupGiftCode : MonoBehaviour
                 this.giftCodeData = JsonReader.Deserialize<PopupGiftCode.GiftCodeData>(www.downloadHandler.text);
                 this.textUpSuccess = textUpSuccess;
                 this.CallBackGiftCode(this.giftCodeData);
-                byte[] array = www.downloadHandler.data;
             }
         }
     }
@@ -127,7 +126,7 @@ public class PopupGiftCode : MonoBehaviour
                         this.AddGiftToPlayer(giftCodeData.data[i].giftName, giftCodeData.data[i].giftNumber);
                         text += this.notifiGetOneTypeGift;
                     }
-                    PopupManagerDortalor.Instance.ShowTextNotifiToast(text, true, 1.31f + (float)giftCodeData.data.Length * 0.5f, 0.1f);
+                    PopupManagerDortalor.Instance.ShowTextNotifiToast(text, true, 1.31f + giftCodeData.data.Length * 0.5f, 0.1f);
                 }
                 base.StartCoroutine("UpSuccessToServer", this.textUpSuccess);
                 break;
@@ -146,8 +145,7 @@ public class PopupGiftCode : MonoBehaviour
     private void AddGiftToPlayer(string giftType, int numGift)
     {
         this.notifiGetOneTypeGift = string.Empty;
-        string text = giftType;
-        switch (text)
+        switch (giftType)
         {
             case "RemoveAds":
                 CacheGame.SetUsedInapp(1);
