@@ -19,8 +19,7 @@ namespace DorleNoGame.Tools
                     _instance = FindObjectOfType<T>();
                     if (_instance == null)
                     {
-                        GameObject obj = new GameObject(typeof(T).Name);
-                        _instance = obj.AddComponent<T>();
+                        _instance = new GameObject(typeof(T).Name).AddComponent<T>();
                     }
                 }
                 return _instance;
