@@ -29,13 +29,13 @@ public class PopupSelectAircraft : SelectDeviceHandler
 
     private void OnEnable()
     {
-        StartCoroutine(LoadItemStages());
+        StartCoroutine(LoadItemStates());
     }
 
     /// <summary>
     /// Waits one frame, because on the first opening the rows wake after the popup.
     /// </summary>
-    private IEnumerator LoadItemStages()
+    private IEnumerator LoadItemStates()
     {
         yield return null;
         AircraftTypeEnum selected = CacheGame.GetSpaceShipUserSelected();
