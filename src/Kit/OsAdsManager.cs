@@ -37,8 +37,8 @@ namespace DorleNoGame.Tools
             rewardedListeners.Clear();
             closedListeners.Clear();
             Advertisement.ShowRewardedVideo(location.ToString(),
-                () => { foreach (Action a in rewarded) a(); },
-                () => { foreach (Action a in closed) a(); });
+                () => { foreach (Action listener in rewarded) listener(); },
+                () => { foreach (Action listener in closed) listener(); });
         }
 
         // Full-screen ads shown between scenes.
