@@ -117,7 +117,7 @@ public class InfiniteItemBehavior : MonoBehaviour
 
     public bool verifyVisibility()
     {
-        // Checks the big frame, while CheckVisibilty checks the background, so an inactive frame
+        // Checks the big frame, while CheckVisibility checks the background, so an inactive frame
         // on rows ranked below three can affect this result.
         return this.panel.IsVisible(this.sBigFrame);
     }
@@ -128,7 +128,7 @@ public class InfiniteItemBehavior : MonoBehaviour
         // exactly at the panel edge is not checked again until the next drag.
         if (Mathf.Abs(this.listPopulator.draggablePanel.currentMomentum.y) > 0f)
         {
-            CheckVisibilty();
+            CheckVisibility();
         }
     }
 
@@ -360,11 +360,11 @@ public class InfiniteItemBehavior : MonoBehaviour
             //PvP-0
             this.facebookID = player.facebookId;
         }
-        int[] levelStars = PvpUtil.LevelValueDecode(player.levelValue);
+        int[] levelValues = PvpUtil.LevelValueDecode(player.levelValue);
         // The decoded array is read as three level/star pairs at 0–5. Levels are shown minus one
         // and held to 0..63. For example, a raw 1 shows 0 and a raw 70 shows 63.
-        this.lLevel.text = I2.Loc.ScriptLocalization.level + ": " + Mathf.Max(0, Mathf.Min(levelStars[0] - 1, 63)) + ", " + Mathf.Max(0, Mathf.Min(levelStars[2] - 1, 63)) + ", " + Mathf.Max(0, Mathf.Min(levelStars[4] - 1, 63));
-        this.lStars.text = I2.Loc.ScriptLocalization.star + ": " + levelStars[1] + ", " + levelStars[3] + ", " + levelStars[5];
+        this.lLevel.text = I2.Loc.ScriptLocalization.level + ": " + Mathf.Max(0, Mathf.Min(levelValues[0] - 1, 63)) + ", " + Mathf.Max(0, Mathf.Min(levelValues[2] - 1, 63)) + ", " + Mathf.Max(0, Mathf.Min(levelValues[4] - 1, 63));
+        this.lStars.text = I2.Loc.ScriptLocalization.star + ": " + levelValues[1] + ", " + levelValues[3] + ", " + levelValues[5];
         // Flag sprite names are lower-case country codes.
         this.sFlag.spriteName = player.country.ToLower();
         sFlagPVP.spriteName = player.country.ToLower();
@@ -453,7 +453,7 @@ public class InfiniteItemBehavior : MonoBehaviour
         }).setIgnoreTimeScale(true);
     }
 
-    private void CheckVisibilty()
+    private void CheckVisibility()
     {
         bool visible = this.panel.IsVisible(this.backgroundSprite);
         // Acts only when visibility changes, so the populator is told once each time the row

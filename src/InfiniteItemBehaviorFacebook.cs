@@ -116,7 +116,7 @@ public class InfiniteItemBehaviorFacebook : MonoBehaviour
 
     public bool verifyVisibility()
     {
-        // Checks the big frame, while CheckVisibilty checks the background, so an inactive frame
+        // Checks the big frame, while CheckVisibility checks the background, so an inactive frame
         // on rows ranked below three can affect this result.
         return this.panel.IsVisible(this.sBigFrame);
     }
@@ -126,7 +126,7 @@ public class InfiniteItemBehaviorFacebook : MonoBehaviour
         // Checks visibility only while the list has vertical momentum.
         if (Mathf.Abs(this.listPopulator.draggablePanel.currentMomentum.y) > 0f)
         {
-            CheckVisibilty();
+            CheckVisibility();
         }
     }
 
@@ -438,7 +438,7 @@ public class InfiniteItemBehaviorFacebook : MonoBehaviour
         }).setIgnoreTimeScale(true);
     }
 
-    private void CheckVisibilty()
+    private void CheckVisibility()
     {
         bool visible = this.panel.IsVisible(this.backgroundSprite);
         // Tells the populator only once, on the change to not visible.

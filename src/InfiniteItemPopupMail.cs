@@ -114,7 +114,7 @@ public class InfiniteItemPopupMail : MonoBehaviour
 
     /// <summary>
     /// This reports whether the background sprite lies inside the clipping panel. It is the same
-    /// test CheckVisibilty uses.
+    /// test CheckVisibility uses.
     /// </summary>
     public bool verifyVisibility()
     {
@@ -127,7 +127,7 @@ public class InfiniteItemPopupMail : MonoBehaviour
         // a panel test every frame while the list is at rest.
         if (Mathf.Abs(this.listPopulator.draggablePanel.currentMomentum.y) > 0.0f)
         {
-            this.CheckVisibilty();
+            this.CheckVisibility();
         }
     }
 
@@ -653,7 +653,7 @@ public class InfiniteItemPopupMail : MonoBehaviour
         }
     }
 
-    private void CheckVisibilty()
+    private void CheckVisibility()
     {
         bool currentVisibility = this.panel.IsVisible(this.sBackground);
         if (currentVisibility != this.isVisible)

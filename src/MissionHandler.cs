@@ -131,7 +131,7 @@ public class MissionHandler : MonoBehaviour
         }
         else 
         {
-            RestAPIClient.Instance.PutMisisonClaimed(missionInfo.code , missionInfo.packageName);
+            RestAPIClient.Instance.PutMissionClaimed(missionInfo.code , missionInfo.packageName);
         }
     }
 

@@ -418,7 +418,7 @@ public class RestAPIClient : MonoBehaviour
         }
     }
 
-    public void PutMisisonClaimed(string nameOfMission , string packageGameMission)
+    public void PutMissionClaimed(string nameOfMission , string packageGameMission)
     {
         if (string.IsNullOrEmpty(deviceID) || deviceID == string.Empty)
         {
