@@ -26,10 +26,10 @@ public class PanelCongratulations : MonoBehaviour {
         // RankSpriteName must contain every rank that can be passed in, or the lookup throws.
         sRank.spriteName = HangarValue.RankSpriteName[rank];
         
-        // Ranks numbered 1 or lower fall back to the "Glow_B" sprite, and the glow is shown here
+        // Rank C falls back to the "Glow_B" sprite, and the glow is shown here
         // even if the drone version hid it.
         sGlowRank.gameObject.SetActive(true);
-        if ((int)rank > 1)
+        if (rank > Rank.C)
         {
             sGlowRank.spriteName = "Glow_" + rank.ToString();
         }
@@ -58,7 +58,7 @@ public class PanelCongratulations : MonoBehaviour {
 
         // Unlike the aircraft version, the glow is hidden for low ranks; the aircraft version shows
         // it again.
-        if ((int)rank > 1)
+        if (rank > Rank.C)
         {
             sGlowRank.gameObject.SetActive(true);
             sGlowRank.spriteName = "Glow_" + rank.ToString();

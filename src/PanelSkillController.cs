@@ -73,7 +73,7 @@ public class PanelSkillController : MonoBehaviour
         // it.
         yield return new WaitUntil(() =>
         {
-            return Singleton<PlayerManager>.Instance.playerCampaign.initPlayerCompleted;
+            return Singleton<PlayerManager>.Instance.playerCampaign.initPlayerCompleted == true;
         });
         aircraftIns = Singleton<PlayerManager>.Instance.playerCampaign.Aircraft;
         SetDataStart();
