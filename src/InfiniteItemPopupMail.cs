@@ -860,8 +860,6 @@ public class InfiniteItemPopupMail : MonoBehaviour
                 this.listPopulator.SetReceivedFalconMailWithId(this.m_FalconMail.id);
                 for (int i = 0; i < this.sAwardsFade.Length; i++)
                 {
-                    // Any mail with no player, or with a player whose code is empty, is shown as a
-                    // system mail with the star badge and no avatar lookup.
                     this.sAwardsFade[i].SetActive(true);
                 }
                 this.m_FalconMail.hasClaimed = 1;
